@@ -1,0 +1,10 @@
+namespace ZenraBex
+{
+    public class MoveCalculator
+    {
+        public MoveCalculator()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,581 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+namespace DravaRel
+{
+    /// <summary>
+    /// A .NET wrapper around the unmanaged QLEventDetection object.
+    /// </summary>
+    public unsafe class ManagedQLEventDetection: IDisposable
+    {
+        private QLEventDetection* m_QLEventDetection;
+
+        /// <summary>
+        /// Destructs a ManagedQLEventDetection object.
+        /// </summary>
+        private void Destructor()
+        {
+            // cleanup managed resources here
+            if (m_QLEventDetection != null)
+            {
+                QLEventDetection* qm = m_QLEventDetection;
+                NativeMethods.QLEventDetection_Finalize(qm);
+                NativeMethods.delete(qm);
+            }
+        }
+
+        /// <summary>
+        /// The unmanaged resources used by the QLEventDetection class and, optionally, releases the managed resources.
+        /// </summary>
+        /// <param name="disposing">true to release both managed and unmanaged resources; false to release only unmanaged resources.</param>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                Destructor();
+            }
+            else
+            {
+                // finalizer cleanup goes here
+                FinalizerMethod();
+            }
+
+        }
+
+        /// <summary>
+        /// Releases the unmanaged QLEventDetection object.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Cleanup method to be called from the finalizer.
+        /// </summary>
+        private void FinalizerMethod()
+        {
+            // cleanup managed resources from within finalizer here
+            if (m_QLEventDetection != null)
+            {
+                QLEventDetection* qm = m_QLEventDetection;
+                NativeMethods.QLEventDetection_Finalize(qm);
+                NativeMethods.delete(qm);
+            }
+        }
+
+        /// <summary>
+        /// Initialize the underlying object to default values
+        /// </summary>
+        public int Initialize()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_Initialize(qm);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Get the name of the algorithm currently being used.
+        /// </summary>
+        public int GetAlgorithmName(out String algorithmName, int maxNameSize)
+        {
+            algorithmName = null;
+
+            if (m_QLEventDetection == null || maxNameSize <= 0)
+                return (-1);
+
+            sbyte* pUnmanagedAlgorithmName = (sbyte *)NativeMethods.@new((uint)maxNameSize);
+            if (pUnmanagedAlgorithmName == null)
+                return (-1);
+
+            if (NativeMethods.QLEventDetection_GetAlgorithmName(m_QLEventDetection, pUnmanagedAlgorithmName, maxNameSize) != 0)
+            {
+                NativeMethods.delete(pUnmanagedAlgorithmName);
+                return (-1);
+            }
+
+            IntPtr handle = new IntPtr(pUnmanagedAlgorithmName);
+            algorithmName = Marshal.PtrToStringAnsi(handle);
+
+            NativeMethods.delete(pUnmanagedAlgorithmName);
+
+            return (0);
+        }
+
+
+        /// <summary>
+        /// Get the instrument type.
+        /// </summary>
+        /// <returns>The instrument type.</returns>
+        public int GetInstrumentType()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return qm->mInstrumentType;
+            }
+            return 0;
+        }
+
+
+        /// <summary>
+        /// Set the instrument type.
+        /// </summary>
+        public int SetInstrumentType(int instrumentType)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetInstrumentType(qm, instrumentType);
+            }
+            return (-1);
+        }
+
+
+        /// <summary>
+        /// Get the experiment type.
+        /// </summary>
+        /// <returns>The experiment type.</returns>
+        public int GetExperimentType()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return qm->mExperimentType;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Set the experiment type.
+        /// </summary>
+        public int SetExperimentType(int experimentType)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetExperimentType(qm, experimentType);
+            }
+            return (-1);
+        }
+
+
+        /// <summary>
+        /// Get an assay type.
+        /// </summary>
+        /// <returns>The assay type for the 'channelNum' channel.</returns>
+        public int GetAssayType(int channelNum)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_GetAssayType(qm, channelNum);
+            }
+            return 0;
+        }
+
+
+        /// <summary>
+        /// Set an assay type.
+        /// </summary>
+        public int SetAssayType(int channelNum, String assayName)
+        {
+            if (m_QLEventDetection == null)
+                return (-1);
+
+            int assayType = Constants.AssayMap.Type(assayName);
+            if (assayType == -1)
+                return (-1);
+
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, (int)assayType);
+            }
+
+            return (-1);
+        }
+
+
+        /// <summary>
+        /// Set an assay type.
+        /// </summary>
+        public int SetAssayType(int channelNum, int assayType)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, assayType);
+            }
+            return (-1);
+        }
+
+
+        /// <summary>
+        /// Set the color compensation matrix (see also SetAnalogInputChannelSettings,
+        /// which sets the color compensation value towards the top of the matrix).
+        /// </summary>
+        public int SetColorCompensationMatrix(Single[] CompensationMatrix)
+        {
+            int i;
+            float* pUnmanagedCompensationMatrix;
+            Int32 UnmanagedCompMatSize;
+            int res = -1;
+
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null && CompensationMatrix != null)
+            {
+                Int32 NbChannels = qm->mNumChannels;
+                if (NbChannels > 0)
+                {
+                    UnmanagedCompMatSize = NbChannels * NbChannels;
+                    if (CompensationMatrix.Length == UnmanagedCompMatSize)
+                    {
+                        pUnmanagedCompensationMatrix = (float *)NativeMethods.@new((uint)(UnmanagedCompMatSize * sizeof(float)));
+                        if (pUnmanagedCompensationMatrix != null)
+                        {
+                            for (i = 0; i < UnmanagedCompMatSize; i++)
+                            {
+                                pUnmanagedCompensationMatrix[i] = CompensationMatrix[i];
+                            }
+                            res = NativeMethods.QLEventDetection_SetColorCompensationMatrix(m_QLEventDetection, pUnmanagedCompensationMatrix);
+                            NativeMethods.delete(pUnmanagedCompensationMatrix);
+                        }
+                    }
+                }
+            }
+            return res;
+        }
+
+
+        /// <summary>
+        /// Get the color compensation matrix.
+        /// </summary>
+        public int GetColorCompensationMatrix(out Single[] CompensationMatrix)
+        {
+            int i;
+            float* pUnmanagedCompensationMatrix;
+            float[] managedMatrix;
+            int res = -1;
+
+            Int32 UnmanagedCompMatSize;
+
+            CompensationMatrix = null;
+
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                Int32 NbChannels = qm->mNumChannels;
+                if (NbChannels > 0)
+                {
+                    UnmanagedCompMatSize = NbChannels * NbChannels;
+                    managedMatrix = new float[UnmanagedCompMatSize];
+                    CompensationMatrix = managedMatrix;
+
+                    pUnmanagedCompensationMatrix = (float *)NativeMethods.@new((uint)(UnmanagedCompMatSize * sizeof(float)));
+
+                    if (pUnmanagedCompensationMatrix != null)
+                    {
+                        res = NativeMethods.QLEventDetection_GetColorCompensationMatrix(m_QLEventDetection, pUnmanagedCompensationMatrix);
+                        if (res == 0)
+                        {
+                            for (i = 0; i < UnmanagedCompMatSize; i++)
+                            {
+                                managedMatrix[i] = pUnmanagedCompensationMatrix[i];
+                            }
+                        }
+
+                        NativeMethods.delete(pUnmanagedCompensationMatrix);
+                    }
+                }
+            }
+
+            return res;
+        }
+
+
+        /// <summary>
+        /// Set the sampling rate.
+        /// </summary>
+        public int SetSamplingRate(UInt32 samplingRate)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetSamplingRate(qm, samplingRate);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Get the sampling rate.
+        /// </summary>
+        public UInt32 GetSamplingRate()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return (UInt32)qm->mSamplingRate;
+            }
+            return (0);
+        }
+
+
+        /// <summary>
+        /// Get the number of channels currently configured.
+        /// </summary>
+        public int GetNumChannels()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return (qm->mNumChannels);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Set the flow rate.
+        /// </summary>
+        public int SetFlowRate(float flowRate)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetFlowRate(qm, flowRate);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Retrieves the current flow rate.
+        /// </summary>
+        public float GetFlowRate()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                float flowRate = qm->mFlowRate;
+                return flowRate;
+            }
+            return (-1.0f);
+        }
+
+
+        /// <summary>
+        /// Set the trigger parameters of a specific channel.
+        /// </summary>
+        public int SetTriggerParameters(int channelNum, float sigmaMultiplier, float fixedOffset)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetTriggerParameters(qm, channelNum, sigmaMultiplier, fixedOffset);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Set CSV file to log peaks that were rejected.
+        /// </summary>
+        public int SetRejectedPeakCSV(String csvFilename)
+        {
+            sbyte* pUnmanagedCSVFilename;
+            int res = -1;
+            if (m_QLEventDetection != null && csvFilename != null && csvFilename.Length > 0)
+            {
+                IntPtr handle = Marshal.StringToHGlobalAnsi(csvFilename);
+                pUnmanagedCSVFilename = (sbyte*)handle.ToPointer();
+                if (pUnmanagedCSVFilename != null)
+                {
+                    res = NativeMethods.QLEventDetection_SetRejectedPeakCSV(m_QLEventDetection, pUnmanagedCSVFilename);
+                    Marshal.FreeHGlobal(new IntPtr(pUnmanagedCSVFilename));
+                }
+            }
+            return res;
+        }
+
+
+        /// <summary>
+        /// Returns the number of peaks that were rejected due to too many
+        /// channels exceeding the saturation level.
+        /// </summary>
+        public UInt32 GetNumRejectedPeaks()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return (UInt32)qm->mNumRejectedPeaks;
+            }
+            return (0);
+        }
+
+
+        /// <summary>
+        /// Returns the number of peaks in which one or more channels exceeded
+        /// the saturation level.
+        /// </summary>
+        public UInt32 GetNumSaturatedPeaks()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return (UInt32)qm->mNumSaturatedPeaks;
+            }
+            return (0);
+        }
+
+
+        /// <summary>
+        /// Returns the number of events detected (note: this function has
+        /// nothing to do with the unsigned long long 'EventCount' embedded in
+        /// the events buffer).
+        /// </summary>
+        public UInt32 GetEventCount()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return (UInt32)qm->mNumEvents;
+            }
+            return (0);
+        }
+
+        /// <summary>
+        /// Indicate the minimum amplitude a pulse needs to have in a given
+        /// channel (counting from baseline) to be counted as an event.
+        /// </summary>
+        public int SetMinAmplitudeGatingParameters(int channelNum, float minAmplitudeGate)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetMinAmplitudeGatingParameters(qm, channelNum, minAmplitudeGate);
+            }
+            return (-1);
+        }
+
+
+        /// <summary>
+        /// Set valid range of widths for events.
+        /// </summary>
+        public int SetWidthGatingParameters(int channelNum, float minWidthGate, float maxWidthGate, float sigmaMultiplier)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetWidthGatingParameters(qm, channelNum, minWidthGate, maxWidthGate, sigmaMultiplier);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Set minimum quality of events.
+        /// </summary>
+        public int SetQualityGatingParameters(int channelNum, float minQualityGate)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetQualityGatingParameters(qm, channelNum, minQualityGate);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Set minimum thresholds for defining vertical streaks.
+        /// </summary>
+        public int SetVerticalStreakGatingParameters(int channelNum, float minStdevAmplitudeDensity, float minStdevWidthDensity, float sigmaMultiplier)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_SetVerticalStreakGatingParameters(qm, channelNum, minStdevAmplitudeDensity, minStdevWidthDensity, sigmaMultiplier);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Apply event gating for a specific channel.
+        /// </summary>
+        public int ApplyGating(int channelNum, UInt32 gatingFlagMask)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_ApplyGating(qm, channelNum, gatingFlagMask);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Reset all the event gating flags.
+        /// </summary>
+        public int ResetEventGatingFlags()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_ResetEventGatingFlags(qm);
+            }
+            return (-1);
+        }
+
+        /// <summary>
+        /// Returns the number of gated events for a specific channel.
+        /// </summary>
+        public int GetGatedEventCount(int channelNum, UInt32 gatingFlagMask)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_GetGatedEventCount(qm, channelNum, gatingFlagMask);
+            }
+            return (0);
+        }
+
+
+        /// <summary>
+        /// Retrieves the number of vertical streaks detected in events gating
+        /// for the microsphere assay.
+        /// </summary>
+        public UInt32 GetNumVerticalStreaks()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                return NativeMethods.QLEventDetection_GetNumVerticalStreaks(qm);
+            }
+            return (0);
+        }
+
+        /// <summary>
+        /// Specify the (path and) CSV file that specifies the digital filter
+        /// to indicate whether a sample is part of an event.
+        /// </summary>
+        public int SetCustomDigitalFilterCSV(String csvFilename)
+        {
+            sbyte* pUnmanagedCSVFilename;
+            int res = -1;
+            if (m_QLEventDetection != null && csvFilename != null)
+            {
+                IntPtr handle = Marshal.StringToHGlobalAnsi(csvFilename);
+                pUnmanagedCSVFilename = (sbyte*)handle.ToPointer();
+                if (pUnmanagedCSVFilename != null)
+                {
+                    res = NativeMethods.QLEventDetection_SetCustomDigitalFilterCSV(m_QLEventDetection, pUnmanagedCSVFilename);
+                    Marshal.FreeHGlobal(new IntPtr(pUnmanagedCSVFilename));
+                }
+            }
+            return res;
+        }
+    }
+}
