@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
 
-using Rarity.QX200DebugUI;
 
 
 namespace ZenraBex

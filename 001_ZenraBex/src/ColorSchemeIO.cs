@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Rarity.QX200DebugUI;
 
 namespace ZenraBex
 {

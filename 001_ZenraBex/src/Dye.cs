@@ -53,6 +53,7 @@ namespace ZenraBex
         public static DyeSet FamVic { get { return _dyeSets[0]; } }
         public static DyeSet FamHex { get { return _dyeSets[1]; } }
         public static DyeSet Eva { get { return _dyeSets[2]; } }
+        public const uint FamVicMask = 1, FamHexMask = 2, EvaMask = 4; // Mask of FamVic, FamHex, Eva (1 << Index)
 
         public int Index { get { return _dyeSets.IndexOf(this); } }
         public uint Mask { get { return (uint)(1 << Index); } }

@@ -4,7 +4,6 @@ namespace ZenraBex
     using System.Collections.Generic;
 
     using ZenraBex;
-    using ZenraBex.DravaRel;
 
     public interface IColorCompensationMatrixManager
     {

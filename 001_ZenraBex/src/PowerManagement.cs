@@ -8,6 +8,7 @@ namespace ZenraBex {
                 ES_DISPLAY_REQUIRED = (uint)0x00000002,
                 ES_CONTINUOUS = (uint)0x80000000,
             };
+        public const uint ES_SYSTEM_REQUIRED = (uint)Flags.ES_SYSTEM_REQUIRED, ES_CONTINUOUS = (uint)Flags.ES_CONTINUOUS;
 
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         static extern uint SetThreadExecutionState(uint flags);

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using ZenraBex.Enumerators;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -1377,7 +1376,8 @@ namespace ZenraBex {
                         txn.ClusterModesOffset.ValueOffset = txn.EventClusterCallsOffset.ValueOffset + (uint)nbEvents;
                     }
                     else {
-                        txn.ClusterModesOffset.ValueOffset = 1 + (uint)(NbChannels * nbAdaptiveGatingBins * Marshal.SizeOf(typeof(QLBFileAdaptiveWidthGatingBin)));
+                        // Without events the modes follow the marker byte and the bins.
+                        txn.ClusterModesOffset.ValueOffset = txn.AdaptiveWidthGatingBinsOffset.ValueOffset + 1 + (uint)(NbChannels * nbAdaptiveGatingBins * Marshal.SizeOf(typeof(QLBFileAdaptiveWidthGatingBin)));
                     }
 
                     txn.WasThresholdedEntry.FieldTag = (uint)QLBFileTag.ExpertModeFlag;

@@ -48,8 +48,8 @@ namespace ZenraBex
     {
         #region Public Members
 
-        public ushort FieldTag;
-        public ushort FieldType;
+        public uint FieldTag;   // QLBFileTag
+        public uint FieldType;  // QLBFileType
         public uint ValueCount;
         public uint ValueOffset;
 
@@ -543,6 +543,27 @@ namespace ZenraBex
         LayoutKind.Sequential,
         Pack = 1
         )]
+    public struct QLBFileColors
+    {
+        // ARGB of a well's experiment foreground and background colours
+        #region Public Members
+
+        public Byte ForegroundAlpha;
+        public Byte ForegroundRed;
+        public Byte ForegroundGreen;
+        public Byte ForegroundBlue;
+        public Byte BackgroundAlpha;
+        public Byte BackgroundRed;
+        public Byte BackgroundGreen;
+        public Byte BackgroundBlue;
+
+        #endregion
+    }
+
+    [StructLayout(
+        LayoutKind.Sequential,
+        Pack = 1
+        )]
     public struct QLBFileUserInterface
     {
         #region Public Members
@@ -636,7 +657,7 @@ namespace ZenraBex
         Success = 0,          // Function was successfully completed
     }
 
-    public enum QLBTag : ushort
+    public enum QLBFileTag : ushort
     {
         // Tags from Official Tag TIFF 6.0
         //
@@ -644,82 +665,82 @@ namespace ZenraBex
         DocumentName = 0x010D,
         FileDescription = 0x010E,
         EquipmentMake = 0x010f,     // Reader Name (ASCII)         
-        EquipmentModel = 0x0110,    // Software Name (ASCII)
-        EquipmentSerial = 0xFE09,   // Serial Number
+        EquipmentName = 0x0110,    // Software Name (ASCII)
+        InstrumentSerial = 0xFE09,   // Serial Number
         Software = 0x0131,          // Desktop Software Name and version (ASCII)
         DateTime = 0x0132,          // Date of Scan data acqusition("YYYY:MM:DD hh:mm:ss")
         Person = 0x013B,
         Host = 0x013C,
 
-        AcquisitionParameters = 0xFDEB, // Data Acqusition Parameters
+        PackedParameters = 0xFDEB, // Data Acqusition Parameters
         ChannelMap = 0xFDEC,            // Data Mapping to the Channel
         FlowRate = 0xFDED,              // Flow Rate in uL/min
 
         // Tag Color Compensation Matrix 
-        ColorCompensationMatrix = 0xFDEE,
+        MachineQaMatrix = 0xFDEE,
         UserDefinedParameters = 0xFDEF,
 
         RawS16 = 0xFDF2,
 
-        Setup = 0xFDFA,                         // Setup (device info, device parameters )
-        Well = 0xFDFB,                          // Setup Static Well Information
+        WellData = 0xFDFA,                         // Setup (device info, device parameters )
+        PackedWell = 0xFDFB,                          // Setup Static Well Information
         PeakProcessingParams = 0xFDFC,          // Setup Static Peak Processing Parameters
-        PeakDataOffset = 0xFDFD,                // Offset to the Peak Data
+        PackedPeakData = 0xFDFD,                // Offset to the Peak Data
         PeakProcessingDetails = 0xFDFE,         // Setup Static Peak Processing Details
-        PeakProcessingParamsOffset = 0xFDFF,    // Offset to the Setup Static Peak Processing Parameters
+        PeakProcessingParameters = 0xFDFF,    // Offset to the Setup Static Peak Processing Parameters
 
 
         // Quantitation
         QuantitationProcessingParams = 0xFE06,  // Setup Quantitation Processing Parameters
-        QuantitationDataOffset = 0xFE07,        // Offset to the Quantitation Data
+        PackedQuantitationData = 0xFE07,        // Offset to the Quantitation Data
         QuantitationProcessingDetails = 0xFE08, // Setup Static Quantitation Processing Details
-        QuantitationProcessingParamsOffset = 0xFE0A, // Offset to the Setup Static Quantitation Processing Parameters
+        QuantitationProcessingParameters = 0xFE0A, // Offset to the Setup Static Quantitation Processing Parameters
 
         // General
-        UserInterfaceOffset = 0xFE10,   // Setup the UserInterface Processing Information
+        UserInterfaceState = 0xFE10,   // Setup the UserInterface Processing Information
 
-        BaselineInfoOffset = 0xFE11,    // Baseline Information
+        BaselineInfo = 0xFE11,    // Baseline Information
 
-        ExperimentColorsOffset = 0xFE12,    // Experiment colors
-        UserQualityOffset = 0xFE13,     // User Quality
+        ExperimentColors = 0xFE12,    // Experiment colors
+        PackedUserQuality = 0xFE13,     // User Quality
 
-        SignalProcessingDecisionTreeBitfieldsOffset = 0xFE14, // full processing bitfield resulting from decision tree
+        SignalProcessingDecisionTreeBitfields = 0xFE14, // full processing bitfield resulting from decision tree
         PlateDropletVolume = 0xFE15,
-        ReferenceCopyNumber = 0xFE16,   // Copy number of reference gene per reaction well
-        PeakProcessingDetailsMinAmplitude = 0xFE17, // Setup Static Peak Processing minimum threshold
+        ReferenceCopyCount = 0xFE16,   // Copy number of reference gene per reaction well
+        PackedNonLinearPeakProcessingDetails = 0xFE17, // Setup Static Peak Processing minimum threshold
         NumberOfVerticalStreakEvents = 0xFE18,      // # vertical streak events detected, user specified
         EquipmentDropletVolume = 0xFE19,    //Volume in nanoliters of a generated droplet
-        AcquisitionOrder = 0xFE1A,          //an ordered list of the channels, as they were acquired, still in channel map order, not color
+        PointOrder = 0xFE1A,          //an ordered list of the channels, as they were acquired, still in channel map order, not color
         ConfigChecksum = 0xFE1B,            //for comparison with the config file
         RoutineChecksum = 0xFE1C,           //same compariable checksum for QAnalyze
         NumberOfVerticalStreaks = 0xFE1D,   //verticalStreak index that would have been plotted
-        EventGatingFlagsOffset = 0xFE1E,    // Setup Static EventGatingFlagsOffset Modes
-        AdaptiveWidthGatingBinsOffset = 0xFE1F,// Setup Static Adaptive Width Gating bins
-        PMTSoftwareGainOffset = 0xFE20,         // Setup static PMT Software Gain configurations by well
-        EventClusterCallsOffset = 0xFE21,   // Number of events in each cluster
-        ClusterModesOffset = 0xFE22,        // Setup Static cluster mode settings
-        ReferenceCopyFloat = 0xFE23,
-        TargetCopyFloat = 0xFE24,
+        PackedGatingFlag = 0xFE1E,    // Setup Static EventGatingFlagsOffset Modes
+        AdaptiveWidthGatingBins = 0xFE1F,// Setup Static Adaptive Width Gating bins
+        PMTSoftwareGain = 0xFE20,         // Setup static PMT Software Gain configurations by well
+        PackedClusterCall = 0xFE21,   // Number of events in each cluster
+        NdClusterMode = 0xFE22,        // Setup Static cluster mode settings
+        ReferenceCopyCountFloat = 0xFE23,
+        TargetCopyCountFloat = 0xFE24,
         ReferenceAssayFloat = 0xFE25,
         TargetAssayFloat = 0xFE26,
-        ReactionVolume = 0xFE27,
-        DilutionFactor = 0xFE28,
-        EventClusterCallsConfidence = 0xFE29, // Number of events in each cluster Confidence Percentage
-        MultiWellEventClusterCallsConfidence = 0xFE2A,  // Number of events in each cluster Confidence Percentage
-        WasThresholded = 0xFE2B,
-        FirstCompensationMatrixArrayOffset = 0xFE2C,
-        CompensationMatrixMask,
+        ReactionVolumeFloat = 0xFE27,
+        DilutionFactorFloat = 0xFE28,
+        NdCallConfidence = 0xFE29, // Number of events in each cluster Confidence Percentage
+        PerfQaConfidence = 0xFE2A,  // Number of events in each cluster Confidence Percentage
+        ExpertModeFlag = 0xFE2B,
+        FirstQaMatrixMap = 0xFE2C,
+        QaMatrixMask,
         PlateCompensationMatrixSelectedMask,
         PlateHolderId,
         EventLog,                           // addition of the EventLog tag to QLB as a Tag_Undefined contiguous memory chunk rather than text
-        QLPChecksum,
-        SystemVersion,
-        ColorCompensationMatrixGroupIndex,
+        MD5Checksum,
+        SwModuleVersion,
+        QaMatrixIndex,
         DropletGeneratorCartridge,
         SuperMix,
-        WellDropletVolume,
-        WellCompensationMatrixSelectedMask,
-        SecondCompensationMatrixArrayOffset,
+        DropletVolume,
+        QaMatrixSelectMask,
+        SecondQaMatrixMap,
         ProductionGatingMask,
     }
 
@@ -778,7 +799,7 @@ namespace ZenraBex
         QuantitationData = 8 // 1 byte format, 1 byte version, 6 bytes of padding
     }
 
-    public enum QLBType : ushort
+    public enum QLBFileType : ushort
     {
         Byte = 1,   // Unsigned Byte
         Ascii = 2,  // ASCII
@@ -869,7 +890,9 @@ namespace ZenraBex
         Setup,          //!< controls are inactive
         Run,            //!< controls are inactive
         Analyze,        //!< the big switch
-        SPModeCount     //!< num modes
+        SPModeCount,    //!< num modes
+        NoSPMode = Init, ValidSPMode = SPModeCount, SETUP = Setup,
+        MODE_LIVE = Run, SPMode_LIVE_DATA = Run, DataSimulator = Run, QLBasic = Run, WALK_THRU_TREE = Analyze
     }
 
     public enum SPAction

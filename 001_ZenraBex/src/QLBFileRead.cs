@@ -4,7 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Diagnostics;
 using System.Windows.Forms;
-using DravaRel.File;
 
 namespace ZenraBex
 {

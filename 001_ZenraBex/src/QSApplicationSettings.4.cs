@@ -1,4 +1,3 @@
-using TracerTypes;
 
 namespace ZenraBex
 {

@@ -1,4 +1,3 @@
-using CoreUtilities;
 using System;
 using System.IO;
 using System.Security.Permissions;

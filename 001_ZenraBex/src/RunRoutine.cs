@@ -19,6 +19,8 @@ namespace ZenraBex {
     /// positive code.
     /// </summary>
     public enum StatusCodes {
+      InUseException = -15,
+      EngineException = -14,
       RoutineNotLoaded = -13,
       LoadRoutineError = -12,
       ConfigNotLoaded = -11,
@@ -46,6 +48,8 @@ namespace ZenraBex {
     /// for it.
     /// </summary>
     private static StatusStruct[] Statuses = {
+      new StatusStruct { Code = (int)StatusCodes.InUseException, Message = "Routine file is in use." },
+      new StatusStruct { Code = (int)StatusCodes.EngineException, Message = "DravaRel Engine exception." },
       new StatusStruct { Code = (int)StatusCodes.RoutineNotLoaded, Message = "Routine Not Loaded." },
       new StatusStruct { Code = (int)StatusCodes.LoadRoutineError, Message = "Error Loading Routine." },
       new StatusStruct { Code = (int)StatusCodes.ConfigNotLoaded, Message = "Config Not Loaded." },

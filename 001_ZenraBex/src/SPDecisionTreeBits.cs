@@ -1,7 +1,6 @@
 namespace ZenraBex
 {
     using QLShared;
-	using Bio.RealQuanta;
 
     /// <summary>
     /// Decision tree bits reported by the signal processing outlier detection.

@@ -1,6 +1,5 @@
 using System;
 
-using Bio.RealQuanta;
 using QLShared;
 
 namespace ZenraBex

@@ -126,7 +126,7 @@ namespace ZenraBex
                 CopySettingsToFlashParams();
             }
 
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)));
             SaveSettings(file.FullName);
         }
 
@@ -208,7 +208,7 @@ namespace ZenraBex
 
         private void MotionBoard_AtNewWell(int rowIndex, int colIndex)
         {
-            string wellSearchPattern = string.Format("*{0}{1,2:D2}_Raw.qlb",
+            string wellSearchPattern = string.Format("*{0}{1,2:D2}_RAW.qlb",
                 (char)('A' + rowIndex), colIndex + 1);
             string[] filesMatchingWell = Directory.GetFiles(_settings.QlbFolderPath, wellSearchPattern);
             

@@ -1,7 +1,6 @@
 namespace ZenraBex.AmbientContext
 {
     using ZenraBex;
-    using ZenraBex.DravaRel;
 
     public interface IAmbientContext
     {

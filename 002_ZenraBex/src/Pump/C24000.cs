@@ -75,6 +75,10 @@ namespace ZenraBex.Pump
         // The magic ID of the pump is actually interlaced with the protocol.
         // THUS -- for simplicity and to mirror the TriCont API's design, the pump ID
         // is provided as an argument to the constructor.
+        public C24000(char pumpId) : this(pumpId, 0, 0, 0)
+        {
+        }
+
         public C24000(char pumpId, int initializationCounter, int plungerMovementCounter, int valveMovementCounter)
         {
             _pumpId = pumpId;

@@ -13,6 +13,9 @@ namespace WelnoRel
             public String Action;
         }
 
+        // Version of this USB communication library
+        public static readonly String Version = typeof(Constants).Assembly.GetName().Version.ToString();
+
         // Retry delta
         public const int RetryDelta = 30;
         // Maximum retries for communication

@@ -5,7 +5,8 @@ namespace DravaRel
     public enum EngineLoadMode
     {
         CONFIGONLY = 0,
-        CONFIGINIT = 1
+        CONFIGINIT = 1,
+        AppendIfExist = 2
     }
 
     public enum EngineStates

@@ -14,6 +14,19 @@ namespace DravaRel
         private QLEventDetection* m_QLEventDetection;
 
         /// <summary>
+        /// Constructs a ManagedQLEventDetection object for 'numChannels' channels.
+        /// </summary>
+        public ManagedQLEventDetection(int numChannels)
+        {
+            QLEventDetection* qm = (QLEventDetection*)NativeMethods.@new((uint)sizeof(QLEventDetection));
+            if (qm != null)
+            {
+                qm = NativeMethods.QLEventDetection_Construct(qm, numChannels);
+            }
+            m_QLEventDetection = qm;
+        }
+
+        /// <summary>
         /// Destructs a ManagedQLEventDetection object.
         /// </summary>
         private void Destructor()
@@ -575,6 +588,338 @@ namespace DravaRel
                     Marshal.FreeHGlobal(new IntPtr(pUnmanagedCSVFilename));
                 }
             }
+            return res;
+        }
+            /// <summary>
+        /// Detect events in a buffer of interleaved raw samples; a null buffer ends the data.
+        /// </summary>
+        public int DetectEvents(UInt16[] data, UInt32 numSamplesPerChannel, ref UInt32 numEvents)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null || (data != null && data.Length < numSamplesPerChannel * qm->mNumChannels))
+                return (-1);
+
+            UInt32 count = 0;
+            int res;
+            fixed (UInt16* pData = data)
+            {
+                res = NativeMethods.QLEventDetection_DetectEvents(qm, data != null ? pData : null, data != null ? numSamplesPerChannel : 0, &count);
+            }
+            numEvents = count;
+            return res;
+        }
+
+        /// <summary>
+        /// Copies the detected events.
+        /// </summary>
+        public QLShared.ManagedQLEvent[] GetEvents()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return null;
+
+            QLShared.ManagedQLEvent[] events = new QLShared.ManagedQLEvent[qm->mNumEvents];
+            fixed (QLShared.ManagedQLEvent* pEvents = events)
+            {
+                if (NativeMethods.QLEventDetection_GetEvents(qm, pEvents, qm->mNumEvents) != 0)
+                    return null;
+            }
+            return events;
+        }
+
+        /// <summary>
+        /// Replaces the events (for instance with events read from a file); flags and calls are cleared.
+        /// </summary>
+        public int PopulateEvents(QLShared.ManagedQLEvent[] events, UInt32 numEvents)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null || events == null || events.Length < numEvents)
+                return (-1);
+
+            fixed (QLShared.ManagedQLEvent* pEvents = events)
+            {
+                return NativeMethods.QLEventDetection_PopulateEvents(qm, pEvents, numEvents);
+            }
+        }
+
+        /// <summary>
+        /// Get the gating flags of every event for a channel.
+        /// </summary>
+        public UInt32[] GetEventGatingFlags(int channelNum)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return null;
+
+            UInt32[] flags = new UInt32[qm->mNumEvents];
+            fixed (UInt32* pFlags = flags)
+            {
+                if (NativeMethods.QLEventDetection_GetEventGatingFlags(qm, channelNum, pFlags, qm->mNumEvents) != 0)
+                    return null;
+            }
+            return flags;
+        }
+
+        /// <summary>
+        /// Set the gating flags of every event for a channel.
+        /// </summary>
+        public int SetEventGatingFlags(int channelNum, UInt32[] gatingFlags)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null || gatingFlags == null)
+                return (-1);
+
+            fixed (UInt32* pFlags = gatingFlags)
+            {
+                return NativeMethods.QLEventDetection_SetEventGatingFlags(qm, channelNum, pFlags, (UInt32)gatingFlags.Length);
+            }
+        }
+
+        /// <summary>
+        /// Get the cluster call of every event (low nibble automatic, high nibble manual).
+        /// </summary>
+        public Byte[] GetClusterCalls()
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return null;
+
+            Byte[] calls = new Byte[qm->mNumEvents];
+            fixed (Byte* pCalls = calls)
+            {
+                if (NativeMethods.QLEventDetection_GetClusterCalls(qm, pCalls, qm->mNumEvents) != 0)
+                    return null;
+            }
+            return calls;
+        }
+
+        /// <summary>
+        /// Set the cluster call of every event.
+        /// </summary>
+        public int SetClusterCalls(Byte[] clusterCalls)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null || clusterCalls == null)
+                return (-1);
+
+            fixed (Byte* pCalls = clusterCalls)
+            {
+                return NativeMethods.QLEventDetection_SetClusterCalls(qm, pCalls, (UInt32)clusterCalls.Length);
+            }
+        }
+
+        /// <summary>
+        /// Cluster the accepted events into the four channel sign combinations.
+        /// </summary>
+        public int ClusterEvents(ref float confidence, ref bool wasThresholded)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return (-1);
+
+            float conf = 0.0f;
+            int thresholded = 0;
+            int res = NativeMethods.QLEventDetection_ClusterEvents(qm, &conf, &thresholded);
+            if (res == 0)
+            {
+                confidence = conf;
+                wasThresholded = thresholded != 0;
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Estimate the threshold between negative and positive droplets of a channel.
+        /// </summary>
+        public int EstimateThreshold(int channelNum, out float threshold, out float confidence)
+        {
+            float t = 0.0f, c = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_EstimateThreshold(qm, channelNum, &t, &c);
+            }
+            threshold = t;
+            confidence = c;
+            return res;
+        }
+
+        /// <summary>
+        /// Count the accepted events at or below (min) and above (max) a threshold.
+        /// </summary>
+        public int ApplyThreshold(int channelNum, float threshold, ref UInt32 minAmplitudeCounts, ref UInt32 maxAmplitudeCounts)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return (-1);
+
+            UInt32 min = 0, max = 0;
+            int res = NativeMethods.QLEventDetection_ApplyThreshold(qm, channelNum, threshold, &min, &max);
+            minAmplitudeCounts = min;
+            maxAmplitudeCounts = max;
+            return res;
+        }
+
+        /// <summary>
+        /// Count the negative (min) and positive (max) events of a channel from the cluster calls.
+        /// </summary>
+        public int ApplyClusters(int channelNum, ref UInt32 minAmplitudeCounts, ref UInt32 maxAmplitudeCounts, bool useHighNibble)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return (-1);
+
+            UInt32 min = 0, max = 0;
+            int res = NativeMethods.QLEventDetection_ApplyClusters(qm, channelNum, &min, &max, useHighNibble ? 1 : 0);
+            minAmplitudeCounts = min;
+            maxAmplitudeCounts = max;
+            return res;
+        }
+
+        /// <summary>
+        /// Estimate the concentration (copies/uL) and its confidence band (0: 95%, 1: 68%).
+        /// </summary>
+        public int EstimateC0(UInt32 minAmplitudeCounts, UInt32 maxAmplitudeCounts, out float c0, out float lowerConfidenceBand, out float upperConfidenceBand, float dropletVolume, UInt32 confidence = 0)
+        {
+            float c = 0.0f, lower = 0.0f, upper = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_EstimateC0(qm, minAmplitudeCounts, maxAmplitudeCounts, &c, &lower, &upper, dropletVolume, confidence);
+            }
+            c0 = c;
+            lowerConfidenceBand = lower;
+            upperConfidenceBand = upper;
+            return res;
+        }
+
+        /// <summary>
+        /// Get the trigger parameters of a specific channel.
+        /// </summary>
+        public int GetTriggerParameters(int channelNum, out float sigmaMultiplier, out float fixedOffset)
+        {
+            float sigma = 0.0f, offset = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_GetTriggerParameters(qm, channelNum, &sigma, &offset);
+            }
+            sigmaMultiplier = sigma;
+            fixedOffset = offset;
+            return res;
+        }
+
+        /// <summary>
+        /// Get the minimum amplitude gate of a channel.
+        /// </summary>
+        public int GetMinAmplitudeGatingParameters(int channelNum, out float minAmplitudeGate)
+        {
+            float gate = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_GetMinAmplitudeGatingParameters(qm, channelNum, &gate);
+            }
+            minAmplitudeGate = gate;
+            return res;
+        }
+
+        /// <summary>
+        /// Get the width gates used for a channel.
+        /// </summary>
+        public int GetWidthGatingParameters(int channelNum, ref float minWidthGate, ref float maxWidthGate, ref float sigmaMultiplier)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return (-1);
+
+            float min = 0.0f, max = 0.0f, sigma = 0.0f;
+            int res = NativeMethods.QLEventDetection_GetWidthGatingParameters(qm, channelNum, &min, &max, &sigma);
+            if (res == 0)
+            {
+                minWidthGate = min;
+                maxWidthGate = max;
+                sigmaMultiplier = sigma;
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Get the minimum quality gate used for a channel.
+        /// </summary>
+        public int GetQualityGatingParameters(int channelNum, out float minQualityGate)
+        {
+            float gate = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_GetQualityGatingParameters(qm, channelNum, &gate);
+            }
+            minQualityGate = gate;
+            return res;
+        }
+
+        /// <summary>
+        /// Get the vertical streak parameters of a channel.
+        /// </summary>
+        public int GetVerticalStreakGatingParameters(int channelNum, out float minStdevAmplitudeDensity, out float minStdevWidthDensity, out float sigmaMultiplier)
+        {
+            float amplitude = 0.0f, width = 0.0f, sigma = 0.0f;
+            int res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_GetVerticalStreakGatingParameters(qm, channelNum, &amplitude, &width, &sigma);
+            }
+            minStdevAmplitudeDensity = amplitude;
+            minStdevWidthDensity = width;
+            sigmaMultiplier = sigma;
+            return res;
+        }
+
+        /// <summary>
+        /// Get the width gates of the five amplitude bins of adaptive width gating.
+        /// </summary>
+        public int GetAdaptiveWidthGates(int channelNum, ref float[] minWidthGates, ref float[] maxWidthGates, ref float[] binStartingAmplitudes)
+        {
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm == null)
+                return (-1);
+
+            float[] mins = new float[5], maxs = new float[5], amps = new float[5];
+            int res;
+            fixed (float* pMins = mins, pMaxs = maxs, pAmps = amps)
+            {
+                res = NativeMethods.QLEventDetection_GetAdaptiveWidthGates(qm, channelNum, pMins, pMaxs, pAmps);
+            }
+            if (res == 0)
+            {
+                minWidthGates = mins;
+                maxWidthGates = maxs;
+                binStartingAmplitudes = amps;
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Get the baseline statistics of a channel (-1: all channels combined).
+        /// </summary>
+        public int GetCumulativeBaselineInfo(int channelNum, out float mean, out float stdev, out float min, out float max, out float initial, out int buffersProcessed, out int buffersUsed)
+        {
+            float m = 0, s = 0, lo = 0, hi = 0, init = 0;
+            int processed = 0, used = 0, res = -1;
+            QLEventDetection* qm = m_QLEventDetection;
+            if (qm != null)
+            {
+                res = NativeMethods.QLEventDetection_GetCumulativeBaselineInfo(qm, channelNum, &m, &s, &lo, &hi, &init, &processed, &used);
+            }
+            mean = m; stdev = s; min = lo; max = hi; initial = init;
+            buffersProcessed = processed; buffersUsed = used;
             return res;
         }
     }

@@ -7,6 +7,8 @@ using System.Runtime.Versioning;
 using System.Security;
 using System.Security.Permissions;
 using System.Threading;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace DravaRel
 {
@@ -51,9 +53,43 @@ namespace DravaRel
 	{
 		private unsafe LoggerObjectString* m_LoggerObjectString;
 
+		public unsafe ManagedLoggerObjectString()
+			: base(null)
+		{
+			LoggerObjectString* logger = (LoggerObjectString*)NativeMethods.@new((uint)sizeof(LoggerObjectString));
+			if (logger != null)
+			{
+				logger = NativeMethods.LoggerObjectString_Construct(logger);
+			}
+			this.m_LoggerObjectString = logger;
+			this.m_LoggerObject = (LoggerObject*)logger;
+		}
+
+		private unsafe void ReleaseOnDispose()
+		{
+			LoggerObjectString* logger = this.m_LoggerObjectString;
+			if (logger != null)
+			{
+				NativeMethods.LoggerObjectString_Destruct(logger);
+				NativeMethods.delete((void*)logger);
+				this.m_LoggerObjectString = null;
+				this.m_LoggerObject = null;
+			}
+		}
+
+		private void ReleaseOnFinalize()
+		{
+			ReleaseOnDispose();
+		}
+
+		public unsafe void ResetStorageString()
+		{
+			NativeMethods.LoggerObjectString_ResetStorageString(m_LoggerObjectString);
+		}
+
 		public unsafe int GetStorageStringSize()
 		{
-			return *(int*)((byte*)this.m_LoggerObjectString + 12);
+			return *(int*)((byte*)this.m_LoggerObjectString + 8 + sizeof(void*));
 		}
 
 		public unsafe string GetStorageString()
@@ -184,6 +220,11 @@ namespace DravaRel
 			return null;
 		}
 
+		public unsafe int GetStatus()
+		{
+			return NativeMethods.HwdModule_GetStatus(m_HardwareModule);
+		}
+
 		public unsafe string GetType()
 		{
 			sbyte* type = (sbyte*)((byte*)this.m_HardwareModule + 260L);
@@ -240,6 +281,14 @@ namespace DravaRel
 			return *(int*)((byte*)this.m_HistoryMessageQueue + 74760L);
 		}
 
+		public virtual unsafe void GetHistory(int Index, out DateTime dateTime, out string Message)
+		{
+			long fileTime = 0;
+			sbyte* message = NativeMethods.HistoryMessageQueue_GetHistory(m_HistoryMessageQueue, Index, &fileTime);
+			dateTime = DateTime.FromFileTime(fileTime);
+			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr((void*)message)) : null;
+		}
+
 		public virtual unsafe int LockHistory(int Timeout)
 		{
 			return NativeMethods.HistoryMessageQueue_Lock(m_HistoryMessageQueue, Timeout);
@@ -276,6 +325,12 @@ namespace DravaRel
 	public partial class ManagedEngineLogger : ManagedHistoryMessageQueue
 	{
 		private unsafe EngineLogger* m_EngineLogger;
+
+		public unsafe ManagedEngineLogger(EngineLogger* EngineLogger)
+			: base((HistoryMessageQueue*)EngineLogger)
+		{
+			this.m_EngineLogger = EngineLogger;
+		}
 
 		private void ReleaseOnDispose()
 		{
@@ -319,7 +374,77 @@ namespace DravaRel
 
 		private unsafe sbyte* m_szMessage;
 
+		public const int QL_USER_INPUT_REQUEST_NONE = 0;
+
+		public const int QL_USER_INPUT_REQUEST_VALUE = 1;
+
+		public const int QL_USER_INPUT_REQUEST_VALUE_STRING = 2;
+
+		public const int QL_USER_INPUT_REQUEST_NOTIFICATION = 3;
+
+		public unsafe ManagedSoftwareUserInterface()
+		{
+			SoftwareUserInterface* userInterface = (SoftwareUserInterface*)NativeMethods.@new((uint)sizeof(SoftwareUserInterface));
+			if (userInterface != null)
+			{
+				userInterface = NativeMethods.SoftwareUserInterface_Construct(userInterface);
+			}
+			this.m_SoftwareUserInterface = userInterface;
+		}
+
 		public unsafe SoftwareUserInterface* SoftwareUserInterface => m_SoftwareUserInterface;
+
+		public unsafe int WaitForInputRequest(ref string Message, ref int InputType, int Timeout)
+		{
+			sbyte* message = null;
+			int type = QL_USER_INPUT_REQUEST_NONE;
+			int result = NativeMethods.SoftwareUserInterface_WaitForInputRequest(m_SoftwareUserInterface, &message, &type, Timeout);
+			InputType = type;
+			if (result == 0 && message != null)
+			{
+				if (this.m_szMessage != null)
+				{
+					NativeMethods.delete((void*)this.m_szMessage);
+				}
+				this.m_szMessage = message;
+				Message = Marshal.PtrToStringAnsi(new IntPtr((void*)message));
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Asks the user for the input the engine requests and hands the answer to the engine.
+		/// </summary>
+		public DialogResult UserInput(int Flags, string Message, int InputType, double DefaultValue, string DefaultString)
+		{
+			using (Form form = new Form { Text = "DravaRel", FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, ClientSize = new Size(360, 110) })
+			{
+				TextBox input = new TextBox { Left = 12, Top = 40, Width = 336, Text = InputType == QL_USER_INPUT_REQUEST_VALUE ? DefaultValue.ToString() : DefaultString, Visible = InputType != QL_USER_INPUT_REQUEST_NOTIFICATION };
+				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 192, Top = 74 };
+				Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 273, Top = 74 };
+				form.Controls.AddRange(new Control[] { new Label { Text = Message, Left = 12, Top = 12, Width = 336 }, input, ok, cancel });
+				form.AcceptButton = ok;
+				form.CancelButton = cancel;
+				DialogResult result = form.ShowDialog();
+				double value;
+				if (result == DialogResult.OK)
+				{
+					if (InputType == QL_USER_INPUT_REQUEST_VALUE)
+					{
+						SetUserInput(double.TryParse(input.Text, out value) ? value : DefaultValue);
+					}
+					else if (InputType == QL_USER_INPUT_REQUEST_VALUE_STRING)
+					{
+						SetUserStringInput(input.Text);
+					}
+					else
+					{
+						SetUserNotification();
+					}
+				}
+				return result;
+			}
+		}
 
 		public unsafe void SetUserInput(double Value)
 		{
@@ -479,6 +604,29 @@ namespace DravaRel
 			}
 		}
 
+		public virtual unsafe int GetHistorySize()
+		{
+			HistoryMessageQueue* history = *(HistoryMessageQueue**)((byte*)this.m_EngineThread + 288L);
+			if (history != null)
+			{
+				return *(int*)((byte*)history + 74760L);
+			}
+			return 0;
+		}
+
+		public virtual unsafe void GetHistory(int Index, out DateTime dateTime, out string Message)
+		{
+			long fileTime = 0;
+			sbyte* message = null;
+			HistoryMessageQueue* history = *(HistoryMessageQueue**)((byte*)this.m_EngineThread + 288L);
+			if (history != null)
+			{
+				message = NativeMethods.HistoryMessageQueue_GetHistory(history, Index, &fileTime);
+			}
+			dateTime = DateTime.FromFileTime(fileTime);
+			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr((void*)message)) : null;
+		}
+
 		public unsafe string GetThreadName()
 		{
 			sbyte* threadName = (sbyte*)((byte*)this.m_EngineThread + 24L);
@@ -528,9 +676,15 @@ namespace DravaRel
 		}
 	}
 
-	public partial class ManagedEngineThread_StepTypes : ManagedEngineThread
+	public partial class ManagedEngineThread_StepTypes : ManagedRoutineThread
 	{
 		protected unsafe EngineThread_StepTypes* m_EngineThread_StepTypes;
+
+		public unsafe ManagedEngineThread_StepTypes(EngineThread_StepTypes* EngineThread_StepTypes)
+			: base((EngineThread*)EngineThread_StepTypes)
+		{
+			this.m_EngineThread_StepTypes = EngineThread_StepTypes;
+		}
 
 		private void ReleaseOnDispose()
 		{
@@ -649,6 +803,28 @@ namespace DravaRel
 					base.Dispose(true);
 				}
 			}
+		}
+
+		public unsafe ManagedEngine()
+			: this(NativeMethods.Engine_Construct((Engine*)NativeMethods.@new((uint)sizeof(Engine))))
+		{
+		}
+
+		private unsafe void ReleaseOnDispose()
+		{
+			Engine* engine = this.m_Engine;
+			if (engine != null)
+			{
+				NativeMethods.Engine_Destruct(engine);
+				NativeMethods.delete((void*)engine);
+				this.m_Engine = null;
+				this.m_HardwareModule = null;
+			}
+		}
+
+		private void ReleaseOnFinalize()
+		{
+			ReleaseOnDispose();
 		}
 
 		public unsafe int GetNbHardwareModules()
@@ -820,7 +996,7 @@ namespace DravaRel
 
 		public unsafe ManagedEngineLogger GetLogger()
 		{
-			EngineLogger* logger = *(EngineLogger**)((byte*)this.m_Engine + 568L);
+			EngineLogger* logger = *(EngineLogger**)((byte*)this.m_Engine + 564L + sizeof(void*));
 			if (logger != null)
 			{
 				return new ManagedEngineLogger(logger);
@@ -966,6 +1142,13 @@ namespace DravaRel
 				public int Type;
 			}
 		}
+
+		public class PlatformParameters
+		{
+			public const int MaxWells = 96;
+		}
+
+		public static unsafe string EngineVersion => Marshal.PtrToStringAnsi(new IntPtr((void*)NativeMethods.GetEngineVersion()));
 
 		public const string DravaRelMutexName = "Global\\DravaRelMutex";
 
