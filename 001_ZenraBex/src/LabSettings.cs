@@ -29,13 +29,13 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Production settings for the instrument type: default processing parameters, adaptive
+        /// Production settings for the instrument (and experiment) type: default processing parameters, adaptive
         /// width gating on, no custom filter, and the same display mask as without lab settings
         /// (~DisplayExcludedMask == 0x8000000F). EnableLabSettings and ReprocessRawData are kept.
         /// </summary>
-        public void SetDefaults(int instrumentType)
+        public void SetDefaults(int instrumentType, DravaRel.ExperimentType experimentType = 0)
         {
-            PeakDataProcessingParameters = new PeakDataProcessingParameters(instrumentType);
+            PeakDataProcessingParameters = new PeakDataProcessingParameters(instrumentType, experimentType);
             DisplayExcludedMask = ~0x8000000Fu;
             DisplayExtendedTableColumns = false;
             EnableAdaptiveWidthGating = true;

@@ -118,7 +118,7 @@ namespace ZenraBex
 
 				for (int i = 0; i < MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count; i++)
 				{
-					int allWellsPositionIndex = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].position;
+					Point allWellsPositionIndex = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].position;
 					qswDummy = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i];
 
 					if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.MultiWellThreshold[channel] != (float) MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel])

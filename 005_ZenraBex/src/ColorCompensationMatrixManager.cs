@@ -187,4 +187,13 @@ namespace ZenraBex
         }
         #endregion
     }
+
+    /// <summary>DyeSet.Mask of the shipped dye sets (FAM/VIC, FAM/HEX, EVA).</summary>
+    public static class ShipColorSetMasks
+    {
+        public const uint MASK_0001 = DyeSet.FamVicMask, MASK_0002 = DyeSet.FamHexMask, MASK_0004 = DyeSet.EvaMask;
+    }
+
+    /// <summary>Bits of the instrument settings' CompensationMatrixMask: one per CompensationMatrix000N slot.</summary>
+    public enum QLInstrumentSettingsCompensationMatrixMask : ushort { MASK_0001 = 1, MASK_0002 = 2, MASK_0004 = 4 }
 }

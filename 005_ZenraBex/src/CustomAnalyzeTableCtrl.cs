@@ -4,7 +4,6 @@ using System.Linq;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using QSMath;
 
 using ZedGraph;
 
@@ -307,19 +306,6 @@ namespace ZenraBex
             }
             if(!DrawObjectCanvas.IsThreshold)
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.SetMultiWellClusterQuality(wellInfo.ClusterEventsConfidence);
-            int nQualifiedEvents = 0;
-            int nPositives0 = 0;
-            int nNegatives0 = 0;
-            int nUnknown0 = 0;
-            int nExcludedBySOS = 0;
-            int nExcludedByCrazyDrop = 0;
-            int nExcludedByQualityScore = 0;
-            int nExcludedByExtremeAmpRate = 0;
-            int nExcludedByThresholdGating = 0;
-            int nExcludedByAmplitudeGating = 0;
-            int nExcludedByWidthGating = 0;
-            int nExcludedBySpaceGating = 0;
-            int nExcludedByFlowGating = 0;
             int nPositives1 = 0;
             int nNegatives1 = 0;
             int nPosPos = 0;
@@ -327,40 +313,9 @@ namespace ZenraBex
             int nNegPos = 0;
             int nNegNeg = 0;
             int pUnassigned = 0;
-            double nAmplitude0 = 0;
-            double nWidth0 = 0;
-            double nAmplitude1 = 0;
-            double nWidth1 = 0;
-            double nBckgMean0 = 0;
-            double nBckgStd0 = 0;
-            // Minimums start high and maximums at zero so the first measured value replaces them.
-            double nAmplitude0_Min = 10000000000;
-            double nAmplitude0_Max = 0;
-            double nWidth0_Min = 10000;
-            double nWidth0_Max = 0;
-            double nAmplitude1_Min = 10000000000;
-            double nAmplitude1_Max = 0;
-            double nWidth1_Min = 10000;
-            double nWidth1_Max = 0;
-            double nQuality0 = 0;
-            double nQuality0_Min = 0;
-            double nQuality0_Max = 0;
-            double nQuality1 = 0;
-            double nQuality1_Min = 0;
-            double nQuality1_Max = 0;
-            double nCrazyDrops_Min = 0;
-            double nSymmetry0 = 0;
-            double nSymmetry0_Min = 0;
-            double nSymmetry0_Max = 0;
-            double nSymmetry1 = 0;
-            double nSymmetry1_Min = 0;
-            double nSymmetry1_Max = 0;
             
-            int nUserAccepted = 0;
-            int nUserRejected = 0;
             int nPositives2 = 0;
             int nNegatives2 = 0;
-            double q30 = 0;
             QSMiniWellInfoCtrl currMiniWellCtrl = null;
             // Positive, negative and cluster quadrant counts are summed from the per-well totals,
             // not recounted from the combined events.
@@ -388,24 +343,20 @@ namespace ZenraBex
                 (double)wellInfo.MaxWidthGate[0], (double)wellInfo.MinQualityGate[0],
                 (double) wellInfo.Threshold[1], (double) wellInfo.MinWidthGate[1],
                 (double) wellInfo.MaxWidthGate[1], (double) wellInfo.MinQualityGate[1], currMiniWellCtrl.w.ProductionGatingMask,
-                ref pNumberOfDroplets, ref nPositives0, ref nNegatives0, ref nQualifiedEvents,
-                ref nUnknown0, ref nExcludedBySOS, ref nExcludedByCrazyDrop, ref nExcludedByQualityScore, ref nExcludedByExtremeAmpRate,
-                ref nUserAccepted, ref nUserRejected, ref nExcludedByThresholdGating, ref nExcludedByAmplitudeGating, ref nExcludedByWidthGating, ref nExcludedBySpaceGating,
-                ref nExcludedByFlowGating,
-                ref nAmplitude0, ref nAmplitude0_Min, ref nAmplitude0_Max, ref nWidth0, ref nWidth0_Min, ref nWidth0_Max,
-                ref nAmplitude1, ref nAmplitude1_Min, ref nAmplitude1_Max, ref nWidth1, ref nWidth1_Min, ref nWidth1_Max,
-                ref nQuality0, ref nQuality0_Min, ref nQuality0_Max, ref nQuality1, ref nQuality1_Min, ref nQuality1_Max, ref nCrazyDrops_Min,
-                ref nSymmetry0, ref nSymmetry0_Min, ref nSymmetry0_Max, ref nSymmetry1, ref nSymmetry1_Min, ref nSymmetry1_Max, ref nBckgMean0, ref nBckgStd0, ref q30);
+                out pNumberOfDroplets, out int widthRejects, out int qualityRejects, out int minAmplitudeRejects, out int verticalStreakRejects,
+                out _, out _, out _, out _, out _, out _, out _, out _, out _,
+                out double famMean, out double famStdDev, out double vicMean, out double vicStdDev, out double famMeanAmplitude, out double vicMeanAmplitude,
+                out double famMax, out double famMin, out double vicMax, out double vicMin,
+                out double famMeanPos, out double famMeanNeg, out double vicMeanPos, out double vicMeanNeg, out double famStdDevAmplitude, out double vicStdDevAmplitude,
+                out double famStdDevPos, out double famStdDevNeg, out double vicStdDevPos, out double vicStdDevNeg);
 
 
              // Combined statistics go to wellInfo, the object the chart form shows as the combined
              // well.
-             MainForm.QSMainForm.SetStatsForWell(wellInfo, pNumberOfDroplets, nPositives0, nNegatives0, nUnknown0, nExcludedBySOS, 
+             MainForm.QSMainForm.SetStatsForWell(wellInfo, pNumberOfDroplets, widthRejects, qualityRejects, minAmplitudeRejects, verticalStreakRejects,
                  nPositives1, nNegatives1, nPositives2, nNegatives2, nPosPos, nPosNeg, nNegPos, nNegNeg, pUnassigned,
-                 nAmplitude0, nAmplitude0_Min, nAmplitude0_Max, nWidth0, nWidth0_Min, nWidth0_Max,
-                 nAmplitude1, nAmplitude1_Min, nAmplitude1_Max, nWidth1, nWidth1_Min, nWidth1_Max,
-                 nQuality0, nQuality0_Min, nQuality0_Max, nQuality1, nQuality1_Min, nQuality1_Max, 
-                 nSymmetry0, nSymmetry0_Min, nSymmetry0_Max, nSymmetry1, nSymmetry1_Min, nSymmetry1_Max, nBckgMean0, nBckgStd0, q30);
+                 famMean, famStdDev, vicMean, vicStdDev, famMeanAmplitude, vicMeanAmplitude, famMax, famMin, vicMax, vicMin,
+                 famMeanPos, famMeanNeg, vicMeanPos, vicMeanNeg, famStdDevAmplitude, vicStdDevAmplitude, famStdDevPos, famStdDevNeg, vicStdDevPos, vicStdDevNeg);
          
             // This stores a reference, so the experiment and reference changes made to wellInfo
             // below are seen by the chart form.

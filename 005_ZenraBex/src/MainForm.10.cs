@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DravaRelDLL;
 
 namespace ZenraBex
 {

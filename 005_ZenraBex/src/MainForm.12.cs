@@ -8,18 +8,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using ColumnSetter;
-using DataFileWriter;
 using Microsoft.Win32;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using PdfSharp;
-using DravaRelDLL;
-using DravaRelSystemModel;
-using ZenraBexMatrix;
-using ZenraBexSystemConfigurationForms;
-using ReadConfigFile;
-using ReadHCDUAReagentsInfoFile;
 
 namespace ZenraBex
 {

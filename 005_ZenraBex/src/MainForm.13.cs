@@ -9,24 +9,14 @@ using System.Windows.Forms;
 using Ookii.Dialogs;
 using DravaRel;
 using QLShared;
-using QSSharedLibrary;
-using XYChart;
-using HistogramChart;
-using CopyNumberDensityChart;
-using ProcessParameters;
 
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing;
 using System.Diagnostics.Eventing.Reader;
-using ADTAS;
 using ZenraBex.AmbientContext;
-using PriviNor.DropletReader;
 using System.Security.Cryptography;
-using QSUserAccountManagement;
-using ADTAS.AlgorithmController;
-
 
 namespace ZenraBex
 {

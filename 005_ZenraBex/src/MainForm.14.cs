@@ -5,33 +5,19 @@ using System.Media;
 using System.Security.AccessControl;
 using QLShared;
 using ZedGraph;
-using DravaReloratory;
 using System.IO;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
 using WelnoRel;
-using DropletReaderInterceptor;
-using System.DirectoryServices.AccountManagement;
-using MigraDoc.DocumentObjectModel.Shapes;
-using static ZenraBex.AggregatedLog;
-using static ZenraBex.SampleAcquisitionInformation;
 using Microsoft.Win32;
-using DravaReloratory.Messenger_Objects;
 using static System.Collections.Specialized.BitVector32;
 using ZenraBex.AmbientContext;
 using TextBox = System.Windows.Forms.TextBox;
-using PdfSharp.Pdf.Advanced;
 
 namespace ZenraBex
 {
     public partial class MainForm : Form, IAmbientContext
     {
-        public static MainForm QSMainForm = null;
 
         /// <summary>
         /// Indexed by the well's FixedLabel converted to int. Each entry holds that well's events,

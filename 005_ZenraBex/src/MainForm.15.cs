@@ -5,16 +5,10 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using OLV = BrightIdeasSoftware;
 using DravaRel;
-using DravaRel.Constants;
-using DravaRel.QMath;
-using DravaRel.ModuleInformation;
-using DravaRel.ModuleInformation.QPCRData;
+using static DravaRel.Constants;
 using QLShared;
 using ZedGraph;
-using ZedGraph.InternalToolSet;
 using ZenraBex.AmbientContext;
-using ZenraBex.ProcessingContext;
-using ZenraBex.QuantaServerDispatcher;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections;
 
@@ -26,7 +20,6 @@ namespace ZenraBex
         #region MainForm -Private Settings
         public bool ShowGUI = true;
 
-        internal static float scaleRatioY;
         public bool RowBasedInstrumentRun = true;
 
         // variables for detecting changes in wells selected
@@ -42,27 +35,13 @@ namespace ZenraBex
 
         public ImageList ExperimentImageList;
 
-        public ArrayList SetupList;
         public ArrayList AnalyzeList;
-
-        LabSettings _labSettings;
-        public ushort[] Data;
-
-        public ManagedQLEvent[][] PeakDataSet = null;
-
-        public uint[][][] EventGatingFlagsSet;
-        public byte[][] EventClusterCallsSet;
-
-        public bool ChartReadyForNewData;
-        private BorderlessButton AnalyzeButton;
 
         private BorderlessButton ViewLogButton;        
       
         public bool havePeakData = false;
 
         private RichTextBox richTextBoxPlateProjectName;
-
-        public string PlateProjectFilename = "";
 
         public Bitmap GreenDroplet;
         private RoundButton roundButtonRunStatus;
@@ -73,10 +52,6 @@ namespace ZenraBex
         public ImageList VICTargetImageList;
 
         public QSPlateCtrl qsPlateCtrl1;
-
-        public ManagedQLEvent[] QLEvents;
-        public uint[][] QLEventGatingFlags;
-        public byte[] QLEventClusterCalls;
 
         public ArrayList RunList;
 

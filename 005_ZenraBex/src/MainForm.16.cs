@@ -8,17 +8,13 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Media;
 
-using ZenraBex.CommandProcessorList;
-
 using QLShared;
-using QsAmbientContext;
-using WUSB_NET_DRQL;
 
 namespace ZenraBex{
     public partial class MainForm : Form, ZenraBex.AmbientContext.IAmbientContext
     {
         #region Global variables
-        public enum AppMode { SETUP, RUN, VIEW, ANALYZE, DOWNLOAD, LAYOUT };
+        public enum AppMode { SETUP, RUN, VIEW, ANALYZE, DOWNLOAD, LAYOUT, STARTUP };
 
         #endregion
 
@@ -499,14 +495,13 @@ namespace ZenraBex{
               TempBD[nChannel].BuffersProcessed = well.SUMBaselineInfo.BuffersProcessed;
               TempBD[nChannel].BuffersUsed = well.SUMBaselineInfo.BuffersUsed;
 
-              // The channel count is written as the byte 2. AdaptiveWidthGatingBins is narrowed to
-              // a byte, which keeps only its low 8 bits in the default unchecked context.
+              // The channel count is written as the byte 2.
               p.WriteWellData((UInt32)CurrentWell, (Byte)nChannel, well.SampleRate, (Byte)16, (Single)3.0, (Single)0.0,
                               (Byte)1, well.FlowRate, AnalyzedPeakDataSet[CurrentWell], AnalyzedEventGatingFlagsSet[CurrentWell], AnalyzedEventClusterCallsSet[CurrentWell],
                               well.ClusterEventsConfidence, well.MultiWellClusterEventsConfidence, well.WasThresholded, TempPD, TempPDM, TempQD,
                               TempQRD, well.ColorCompensationMatrixApplied, well.NumberOfRejectedEvents, well.NumberOfSaturatedEvents, (UInt32)well.VerticalStreakRejects, well.NumberOfVerticalStreaks,
                               well.PeakDetectionVersionMajor, well.PeakDetectionVersionMinor, well.PostAnalysisVersionMajor, well.PostAnalysisVersionMinor, well.SelectedPos, well.UseClusterAlgorithm,
-                              TempBD, TempQFD, TempStatusBits, (Byte)(well.AdaptiveWidthGatingBins),
+                              TempBD, TempQFD, TempStatusBits, well.AdaptiveWidthGatingBins,
                               well.SystemVersion, well.CompensationMatrixSelectedMask, well.ColorCompensationMatrixGroupIndex, well.DropletVolume, well.ProductionGatingMask);
                 
             }

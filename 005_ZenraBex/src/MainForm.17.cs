@@ -1,6 +1,4 @@
-using CoreTypes;
 using QLShared;
-using DravaRelDLL;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -8,15 +8,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms.DataVisualization.Charting;
 using DravaRel;
-using NumeralLanguage;
 using System.Drawing.Printing;
 using System.Resources;
 using System.Diagnostics.Eventing.Reader;
-using ZenraBex.AmbientOperations;
-using ZenraBex.DropletGeneratorIoControlService;
 using Microsoft.Win32;
-using ZenraBex.ZenraBex.MainForm.CustomEventArgs;
-using ZenraBex.ZenraBex.MainForm;
 using System.Windows;
 using System.ComponentModel.Design.Serialization;
 using System.Reflection.Emit;
@@ -226,7 +221,7 @@ namespace ZenraBex
             if (QSPasswordForm1 == null)
             {
                 QSPasswordForm1 = new QSPasswordForm(this);
-                this.AdjustTextSizeForAllControls(QSPasswordForm1);
+                AdjustTextSizeForAllControls(QSPasswordForm1);
             }
 
             QSPasswordForm1.MaskedTextBoxPassword.Text = "";

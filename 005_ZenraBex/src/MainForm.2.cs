@@ -1,12 +1,6 @@
 using Microsoft.Win32;
 
-using QL;
-
 using QLShared;
-
-using ZenraBex.PlateProject;
-using ZenraBex.Platform;
-using ZenraBex.Prefs;
 
 using System;
 using System.Collections;
@@ -400,6 +394,7 @@ namespace ZenraBex
 
                 QSPreferencesForm1 = new QSPreferencesForm(this, "", "MessageBox", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 AdjustTextSizeForAllControls(QSPreferencesForm1);
+                QSManualClusteringForm1 = new QSManualClusteringForm();
 
                 // Add in default "No Experiment" to the experiment listbox
                 listBoxExperiments.Items.Add("");
@@ -616,7 +611,7 @@ namespace ZenraBex
                     //
                     // Validate the Gener8Control -- note that this sets the status for ALL controls
                     // Note the overlap between Gener8Control and DravaRelControl.
-                    InitRunRoutine(boolInitUsb: false, boolInitChecks: false, boolSimulateUsb: false, p_stringWrappedError: null, systemConfigurationInformation: null);
+                    InitRunRoutine(false, false, false, null, null);
 
                     // Log the correct information about the Gener8 instrument and firmware
                     if ((null != gener8BetaBox2Control) && gener8BetaBox2Control.IsUsbInitialized)
@@ -729,60 +724,59 @@ namespace ZenraBex
 
         #region variables
 
-        public static bool UseInitialDirectory = true;
-        public static bool ShowGUI = true;
+        public bool UseInitialDirectory = true;
         /// <summary>
         /// These defaults apply to command-line reprocessing until a -a, -f, -m or -dv switch
         /// replaces them.
         /// </summary>
-        public static float ReprocessMinAmplitude = 500f;
-        public static float ReprocessFixedOffset = 100f;
-        public static string OutputFilename = "";
-        public static int ReprocessClusterMode = -1;
+        public float ReprocessMinAmplitude = 500f;
+        public float ReprocessFixedOffset = 100f;
+        public string OutputFilename = "";
+        public int ReprocessClusterMode = -1;
         /// <summary>
         /// 0.85 lies inside the 0.05 to 2.0 range that -dv enforces.
         /// </summary>
-        public static float ReprocessDropletVolume = 0.85f;
-        public static bool KeepPreviousQLPSettingsWhenOpeningOlderQLPFile = true;
-        public static string ContinuePreviousRunStartingWell = "";
+        public float ReprocessDropletVolume = 0.85f;
+        public bool KeepPreviousQLPSettingsWhenOpeningOlderQLPFile = true;
+        public string ContinuePreviousRunStartingWell = "";
         public static string applicationPath = "";
-        public static readonly object ControlLock = new object();
-        public static SystemVersionSpecifics instrumentSystemVersionSpecifics = new SystemVersionSpecifics();
+        public readonly object ControlLock = new object();
+        public SystemVersionSpecifics instrumentSystemVersionSpecifics = new SystemVersionSpecifics();
         /// <summary>
         /// This caps the droplets plotted in run charts. An increment of 1 plots every droplet up
         /// to that cap.
         /// </summary>
-        private static readonly int RunChartsMaxPoints = 20000; // Used to limit the total number of droplets being graphed for performance reasons.
-        private static readonly int RunChartsIncrement = 1; // Used to step through the graph so the points arent so dense
+        public readonly int RunChartsMaxPoints = 20000; // Used to limit the total number of droplets being graphed for performance reasons.
+        public readonly int RunChartsIncrement = 1; // Used to step through the graph so the points arent so dense
 
-		static internal readonly float FAM_VIC_StartingColorLevel = 159; // No brighter than point D4 from Figure 12-19 in the Technical Manual
-		static internal readonly float FAM_Versus_VIC_StartingColorLevel = 159;
-		static internal readonly float FAM_VIC_MaxIntensityMapColorLevels = 150; // ColorLevels making up the FAM and VIC histogram axis
-		static internal readonly float FAM_Versus_VIC_MaxIntensityMapColorLevels = 15;
-        static internal readonly float HeatMapColors = 5;
-        static internal readonly float IntensityMapRegions = 1200; //output buffer is 151x150 run chart AutoScale does 100x100 regions
-        static internal readonly float IntensityMapRegionsFAMvsVIC = 2400; //52x52 grid will be 1/4 the number of bins, 48 regions  * 48 regions(scale set to display 2400 points = 2304)
+		public readonly int FAM_VIC_StartingColorLevel = 159; // No brighter than point D4 from Figure 12-19 in the Technical Manual
+		public readonly int FAM_Versus_VIC_StartingColorLevel = 159;
+		public readonly int FAM_VIC_MaxIntensityMapColorLevels = 150; // ColorLevels making up the FAM and VIC histogram axis
+		public readonly int FAM_Versus_VIC_MaxIntensityMapColorLevels = 15;
+        public readonly int HeatMapColors = 5;
+        public readonly int IntensityMapRegions = 1200; //output buffer is 151x150 run chart AutoScale does 100x100 regions
+        public readonly int IntensityMapRegionsFAMvsVIC = 2400; //52x52 grid will be 1/4 the number of bins, 48 regions  * 48 regions(scale set to display 2400 points = 2304)
 
-        static internal readonly Color QSPrefs_ManualThresholdColor = Color.Magenta; // default is magenta -- will be changed by the Preferences Dialog
-        static internal Color QSUserPrefs_ManualThresholdColor = Color.Magenta; // this value get changed to user's preferences by reading setting file
-        static internal readonly Color QSPrefs_AutoThresholdColor = Color.Magenta; // default is magenta -- will be changed by the Preferences Dialog
-        static internal Color QSUserPrefs_AutoThresholdColor = Color.Magenta; // this value gets changed to user's preferences by reading setting file
+        public readonly Color QSPrefs_ManualThresholdColor = Color.Magenta; // default is magenta -- will be changed by the Preferences Dialog
+        public Color QSUserPrefs_ManualThresholdColor = Color.Magenta; // this value get changed to user's preferences by reading setting file
+        public readonly Color QSPrefs_AutoThresholdColor = Color.Magenta; // default is magenta -- will be changed by the Preferences Dialog
+        public Color QSUserPrefs_AutoThresholdColor = Color.Magenta; // this value gets changed to user's preferences by reading setting file
 
         /// <summary>
         /// This is the same cap for analysis charts. With an increment of 1, no droplets are
         /// skipped before the cap.
         /// </summary>
-        private static readonly int AnalyzeChartsMaxPoints = 20000; // Used to limit the total number of droplets being graphed for performance reasons.
-        private static readonly int AnalyzeChartsIncrement = 1; // Used to step through the graph so the points arent so dense
+        public readonly int AnalyzeChartsMaxPoints = 20000; // Used to limit the total number of droplets being graphed for performance reasons.
+        public readonly int AnalyzeChartsIncrement = 1; // Used to step through the graph so the points arent so dense
 
         #region Analyze Tab variables
-		static public bool RowBasedPlateSelection = true; // False = Column-based layout.  RowBasedPlateSelection can only be true if the Instrument is connected
+		public bool RowBasedPlateSelection = true; // False = Column-based layout.  RowBasedPlateSelection can only be true if the Instrument is connected
         #endregion
 
         /// <summary>
         /// The instrument matrix starts as the identity matrix until a calibration replaces it.
         /// </summary>
-        private static ColorCompensationMatrix newInstrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
+        public ColorCompensationMatrix newInstrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
         private static int numberOfDropletsForManualClustering = default;
         private static ColorCompensationMatrix ccm_cache;
 
@@ -794,51 +788,51 @@ namespace ZenraBex
         }
 
         // A Float array used with the QL_getPMTSoftwareGain function to determine GAIN
-        public static float[] PMTSoftwareGain = new float[2];
+        public float[] PMTSoftwareGain = new float[2];
 
         // This value is a lookup for the Target Assay
-        static private float _referenceAssayNumber = 1;
+        private float _referenceAssayNumber = 1;
 
         /// <summary>
         /// This value is a lookup for the Target Assay
         /// </summary>
-        static public float ReferenceAssayNumber
+        public float ReferenceAssayNumber
         {
             get { return _referenceAssayNumber; }
             set { _referenceAssayNumber = value; }
         }
 
         // This value is a lookup for the Target Assay
-        static private float _targetAssayNumber = 1;
+        private float _targetAssayNumber = 1;
 
         /// <summary>
         /// This value is a lookup for the Target Assay
         /// </summary>
-        static public float TargetAssayNumber
+        public float TargetAssayNumber
         {
             get { return _targetAssayNumber; }
             set { _targetAssayNumber = value; }
         }
 
         // This is how many copies of the Target assay in Copies per total volume
-        static private float _targetCopyNumber = 1;
+        private float _targetCopyNumber = 1;
 
         /// <summary>
         /// This is how many copies of the Target assay in Copies per total volume
         /// </summary>
-        static public float TargetCopyNumber
+        public float TargetCopyNumber
         {
             get { return _targetCopyNumber; }
             set { _targetCopyNumber = value; }
         }
 
         // This is how many copies of the reference assay in Copies per total volume
-        static private float _referenceCopyNumber = 2;
+        private float _referenceCopyNumber = 2;
 
         /// <summary>
         /// This is how many copies of the reference assay in Copies per total volume
         /// </summary>
-        static public float ReferenceCopyNumber
+        public float ReferenceCopyNumber
         {
             get { return _referenceCopyNumber; }
             set { _referenceCopyNumber = value; }
@@ -847,12 +841,12 @@ namespace ZenraBex
         /// <summary>
         /// PlateHolderID which is read via the getHolderID of the GEN8 class.
         /// </summary>
-        static private int _plateHolderId = 1;
+        private byte _plateHolderId = 1;
 
         /// <summary>
         /// PlateHolderID which is read via the getHolderID of the GEN8 class.
         /// </summary>
-        static public int PlateHolderId
+        public byte PlateHolderId
         {
             get { return _plateHolderId; }
             set { _plateHolderId = value; }
@@ -861,12 +855,12 @@ namespace ZenraBex
         /// <summary>
         /// Do we have a request to run this as a command line product.
         /// </summary>
-        public static string[] ProgramArgs { get; set; }
+        public string[] ProgramArgs { get; set; }
 
         /// <summary>
         /// If set this is passed into the Runtime Context Processing.
         /// </summary>
-        public static CMDLine.CMDLineParser ProgramParser { get; set; }
+        public CMDLine.CMDLineParser ProgramParser { get; set; }
 
         /// <summary>
         /// flag to indicate whether analyze tab was clicked or not
@@ -879,24 +873,19 @@ namespace ZenraBex
         /// </summary>
         static public bool TempModeForGEMSimulatorBuild = false;
 
-        static public bool waitingForRunResponse = true;
+        public bool waitingForRunResponse = true;
 
         /// <summary>
         /// True if running in Archive Mode, False if running normally
         /// </summary>
-        public static bool IsArchiveVersion = false;
+        public bool IsArchiveVersion = false;
 
         /// <summary>
         /// Define button mode
         /// </summary>
-        public static bool ShowRunningGraphsFullSize = true;
+        public bool ShowRunningGraphsFullSize = true;
 
-        public static bool ShowAnalyzeBasicMode = true;
-
-        /// <summary>
-        /// This is the list of Well objects--populated when opening a plate project file
-        /// </summary>
-        private ArrayList SetupList;
+        public bool ShowAnalyzeBasicMode = true;
 
         /// <summary>
         /// Make text SetFont function public for snapshotviewer wrapper
@@ -913,65 +902,65 @@ namespace ZenraBex
         /// <summary>
         /// This is a storage string for the equipment calibration file loaded by openCalibrationByFilePath
         /// </summary>
-        static public string equipmentMake = string.Empty;
+        public string equipmentMake = string.Empty;
 
         /// <summary>
         /// Storage string for the equipment calibration file loaded by openCalibrationByFilePath
         /// </summary>
-        static public string equipmentModel = string.Empty;
+        public string equipmentModel = string.Empty;
 
         /// <summary>
         /// Storage string for the equipment calibration file loaded by openCalibrationByFilePath
         /// </summary>
-        static public string equipmentSerialNumber = string.Empty;
+        public string equipmentSerialNumber = string.Empty;
 
         /// <summary>Storage for the equipment droplet volume loaded by openCalibrationByFilePath</summary>
-        static public float equipmentDropletVolume = 0.85f;
+        public float equipmentDropletVolume = 0.85f;
 
         /// <summary>
         /// Storage Dictionary for the equipment calibration file loaded by openCalibrationByFilePath.  Keyed by Color.
         /// </summary>
-        static public Dictionary<string, ColorCompensationMatrix> equipmentFirstColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
+        public Dictionary<string, ColorCompensationMatrix> equipmentFirstColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
 
         /// <summary>Storage Dictionary for the equipment calibration file loaded by openCalibrationByFilePath. Keyed by Color.</summary>
-        static public Dictionary<string, ColorCompensationMatrix> equipmentSecondColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
+        public Dictionary<string, ColorCompensationMatrix> equipmentSecondColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
 
         /// <summary>This is a storage string for the instrument calibration file loaded by openCalibrationByFilePath</summary>
-        static public string instrumentMake = string.Empty;
+        public string instrumentMake = string.Empty;
 
         /// <summary>Storage string for the instrument calibration file loaded by openCalibrationByFilePath</summary>
-        static public string instrumentModel = string.Empty;
+        public string instrumentModel = string.Empty;
 
         /// <summary>Storage string for the instrument calibration file loaded by openCalibrationByFilePath</summary>
-        static public string instrumentSerialNumber = string.Empty;
+        public string instrumentSerialNumber = string.Empty;
 
         /// <summary>Storage for the instrument color compensation matrix loaded by openCalibrationByFilePath</summary>
-        static public ColorCompensationMatrix instrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
+        public ColorCompensationMatrix instrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
 
         /// <summary>Storage for the instrument droplet volume loaded by openCalibrationByFilePath</summary>
-        static public float instrumentDropletVolume = 0.85f;
+        public float instrumentDropletVolume = 0.85f;
 
         /// <summary>Storage Dictionary for the instrument calibration file loaded by openCalibrationByFilePath. Keyed by Color.</summary>
-        static public Dictionary<string, ColorCompensationMatrix> instrumentFirstColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
+        public Dictionary<string, ColorCompensationMatrix> instrumentFirstColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
 
         /// <summary>Storage Dictionary for the equipment calibration file loaded by openCalibrationByFilePath.  Keyed by Color.</summary>
-        static public Dictionary<string, ColorCompensationMatrix> instrumentSecondColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
+        public Dictionary<string, ColorCompensationMatrix> instrumentSecondColorCompensationMatrices = new Dictionary<string, ColorCompensationMatrix>();
 
         #endregion
 
         #region Analyze Tab variables
 
         // This is used for the Analyze Tab
-        static public uint IntervalNumber = 1024;
+        public int IntervalNumber = 1024;
 
         private LabSettings _labSettings = new LabSettings();
 		#endregion
 
-		static public bool ChartReadyForNewData = true;
-        static public bool DefaultFAMPerWellThresholdsSet = true;
-        static public bool DefaultVICPerWellThresholdsSet = true;
-        static public bool DefaultFAMAutoClustersSet = true;
-        static public bool DefaultVICAutoClustersSet = true;
+		public bool ChartReadyForNewData = true;
+        public bool DefaultFAMPerWellThresholdsSet = true;
+        public bool DefaultVICPerWellThresholdsSet = true;
+        public bool DefaultFAMAutoClustersSet = true;
+        public bool DefaultVICAutoClustersSet = true;
 
         /// <summary>
         /// This is the QSP's currently open filename
@@ -986,29 +975,28 @@ namespace ZenraBex
         /// <summary>
         ///  Two different chart selections used one for the Run and one for the Analyze Tab
         /// </summary>
-        private static ChartType QSRunChartType = ChartType.FAM_VERSUS_VIC, QSAnalyzeChartType = ChartType.FAM_VIC_CONCENTRATION;
+        public ChartType QSRunChartType = ChartType.FAM_VERSUS_VIC, QSAnalyzeChartType = ChartType.FAM_VIC_CONCENTRATION;
 
         /// <summary>
         /// This is the Chart Style used by the Analyze Tab.
         /// </summary>
-        public static AnalyzeMode QSAnalyzeMode = AnalyzeMode.ADVANCED;
+        public AnalyzeMode QSAnalyzeMode = AnalyzeMode.ADVANCED;
 
         static public ExpButton expenswap;
 
-        static int m_data = 34;// this is a temp for testing
+        int m_data = 34;// this is a temp for testing
 
         private bool _closeButton = true;
-        public static uint[][] QLEventGatingFlags = new uint[2][];
-        public static RunEngineResponse engineResponse = RunEngineResponse.RETRY;
-        public static PostMainHint StartRunMessageBoxHint = PostMainHint.NormalPostMain;
-        public static string RunAbortedString = "Run Aborted";
-        private static uint _numberOfWellsToRun = 96;
-		public static List<List<Well>> MergedList = new List<List<Well>>();
-		public static List<Well> MergedSelectedList = new List<Well>();
-		public static List<string> MergedNameList = new List<string>();
+        public uint[][] QLEventGatingFlags = new uint[2][];
+        public RunEngineResponse engineResponse = RunEngineResponse.RETRY;
+        public string RunAbortedString = "Run Aborted";
+        private uint _numberOfWellsToRun = 96;
+		public List<List<Well>> MergedList = new List<List<Well>>();
+		public List<Well> MergedSelectedList = new List<Well>();
+		public List<string> MergedNameList = new List<string>();
 
         // Table Mode
-        static public TableDisplayMode tableDisplayMode = TableDisplayMode.SINGLE;
+        public TableDisplayMode tableDisplayMode = TableDisplayMode.SINGLE;
 	#endregion
 	}
 }

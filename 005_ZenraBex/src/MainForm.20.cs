@@ -15,7 +15,6 @@ using System.Xml.Serialization;
 using System.Resources;
 using System.Xml.Xsl;
 using ZenraBex.AmbientContext;
-using DropletReader.Communication;
 using WelnoRel;
 using Process = System.Diagnostics.Process;
 using System.Data;

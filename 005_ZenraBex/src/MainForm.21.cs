@@ -16,19 +16,8 @@ using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using System.Linq;
 using WelnoRel;
-using DropletReaderAPI;
-using BulkLateSetupCreator;
-using QLStatic;
-using ZenraBex.XMLPlateConverter;
 using QLShared;
-using QLShared.Controls;
-using Logging;
-using QLShared.Declarations;
 using ZenraBex.AmbientContext;
-using ZenraBex.ConfigSettingsManagement;
-using ZenraBex.DROperationModule;
-using ZenraBex.QSGrid;
-using ZenraBex.TableCtrlUtils;
 
 using Ookii.Dialogs;
 
@@ -241,10 +230,10 @@ namespace ZenraBex
             RowBasedPlateSelection = checkBoxRowOrderedPlateSelection.Checked;
         }
 
-        private void SetRunAcquisitionOrder(bool ColumnBasedAcquisitionOrder)
+        private void SetRunAcquisitionOrder(bool ColumnBasedAcquisitionOrder = false)
         {
             // The flag is inverted: column-based acquisition means the row-based run flag is
-            // false.
+            // false. With no argument (a new plate) the order returns to row based, the start value.
             RowBasedInstrumentRun = !ColumnBasedAcquisitionOrder;
         }
 
@@ -965,7 +954,7 @@ namespace ZenraBex
 
         }
 
-        Dictionary<string, ColorCompensationMatrix> DeepCopyColorCompensationMatricesArrayToDictionary(float[][] matricesArray, UInt16 matricesMask)
+        static Dictionary<string, ColorCompensationMatrix> DeepCopyColorCompensationMatricesArrayToDictionary(float[][] matricesArray, UInt16 matricesMask)
         {
             Dictionary<string, ColorCompensationMatrix> matrixDictionary = new Dictionary<string, ColorCompensationMatrix>();
 

@@ -1,4 +1,3 @@
-using SongLab;
 using System;
 using System.IO;
 using System.Collections;
@@ -44,10 +43,6 @@ namespace ZenraBex
         /// Define the Data array of which contains data to be analyzed
         /// </summary>
         public ushort[] Data;
-        /// <summary>
-        /// Defines the Plate project file from which the data is to be imported from 
-        /// </summary>
-        public string PlateProjectFilename;
         /// <summary>
         /// Indicates if multiple wells are being selected.
         /// </summary>

@@ -9,36 +9,14 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Bio.Shared;
-using DeviceIoControlLoggerProxy;
 using WelnoRel;
-using HardwareMenu;
-using Highlighter;
 using Microsoft.Win32;
 using QLShared;
 using DravaRel;
 using ZenraBex.AmbientContext;
-using ZenraBex.Dialogs;
-using ZenraBex.Diagnostics;
-using ZenraBex.Engine;
-using ZenraBex.Hardware;
-using ZenraBex.Markup;
-using ZenraBex.PressureManager;
 using ZenraBex.Properties;
-using ZenraBex.QS21CFR11;
-using ZenraBex.QLOutputStreams;
-using ZenraBex.QLOutputStreams.QL3Config;
-using ZenraBex.Reports;
-using ZenraBex.Reports.Interfaces;
-using ZenraBex.Reports.Templates;
 using ZenraBex.Utilities;
-using WellTable;
 using ZedGraph;
-using QLReports;
-using ErrorLogStorageItem = ZenraBex.Engine.ErrorLogStorageItem;
-using HashUtil = ZenraBex.Utilities.HashUtil;
-using RegistryUtil = ZenraBex.Utilities.RegistryUtil;
-using IRunReport = Reports.Interfaces.IRunReport;
 
 namespace ZenraBex
 {
@@ -757,7 +735,7 @@ namespace ZenraBex
                     SetRunAcquisitionOrder(false);
                 }
 
-                if (this.QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
+                if (QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
                 {
                     m_p21CFR11FunctionalityMgr.AddLogEntry(string.Format("Acquisition order set to {0} based.", RowBasedInstrumentRun ? "row" : "column"));
                     StringBuilder dyeSetDescription = new StringBuilder();
@@ -884,7 +862,7 @@ namespace ZenraBex
             {
                 // The processed file is opened, written and closed for the equipment block here,
                 // and again for each well below.
-                ProcessedWriter pw = new ProcessedWriter(PlateNameInPlateRunFolder, this.QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
+                ProcessedWriter pw = new ProcessedWriter(PlateNameInPlateRunFolder, QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
                 if (pw != null && pw.IsFileOpen)
                 {
                     pw.WriteEquipmentData(instrumentMake, instrumentModel, instrumentSerialNumber, instrumentColorCompensationMatrix, instrumentDropletVolume, PMTSoftwareGain, instrumentFirstColorCompensationMatrices, instrumentColorCompensationMatrixMask, PlateHolderId, instrumentSecondColorCompensationMatrices);
@@ -1338,7 +1316,7 @@ namespace ZenraBex
                         }
 
                         // Write the well data.
-                        pw = new ProcessedWriter(PlateNameInPlateRunFolder, this.QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
+                        pw = new ProcessedWriter(PlateNameInPlateRunFolder, QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
                         if (pw != null && pw.IsFileOpen)
                         {
                             // Only the channels reported by the data processing are copied. The

@@ -8,24 +8,11 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.Win32;
 using WelnoRel;
-using ZenraBexServer.Types;
-using CoreTypes;
 using System.Globalization;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
 using ZedGraph;
 using DravaRel;
 using QLShared;
-using System.DirectoryServices.AccountManagement;
 using ZenraBex.AmbientContext;
-using ZenraBex.ZenraBexServices.Interfaces;
-using DropletReaderDeviceIoControlLoggerProxy;
-using DropletReaderDeviceIoControlInterceptor;
-using ZenraBex.Logging;
-using DropletReaderSimulator;
-using MigraDoc.Rendering.Printing;
-using PdfSharp.Pdf;
 
 namespace ZenraBex
 {
@@ -42,11 +29,6 @@ namespace ZenraBex
         /// </summary>
         private const string ParametersINIFile = @"C:\DrariRel\Routines\Standard\Parameters.ini";
 
-        private RoutinesManager RoutinesManager { get; }
-
-        public int VerticalStreakRejects;
-        public QSWellInfoCtrl currentWellCtrl;
-        public QSMiniWellInfoCtrl currentMiniWellCtrl;
         public bool UpdateRunInitFlag;
         /// <summary>
         /// Static, so one abort request is seen by every MainForm and by every polling loop in
@@ -54,38 +36,19 @@ namespace ZenraBex
         /// </summary>
         public static bool QSAbortRun;
 
-        //ManagedQLEvent [number_of_wells][number_of_droplets]
-        public ManagedQLEvent[][] PeakDataSet;
-        //uint [number_of_wells][number_of_droplets][number_of_channels]
-        public uint[][][] EventGatingFlagsSet;
-        //byte [number_of_wells][number_of_droplets]
-        public byte[][] EventClusterCallsSet;
-
-        //ManagedQLEvent [number_of_wells][number_of_droplets]
-        public ManagedQLEvent[][] AnalyzedPeakDataSet;
-        //uint [number_of_wells][number_of_droplets][number_of_channels]
-        public uint[][][] AnalyzedEventGatingFlagsSet;
         //byte [number_of_wells][number_of_droplets]
         public byte[][] AnalyzedEventClusterCallsSet;
-
-        public bool ChartReadyForNewData;
-        public bool havePeakData;
 
         //These are temporary variables that are used to store the current run's data as it is being acquired from the engine.
         //There are other arrays that permanently store sets of these data after each run, however they will not be discussed here.
         //QL These array sizes originally were a fixed 1280 for wells and events, but were changed to be instance allocated when needed.
-        //SPRunData [number_of_wells]
-        public static SPDecisionTree[] SPDTree;
         public RunRoutine RunRoutine;
         DravaRel.ManagedSoftwareUserInterface TheQLabSoftwareUI;
         //ManagedQLEvent [number_of_droplets]
         public ManagedQLEvent[] QLEvents;
-        //uint [number_of_droplets][number_of_channels]
-        public uint[][] QLEventGatingFlags;
         //byte [number_of_droplets]
         public byte[] QLEventClusterCalls;
 
-        public ArrayList RunList;
         ArrayList INIKeys;
         ArrayList INIValues;
 
@@ -563,7 +526,7 @@ namespace ZenraBex
             // wait.
             while (!QSAbortRun)
             {
-                runRoutineStatus = RunRoutine.EngineStatus(ignoreLostConnectionFailure: true);
+                runRoutineStatus = RunRoutine.EngineStatus();
 
                 if (runRoutineStatus == (int)RunStatus.RUN_STATUS_ROUTINE_COMPLETED ||
                     runRoutineStatus == (int)RunStatus.RUN_STATUS_ROUTINE_COMPLETED_WITH_ERROR ||
@@ -1000,7 +963,7 @@ namespace ZenraBex
             // status read.
             do
             {
-                RunRoutineStatus = RunRoutine.EngineStatus(ignoreLostConnectionFailure: true);
+                RunRoutineStatus = RunRoutine.EngineStatus();
 
                 if (RunRoutineStatus == (int)RunStatus.RUN_STATUS_ROUTINE_COMPLETED ||
                     RunRoutineStatus == (int)RunStatus.RUN_STATUS_ROUTINE_COMPLETED_WITH_ERROR ||

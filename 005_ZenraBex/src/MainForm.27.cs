@@ -506,15 +506,6 @@ namespace ZenraBex
             }
         }
 
-        private enum FluidStatus
-        {
-            OK,
-            FluidLevelsStabilityAbort,
-            CarrierLevelCritical,
-            WasteLevelCritical,
-            BottleAccessDoorAbort
-        }
-
         private FluidStatus CheckFluidStatus()
         {
             if (gener8BetaBox2Control != null)

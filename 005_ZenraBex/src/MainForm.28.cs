@@ -5,15 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Media;
 using System.Diagnostics.CodeAnalysis;
-using DravaRelDLL;
-using ErrorCollection = System.Collections.ObjectModel.Collection<CoreTypes.ErrorInformation>;
-using Usb_Communication;
-using TargetList;
-using SampleList;
-using DravaRelDLL.QLCore;
 using System.Timers;
 using ZenraBex.AmbientContext;
-using DataBaseClasses;
 using System.Data.OleDb;
 using System.Linq;
 using System.Data.Odbc;
@@ -24,26 +17,7 @@ namespace ZenraBex
 {
     public partial class MainForm : Form, IAmbientContext
     {
-        // Static variable created for this instance of the QS app
-        public static MainForm QSMainForm;
 
-        // Determines whether the GUI is currently showing. Affects how results
-        // are displayed to the user and input is gathered through TB fields.
-        public bool ShowGUI;
-
-        // Variables declared for the GUI
-        public QSAnalyzeCharts QSAnalyzeChartsForm1;
-        public QSAnalyzeTableCtrl QSAnalyzeTableCtrl1;
-        public ChartType QSAnalyzeChartType;
-
-        // Merged Charts are ONLY available in Analyze Mode
-        public List<List<Well>> MergedList;
-        public List<Well>  MergedSelectedList;
-        public List<string> MergedNameList;
-
-        public float ReferenceCopyNumber { get; set; }
-
-        public float TargetCopyNumber { get; set; }
         //***************************************************************************************************
 
         /// <summary>

@@ -3,23 +3,9 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using ZedGraph;
-using CNAOnlineAnalysisWizard;
-using QuantaSim.Devices;
-using QuantaSim.Util;
-using QuantaSim.AllMasters;
-using QuantaSim.Device.Spectral;
-using DravaRel.IO;
-using ZenraBex.PlateSetup;
-using ZenraBex.RunExperiment;
-using ZenraBex.Util;
-using ZenraBex.ViewData;
 using ZenraBex.AmbientContext;
-using ZenraBex.qXop;
-using ZenraBex.Admin;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using RunExperiment = ZenraBex.RunExperiment.RunExperiment;
 using File = System.IO.File;
-using ZenraBex.AmbientContext.Audit;
 using ZenraBex.Properties;
 
 namespace ZenraBex
@@ -82,7 +68,7 @@ namespace ZenraBex
             int negNeg = MergedAnalyzeMiniWellCtrl.NegNeg;
             // The B score is computed from the four droplet cross-counts in the order NegNeg,
             // NegPos, PosNeg, PosPos. It is stored on the well even when only one channel is used.
-            MergedAnalyzeMiniWellCtrl.BScore = (float)QSAMath.QSAlgorithms.CalculateBScore(MergedAnalyzeMiniWellCtrl.NegNeg,
+            MergedAnalyzeMiniWellCtrl.BScore = (float)QSAlgorithms.CalculateBScore(MergedAnalyzeMiniWellCtrl.NegNeg,
                  MergedAnalyzeMiniWellCtrl.NegPos,
                  MergedAnalyzeMiniWellCtrl.PosNeg,
                  MergedAnalyzeMiniWellCtrl.PosPos);
@@ -93,7 +79,7 @@ namespace ZenraBex
 
             // Linkage and its interval come back through the ref arguments and are copied onto the
             // well, so other views see the same values as this row.
-            QSAMath.QSAlgorithms.CalculateLinkage(MergedAnalyzeMiniWellCtrl.NegNeg,
+            QSAlgorithms.CalculateLinkage(MergedAnalyzeMiniWellCtrl.NegNeg,
                  MergedAnalyzeMiniWellCtrl.NegPos,
                  MergedAnalyzeMiniWellCtrl.PosNeg,
                  MergedAnalyzeMiniWellCtrl.PosPos, ref singleSampleLinkage,

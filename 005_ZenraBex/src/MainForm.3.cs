@@ -19,7 +19,6 @@ using ZenraBex.AmbientContext;
 using System.Runtime.Remoting;
 using System.Diagnostics;
 
-using WelnoRel.Ipc.Marshalling;
 using System.Globalization;
 
 

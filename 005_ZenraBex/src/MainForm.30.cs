@@ -1,7 +1,5 @@
 namespace ZenraBex
 {
-    using ConfirmDropletCount;
-    using DravaRel.RTSupport;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -19,23 +19,9 @@ using MigraDoc.Rendering;
 using MigraDoc.DocumentObjectModel.Tables;
 using PdfSharp.Pdf.IO;
 
-using ZenraBex.VoltageSupply;
 using PdfSharp.Pdf.Security;
 using PdfSharp.Pdf;
 using ZenraBex.AmbientContext;
-using QLBFileDataContracts;
-
-using PrinterSettingsPlus;
-using ZenraBex.AlarmSystem;
-using ZenraBex.QSRuleSystem;
-using ZenraBex.QSAlarmSystem;
-using ZenraBex.QSIOSystem;
-using ZenraBex.QSParamSystem;
-using ZenraBex.FanSystem;
-using ZenraBex.UserSystem;
-using ZenraBex.LoggingSystem;
-using ZenraBex.QSPersistenceSystem;
-using ZenraBex.Common;
 
 namespace ZenraBex
 {
@@ -48,7 +34,6 @@ namespace ZenraBex
     //
     public partial class MainForm : Form, ZenraBex.AmbientContext.IAmbientContext
     {
-        public enum AppMode { SETUP, RUN, ANALYZE };
         public enum IncrementMode { NONE, WELL, COUNTER };
 
         /// <summary>
@@ -167,8 +152,10 @@ namespace ZenraBex
                 else
                     DrawTable(document, arInfoDataTable.ToArray());
 
+                // PDFsharp 6 finds no system fonts on Linux: the package's fail-safe resolver stands in there.
+                PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver ??= new PdfSharp.Snippets.Font.FailsafeFontResolver();
                 // Create a renderer for the MigraDoc document.
-                PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+                PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
 
                 // Associate the MigraDoc document with a renderer
                 pdfRenderer.Document = document;
@@ -185,7 +172,7 @@ namespace ZenraBex
                 //NoPassword option does not add password protection, but gives 'no protection'.
                 if (passwordForm.NoPasswordOptionChecked == true)
                 {
-                    securitySetting.DocumentSecurityLevel = PdfDocumentSecurityLevel.None;
+                    outputDocument.SecurityHandler.SetEncryptionToNoneAndResetPasswords();
                 }
                 else
                 {
@@ -195,7 +182,6 @@ namespace ZenraBex
                 }
 
                 // Restrict some rights.
-                securitySetting.PermitAccessibilityExtractContent = false;
                 securitySetting.PermitAnnotations = false;
                 securitySetting.PermitAssembleDocument = false;
                 securitySetting.PermitExtractContent = false;
@@ -841,11 +827,14 @@ namespace ZenraBex
         }
 
 
-        public enum ChartType { FAM_VIC, FAM, VIC, FAM_VERSUS_VIC, FAM_CONCENTRATION, VIC_CONCENTRATION, FAM_VIC_CONCENTRATION, CNV, EVENTS, CUSTOM, RATIO, RATIO_2, LINKAGE, NONE };
-        public enum AnalyzeSeriesType { FAM, VIC, FAM_POS, FAM_NEG, FAM_UNASSIGNED, VIC_POS, VIC_NEG, VIC_UNASSIGNED, FAM_POS_VIC_POS, FAM_NEG_VIC_POS, FAM_POS_VIC_NEG, FAM_NEG_VIC_NEG, FAMvsVIC, FAMvsVIC_UNASSIGNED };
-        public enum AnalyzeMode { BASIC, ADVANCED };
+        // OVERLAY and ALL name the both-channel view; FAM_ONLY and VIC_ONLY are the channel indexes 0 and 1 (Well.AssayType[...]).
+        public enum ChartType { FAM_VIC, FAM, VIC, FAM_VERSUS_VIC, FAM_CONCENTRATION, VIC_CONCENTRATION, FAM_VIC_CONCENTRATION, CNV, EVENTS, CUSTOM, RATIO, RATIO_2, LINKAGE, NONE, OVERLAY = FAM_VIC, ALL = FAM_VIC, FAM_ONLY = 0, VIC_ONLY = 1 };
+        public enum AnalyzeSeriesType { FAM, VIC, FAM_POS, FAM_NEG, FAM_UNASSIGNED, VIC_POS, VIC_NEG, VIC_UNASSIGNED, FAM_POS_VIC_POS, FAM_NEG_VIC_POS, FAM_POS_VIC_NEG, FAM_NEG_VIC_NEG, FAMvsVIC, FAMvsVIC_UNASSIGNED,
+            FAM_POS_NEW, FAM_NEG_NEW, FAM_UNASSIGNED_NEW, FAM_POS_VIC_POS_NEW, FAM_NEG_VIC_POS_NEW, FAM_POS_VIC_NEG_NEW, FAM_NEG_VIC_NEG_NEW, FAMvsVIC_UNASSIGNED_NEW };
+        // OVERVIEW, CHARTS, SIMPLE and NORMAL name the basic view (the charts form's table); NotOnAnalyzeMode: no analyze view.
+        public enum AnalyzeMode { BASIC, ADVANCED, NotOnAnalyzeMode, OVERVIEW = BASIC, CHARTS = BASIC, SIMPLE = BASIC, NORMAL = BASIC };
         public enum PlateType { RAW, PROCESSED };
-        public enum ChartSelectMode { SET_THRESHOLD, ZOOM_IN, SELECT, SELECT_POLYGON, SELECT_LASSO, SELECT_ELLIPSE, NONE };
+        public enum ChartSelectMode { SET_THRESHOLD, ZOOM_IN, SELECT, SELECT_POLYGON, SELECT_LASSO, SELECT_ELLIPSE, NONE, ACQUIRE = SET_THRESHOLD, DRAG = SET_THRESHOLD, SingleMode = SET_THRESHOLD };
 
         /// <summary>
         /// Enum for fluid status
@@ -894,7 +883,7 @@ namespace ZenraBex
                 UserInput userInput = new UserInput();
                 userInput.Text = "User Notification";
                 userInput.LabelUserInput.Text = UserInputMessage;
-                userInput.TextBoxUserInput.BorderStyle = BorderStyle.FixedSingle;
+                userInput.TextBoxUserInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
                 userInput.TextBoxUserInput.Visible = false;
                 userInput.CancelButton.Visible = false;
                 userInput.CenterOKButtonHorizontally();

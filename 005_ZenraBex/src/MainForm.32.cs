@@ -53,7 +53,9 @@ namespace ZenraBex
         {
             BOTH,
             MERGED,
-            SINGLE
+            SINGLE,
+            ALL = BOTH,
+            NONE = BOTH
         }
 
         public enum TableDisplayToggle
@@ -61,7 +63,12 @@ namespace ZenraBex
             FAM_VIC,
             FAM,
             VIC,
-            VIC_FAM
+            VIC_FAM,
+            // Names of the channel selector's items 0 (both, FAM first) and 3.
+            BOTH = FAM_VIC,
+            ALL = FAM_VIC,
+            NONE = FAM_VIC,
+            ALTSEQ = VIC_FAM
         }
 
         public enum TargetType
@@ -85,7 +92,8 @@ namespace ZenraBex
         {
             SUCCEED,
             FAIL,
-            RETRY
+            RETRY,
+            OK = SUCCEED
         }
 
         #endregion

@@ -13,20 +13,8 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Transactions;
-using FileInformationNS;
-using GAPI9950;
-using PlateCtrl;
 using DravaRel;
-using DravaRel.DataExportLib;
-using ZenraBex.Fluorescence;
 using ZenraBex.AmbientContext;
-using ZenraBex.PlugInManager;
-using ZenraBex.PlugInManager.Events;
-using ZenraBex.Thermal;
-using ZenraBex.ResultsTableManipulation;
-using QXManagedInterface;
-using QuantumGraph;
-using WellListView;
 namespace ZenraBex
 {
     public partial class MainForm : Form, IAmbientContext

@@ -6,15 +6,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
-using ILMerging;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
-using Help_Bone_Chart;
 using ZenraBex.AmbientContext;
-
-using QSOptions_Main;
-using LicensingManager;
-using ErrorLogging;
 
 #endregion
 

@@ -5,9 +5,7 @@ using System.Security.Principal;
 using System.Windows.Forms;
 
 using ZedGraph;
-using WelnoRelLib;
 using QLShared;
-using FCOMLib;
 using ZenraBex;
 
 namespace ZenraBex

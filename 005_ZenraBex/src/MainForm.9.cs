@@ -7,13 +7,8 @@ namespace ZenraBex
     using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
-    using CNX.QLCheck;
-    using DropletReaderSimulator;
     using QLShared;
-    using QSOptimization;
     using ZenraBex.AmbientContext;
-    using ThermalManager;
-    using UtilityFunctions;
 
     /// <summary>
     /// ZenraBex Data Analysis Software - Main Program

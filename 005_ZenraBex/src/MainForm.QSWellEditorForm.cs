@@ -820,6 +820,10 @@ namespace ZenraBex
                 qswic.Update();
             }
         }
+
+        // Audit entry per channel: {0} old type, {1} new type, {2} well label.
+        private static readonly string[] QS21CFR11TargetTypeChangedLogString =
+            { "Ch1 target type changed from '{0}' to '{1}' for well {2}.", "Ch2 target type changed from '{0}' to '{1}' for well {2}." };
         
         /// <summary>
         /// CFR21-1, CHANGE TARGET TYPE.
@@ -847,8 +851,6 @@ namespace ZenraBex
                     }
                     // Logged before the assignment so the old type is still available as the first
                     // format argument, followed by the new type and the well label.
-                    // QS21CFR11TargetTypeChangedLogString needs an entry for each channel index, 0
-                    // and 1.
                     MainForm.QSMainForm.m_p21CFR11FunctionalityMgr.AddLogEntry(string.Format(QS21CFR11TargetTypeChangedLogString[channelIndex],
                         qsWellInfoCtrl.w.AssayType[channelIndex],
                         assayTypeString,

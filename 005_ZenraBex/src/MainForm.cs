@@ -13,18 +13,9 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections.Concurrent;
-using QLogEngineShared;
 using DravaRel;
-using QSThresholding;
-using QSManualCluster;
 using CMDLine;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
 using FileAccess = System.IO.FileAccess;
-using USBCommunication;
-using conexio.droplet.interpreter.Protocol;
 using ZedGraph;
 
 namespace ZenraBex
@@ -47,12 +38,6 @@ namespace ZenraBex
         private const uint MF_GRAYED = 0x1;
         private const uint MF_DISABLED = 0x2;
         private const uint MF_BYCOMMAND = 0x0;
-        private const int c_DefaultImageWidth = 653;
-        private const int c_DefaultImageHeight = 260;
-        /// <summary>
-        /// 96 dpi is the standard Windows logical resolution at 100% scaling.
-        /// </summary>
-        private const float c_DefaultImageResolution = 96f;
         private const string c_BatchAnalysisLogFile = @"C:\DrariRel\Logs\BatchAnalysisLog.txt";
         private const string c_BatchAnalysis2DAmplitudeFile = @"C:\DrariRel\Startup\BatchAnalysis_2DAmplitude.csv";
         private const string c_BatchAnalysisCopyNumberFile = @"C:\DrariRel\Startup\BatchAnalysis_CopyNumber.csv";
@@ -91,8 +76,6 @@ namespace ZenraBex
         /// named within the same minute get the same name.
         /// </summary>
         private const string FolderDateTimeFormat = "yyyy-MM-dd-HH-mm";
-        public const string ZenraBexError = "ZenraBex Error";
-        private const string ReturningToSetup = "Returning to Setup.";
         private const string CDrive = "C:";
         /// <summary>
         /// 5368709120 bytes is 5 × 1024 × 1024 × 1024, that is 5 GiB.
@@ -102,18 +85,13 @@ namespace ZenraBex
         /// The classic Win32 path length limit in characters, including the terminating null.
         /// </summary>
         private const uint MAX_PATH = 260;
-        private const string ParametersINIFile = @"C:\DrariRel\Routines\Standard\Parameters.ini";
 
         private System.Threading.Thread backgroundWorker1;
         private bool AbortBackgroundWorkerThread;
-        public static MainForm QSMainForm;
-        public bool IsArchiveVersion;
         public static System.Threading.Mutex MainFormMutex;
         public static string MutexName;
         public static string InitialInstanceMutexName;
         public static float WellReactionVolume;
-        public bool UseInitialDirectory;
-        public bool ShowGUI;
         public bool ShowNewFeatures;
         public bool ShowRatioExperimentType;
         public string RawDataFolder;
@@ -121,41 +99,22 @@ namespace ZenraBex
         public string OutputExportTableFilename;
         public string OutputExportAmplitudesDirectory;
         public string OutputDirectory;
-        public float ReprocessMinAmplitude;
         private bool minAmplitudeOverride;
-        public float ReprocessFixedOffset;
-        public string OutputFilename;
-        public int ReprocessClusterMode;
-        public float ReprocessDropletVolume;
         private bool dropletVolumeOverride;
         public bool ReprocessQLPFromRawData;
-        public bool KeepPreviousQLPSettingsWhenOpeningOlderQLPFile;
         public bool ContinuePreviousRun;
-        public string ContinuePreviousRunStartingWell;
         private PersistWindowState m_windowState;
-        public string applicationPath;
         internal static float scaleRatioX;
         internal static float scaleRatioY;
         public InstrumentStatus betaBox2InstrumentStatus;
         public DravaRel.ManagedModule_Gener8BetaBox2Control gener8BetaBox2Control;
         public IColorCompensationMatrixManager colorCompensationMatrixManager;
-        private object ControlLock;
-        public SystemVersionSpecifics instrumentSystemVersionSpecifics;
         public string AppVersion;
         public bool ExperimentFileOpenError;
         public bool ShowAllTableColumns;
         public static bool ShowEULADialog;
         public static bool CheckForUpdatesAtStartup;
         public static bool? ShowThresholdLines;
-        public int RunChartsMaxPoints;
-        public int RunChartsIncrement;
-        public int FAM_VIC_StartingColorLevel;
-        public int FAM_Versus_VIC_StartingColorLevel;
-        public int FAM_VIC_MaxIntensityMapColorLevels;
-        public int FAM_Versus_VIC_MaxIntensityMapColorLevels;
-        public int HeatMapColors;
-        public int IntensityMapRegions;
-        public int IntensityMapRegionsFAMvsVIC;
         public static bool ShowEnhancedDroplets;
         public static int EnhancedDropletSymbolSize;
         public static ZedGraph.FillType EnhancedDropletFillType;
@@ -163,15 +122,7 @@ namespace ZenraBex
         public static ZedGraph.FillType DropletFillType;
         public static int HeatMapDropletSymbolSize;
         public static ZedGraph.FillType HeatMapDropletFillType;
-        public System.Drawing.Color QSPrefs_ManualThresholdColor;
-        public System.Drawing.Color QSUserPrefs_ManualThresholdColor;
-        public System.Drawing.Color QSPrefs_AutoThresholdColor;
-        public System.Drawing.Color QSUserPrefs_AutoThresholdColor;
         public static bool? QSPrefs_ShowThresholdLines;
-        public int AnalyzeChartsMaxPoints;
-        public int AnalyzeChartsIncrement;
-        public bool RowBasedPlateSelection;
-        public bool RowBasedInstrumentRun;
         public bool AlternatingFAMVICWells;
         public int WidthRejects;
         public int QualityRejects;
@@ -195,44 +146,15 @@ namespace ZenraBex
         public int AcceptedEvents;
         public bool IsColorCalibration;
         public ColorCompensationMatrix compensationMatrix;
-        public ColorCompensationMatrix newInstrumentColorCompensationMatrix;
-        public float[] PMTSoftwareGain;
-        private float _referenceAssayNumber;
-        private float _targetAssayNumber;
-        private float _targetCopyNumber;
-        private float _referenceCopyNumber;
-        private byte _plateHolderId;
         private QLBFileAccess qlb;
-        private bool waitingForRunResponse;
-        public bool ShowRunningGraphsFullSize;
-        public bool ShowAnalyzeBasicMode;
-        public QSWellInfoCtrl currentWellCtrl;
-        public QSMiniWellInfoCtrl currentMiniWellCtrl;
-        public QSMiniWellInfoCtrl currentAnalyzeMiniWellCtrl;
-        public QSWellInfoCtrl previousWellCtrl;
-        public QSMiniWellInfoCtrl previousMiniWellCtrl;
-        public static int UpdateWellCtrlCounter;
         public bool PlateRunNeeded;
-        public bool UpdateRunInitFlag;
         public bool ResetRunCharts;
         public bool NewPlate;
-        public static bool QSAbortRun;
         public System.Drawing.Point QSMainFormLocation;
         public QSMessageBox QSMessageBox1;
         public QSPreferencesForm QSPreferencesForm1;
         public System.Drawing.Bitmap memoryImage;
-        private string equipmentMake;
-        private string equipmentModel;
-        private string equipmentSerialNumber;
-        private float equipmentDropletVolume;
-        public System.Collections.Generic.Dictionary<string, ColorCompensationMatrix> equipmentFirstColorCompensationMatrices;
-        public System.Collections.Generic.Dictionary<string, ColorCompensationMatrix> equipmentSecondColorCompensationMatrices;
         private ushort equipmentColorCompensationMatrixMask;
-        private string instrumentMake;
-        private string instrumentModel;
-        private string instrumentSerialNumber;
-        public ColorCompensationMatrix instrumentColorCompensationMatrix;
-        private float instrumentDropletVolume;
         private long instrumentServiceDateTime;
         private uint instrumentWellTotal;
         private uint instrumentWellLastServiceTotal;
@@ -242,8 +164,6 @@ namespace ZenraBex
         private uint instrumentPrimeLastServiceTotal;
         private uint instrumentClogTotal;
         private uint instrumentClogLastServiceTotal;
-        public System.Collections.Generic.Dictionary<string, ColorCompensationMatrix> instrumentFirstColorCompensationMatrices;
-        public System.Collections.Generic.Dictionary<string, ColorCompensationMatrix> instrumentSecondColorCompensationMatrices;
         private ushort instrumentColorCompensationMatrixMask;
         public static bool QSResizeBegin;
         public static bool QSResizeEnd;
@@ -256,7 +176,6 @@ namespace ZenraBex
         public QSAddExperimentForm QSAddExperimentForm1;
         public QSManualClusteringForm QSManualClusteringForm1;
         public AutoModeForm AutoModeForm1;
-        public QSRunTableCtrl QSRunTableCtrl1;
         public QSRunCharts QSRunChartsForm1;
         public QSRunChartCtrl QSRunChartCtrl1;
         public QSLoggingForm QSLoggingForm1;
@@ -264,8 +183,6 @@ namespace ZenraBex
         public bool AllowSettingCalibrationMatrixFromQLPFile;
         public QSUnchartedWellsMessageForm QSUnchartedWellsMessageForm1;
         public QSPasswordForm QSPasswordForm1;
-        public QSAnalyzeCharts QSAnalyzeChartsForm1;
-        public QSAnalyzeTableCtrl QSAnalyzeTableCtrl1;
         public System.Collections.Generic.List<QSWellInfoCtrl> WorkingPlateWellList;
         public System.Collections.Generic.List<QSWellInfoCtrl> BackupPlateWellList;
         public QSWellInfoCtrl lastSelectedControl;
@@ -275,72 +192,37 @@ namespace ZenraBex
         public QSWellInfoCtrl CopyWellInfoCtrl;
         private System.Drawing.Point lastSelectedWellPos;
         public System.Collections.Generic.List<string> ExperimentNameList;
-        public System.Windows.Forms.ImageList ExperimentImageList;
         public System.Collections.Generic.List<Experiment> ExperimentList;
-        public System.Collections.ArrayList SetupList;
-        public System.Collections.ArrayList AnalyzeList;
-        public int IntervalNumber;
-        private LabSettings _labSettings;
-        public ushort[] Data;
-        public QLShared.ManagedQLEvent[][] PeakDataSet;
-        public uint[][][] EventGatingFlagsSet;
-        public byte[][] EventClusterCallsSet;
         public ushort[] AnalyzedData;
         public QLShared.ManagedQLEvent[] AnalyzedPeakData;
-        public QLShared.ManagedQLEvent[][] AnalyzedPeakDataSet;
         public uint[][] AnalyzedEventGatingFlags;
-        public uint[][][] AnalyzedEventGatingFlagsSet;
         public byte[] AnalyzedEventClusterCalls;
-        public byte[][] AnalyzedEventClusterCallsSet;
         public string AnalyzedRawDataFoldername;
-        public bool ChartReadyForNewData;
         public bool ShowAnalyzeDisplayMethodCalled;
         public bool DefaultFAMThresholdsModeSet;
         public bool DefaultVICThresholdsModeSet;
         public bool DefaultFAMAutoThresholdsSet;
         public bool DefaultVICAutoThresholdsSet;
-        public bool DefaultFAMPerWellThresholdsSet;
-        public bool DefaultVICPerWellThresholdsSet;
-        public bool DefaultFAMAutoClustersSet;
-        public bool DefaultVICAutoClustersSet;
-        public bool havePeakData;
         public bool haveRawData;
         public bool haveAnalyzedPeakData;
         public bool haveAnalyzedRawData;
-        public string PlateProjectFilename;
-        public string RunPlateProjectFilename;
         public string AnalyzedPlateProjectFilename;
         public string PlateNameInPlateRunFolder;
-        public System.Drawing.Bitmap GreenDroplet;
         public MainForm.AppMode QSMode;
         public MainForm.AppMode PreviousMode;
-        public MainForm.AnalyzeMode QSAnalyzeMode;
         public MainForm.RunMode QSRunMode;
         public MainForm.PlateType QSPlateType;
-        public MainForm.ChartType QSRunChartType;
-        public MainForm.ChartType QSAnalyzeChartType;
         public MainForm.ChartType PreviousChartType;
-        public static SPDecisionTree[] SPDTree;
         public QS21CFR11FunctionalityManager m_p21CFR11FunctionalityMgr;
         public QS21CFR11LogForm m_qs21CFR11LogForm;
-        public string[] ProgramArgs;
-        public CMDLine.CMDLineParser ProgramParser;
         public bool IsInstrumentPresent;
-        private int m_data;
-        private bool _closeButton;
         private SingleInstance Instance;
         private bool InBatchAnalysisMode;
-        public bool SelectMultipleWells;
-        private System.ComponentModel.IContainer components;
         public global::TableLayoutPanel tableLayoutPanelMainForm;
-        public BorderlessButton SetupButton;
         public BorderlessButton RunButton;
-        private BorderlessButton AnalyzeButton;
         private BorderlessButton ContactSupportButton;
         private BorderlessButton AboutButton;
-        private BorderlessButton ViewLogButton;
         private BorderlessButton LoadMapFromTemplate;
-        private System.Windows.Forms.RichTextBox richTextBoxPlateProjectName;
         private System.Windows.Forms.RichTextBox SetupSummaryRichTextBox;
         private BorderlessButton DrariRelButton;
         private BorderlessButton NewPlateProjectButton;
@@ -371,7 +253,6 @@ namespace ZenraBex
         private System.Windows.Forms.Panel panelBottomRightAnalyzeTreeListView;
         private BorderlessButton borderlessButtonLoadRawData;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-        private RoundButton roundButtonRunStatus;
         private BorderlessButton borderlessButtonAddExperiment;
         private BorderlessButton borderlessButtonRemove;
         private BorderlessButton borderlessButtonNewExperiment;
@@ -397,8 +278,6 @@ namespace ZenraBex
         private System.Windows.Forms.Panel panelMainOptions;
         private System.Windows.Forms.Panel panelMainButtons;
         private System.Windows.Forms.PictureBox pictureBoxTranslucent;
-        public System.Windows.Forms.ImageList FAMTargetImageList;
-        public System.Windows.Forms.ImageList VICTargetImageList;
         public System.Windows.Forms.ImageList VICTargetImageListFaded;
         public System.Windows.Forms.ImageList FAMTargetImageListFaded;
         public System.Windows.Forms.ImageList imageList1;
@@ -410,64 +289,38 @@ namespace ZenraBex
         private BorderlessButton borderlessButtonExportQLP;
         private BorderlessButton borderlessButtonChartOptions;
         private System.Windows.Forms.Panel panelOptions;
-        public QSPlateCtrl qsPlateCtrl1;
         public System.Windows.Forms.Panel ManualClusteringCtrlPanel;
         public ManualClusteringCtrl manualClusteringCtrl0;
         private System.Windows.Forms.TextBox txtLabSettings;
         private System.Windows.Forms.ComboBox comboBoxCartridgePartNumber;
         private System.Windows.Forms.Label labelCartridge;
         private BorderlessButton borderlessButtonGenExData;
-        public RunRoutine RunRoutine;
-        private DravaRel.ManagedSoftwareUserInterface TheQLabSoftwareUI;
         private DravaRel.ManagedLogicalModule_DefaultQuantitationProcessing TheLogicalModule;
-        public QLShared.ManagedQLEvent[] QLEvents;
-        public uint[][] QLEventGatingFlags;
-        public byte[] QLEventClusterCalls;
         public byte[] QLEventThresholdClusterCalls;
         public byte[][] QLEventThresholdClusterCallsPerChannel;
-        public System.Collections.ArrayList RunList;
         private bool AcquisitionComplete;
         private string ZenraBexQLTCSVFilter;
         private string ZenraBexQLPFilter;
         private string QLPDefaultExtension;
-        private string QLTDefaultExtension;
         private string QLPBackUpDefaultExtension;
-        private System.Collections.ArrayList INIKeys;
-        private System.Collections.ArrayList INIValues;
         public bool IsRunning;
         public bool AllowInstrumentInterfaceToShow;
         private System.Threading.Thread RunThread;
         private int CurrentWell;
-        private string PlateName;
         private string PlateDateTime;
         private string PlateRunFolder;
         private string CommLogFileInPlateRunFolder;
-        private MainForm.RunEngineResponse engineResponse;
         public QSMessageBoxAbortRetry QSMessageBoxAbortRetry1;
         public QSMessageBoxAbortContinue QSMessageBoxAbortContinue1;
-        private MainForm.PostMainHint StartRunMessageBoxHint;
-        private string RunAbortedString;
         private ushort runOptionsSelectedColorCompensationNVMPosition;
         private RoutinesManager _routinesManager;
-        private Log LogEvents;
-        private Log LogErrors;
         private FileLogDestination EventsFileLog;
         private FileLogDestination ErrorsFileLog;
-        private StringLogSource MyStringLog;
-        private StringErrorLogParser MyStringErrorLog;
-        private string StringForLoggerObjectString;
         private DravaRel.ManagedEngineLogger TheEngineLogger;
         private ErrorLogParser EngineLogSource;
-        private DravaRelEngineThreadsLogSource EngineThreadsLogSource;
-        private uint _numberOfWellsToRun;
         private System.Collections.Generic.Dictionary<string, ushort> _runOptionsSelectedColorCompensationNVMPositionDictionary;
-        private WaitDialog PostMainWaitDialog;
         private WaitDialog _startRunWaitDialog;
         private bool _closeStartRunWaitDialog;
-        public System.Collections.Generic.List<System.Collections.Generic.List<Well>> MergedList;
-        public System.Collections.Generic.List<Well> MergedSelectedList;
-        public System.Collections.Generic.List<string> MergedNameList;
-        public MainForm.TableDisplayMode tableDisplayMode;
         public MainForm.TableDisplayToggle tableDisplayToggle;
 
         [DllImport("user32.dll", EntryPoint = "GetFocus")]
@@ -580,34 +433,6 @@ namespace ZenraBex
                 // index, and falls back to the shared matrix.
                 return compensationMatrix;
             }
-        }
-
-        public byte PlateHolderId
-        {
-            get { return _plateHolderId; }
-            set { _plateHolderId = value; }
-        }
-        public float ReferenceCopyNumber
-        {
-            get { return _referenceCopyNumber; }
-            set { _referenceCopyNumber = value; }
-        }
-        public float TargetCopyNumber
-        {
-            get { return _targetCopyNumber; }
-            set { _targetCopyNumber = value; }
-        }
-
-        public float ReferenceAssayNumber
-        {
-            get { return _referenceAssayNumber; }
-            set { _referenceAssayNumber = value; }
-        }
-
-        public float TargetAssayNumber
-        {
-            get { return _targetAssayNumber; }
-            set { _targetAssayNumber = value; }
         }
 
         /// <summary>

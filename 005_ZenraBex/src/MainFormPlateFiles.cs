@@ -5,27 +5,10 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Resources;
 using System.Drawing;
-using Utils;
-using QLb;
-using ZenraBexQMath;
-using ZenraBexNativeQMath;
-using QSReportGenerator;
-using QSXMLFileGenerator;
 using WelnoRel;
 using System.Diagnostics;
 
 using ZedGraph;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using RawDataArchiveReader;
-using QSC2;
-using DropletReaderInterceptor;
-using ZenraBex.ZenraBexTypesClasses;
-using QSMessageBox;
-using LogLib;
 
 namespace ZenraBex
 {
@@ -58,14 +41,14 @@ namespace ZenraBex
                 {
                     openFileDialog1.Title = "Open ZenraBex Template File";
                     openFileDialog1.DefaultExt = QLTDefaultExtension;
-                    openFileDialog1.Filter = MainForm.ZenraBexQLTCSVFilter;
+                    openFileDialog1.Filter = ZenraBexQLTCSVFilter;
                     openFileDialog1.InitialDirectory = MainForm.DrariRelTemplateDirectory;
                 }
                 else
                 {
                     openFileDialog1.Title = "Open ZenraBex Plate File";
                     openFileDialog1.DefaultExt = QLPDefaultExtension;
-                    openFileDialog1.Filter = MainForm.ZenraBexQLPFilter;
+                    openFileDialog1.Filter = ZenraBexQLPFilter;
                     // The data folder is used when the one-shot flag is set or the current folder
                     // is the template folder. The flag is cleared on every plate dialog.
                     if (this.UseInitialDirectory == true ||
@@ -370,15 +353,15 @@ namespace ZenraBex
 
                             //  Going to add the number of events to the well class
                             version20.SampleRate = (uint)qlb.FileContent.WellDataAcquisitionParameters[i_well].SampleRate;
-                            // The acquisition and algorithm fields are cast to uint. Later version
+                            // The acquisition fields are cast to uint, the algorithm versions to byte. Later version
                             // checks compare these fields as "major.minor" strings.
                             version20.FlowRate = (uint)qlb.FileContent.WellFlowRate[i_well];
 
-                            version20.PeakDetectionVersionMajor = (uint)qlb.FileContent.PeakProcessingParameters[i_well].AlgorithmMajor;
-                            version20.PeakDetectionVersionMinor = (uint)qlb.FileContent.PeakProcessingParameters[i_well].AlgorithmMinor;
+                            version20.PeakDetectionVersionMajor = (byte)qlb.FileContent.PeakProcessingParameters[i_well].AlgorithmMajor;
+                            version20.PeakDetectionVersionMinor = (byte)qlb.FileContent.PeakProcessingParameters[i_well].AlgorithmMinor;
 
-                            version20.PostAnalysisVersionMajor = (uint)qlb.FileContent.QuantitationProcessingParameters[i_well].AlgorithmMajor;
-                            version20.PostAnalysisVersionMinor = (uint)qlb.FileContent.QuantitationProcessingParameters[i_well].AlgorithmMinor;
+                            version20.PostAnalysisVersionMajor = (byte)qlb.FileContent.QuantitationProcessingParameters[i_well].AlgorithmMajor;
+                            version20.PostAnalysisVersionMinor = (byte)qlb.FileContent.QuantitationProcessingParameters[i_well].AlgorithmMinor;
                             if (PeakDataSet[i_well] != null)
                             {
                                 version20.TotalEvents = PeakDataSet[i_well].Length;
@@ -941,7 +924,7 @@ namespace ZenraBex
                                             version20.ShowThresholdLine[1] = false;
                                             PeakDataProcessor.Process(PeakDataSet[i], ref EventGatingFlagsSet[i], ref EventClusterCallsSet[i],
                                                 version20, SetupList, this.CompensationMatrix(version20),
-                                                this.SPDTree, this.GatingMask(version20), this.DisplayExcludedMask(version20),
+                                                SPDTree, this.GatingMask(version20), this.DisplayExcludedMask(version20),
                                                 _labSettings, (float)this.DropletVolume(version20), true, true);
                                         }
                                         EventGatingFlags.Copy(EventGatingFlagsSet[i], ref AnalyzedEventGatingFlagsSet[i], true);
@@ -1076,7 +1059,7 @@ namespace ZenraBex
                                         sw.UseManualSetting[1] = false;
                                         PeakDataProcessor.Process(PeakDataSet[iWellIndex], ref EventGatingFlagsSet[iWellIndex], ref EventClusterCallsSet[iWellIndex],
                                             sw, SetupList, this.CompensationMatrix(sw),
-                                            this.SPDTree, this.GatingMask(sw), this.DisplayExcludedMask(sw),
+                                            SPDTree, this.GatingMask(sw), this.DisplayExcludedMask(sw),
                                             _labSettings, (float)this.DropletVolume(sw), true, true);
                                     }
                                     EventGatingFlags.Copy(EventGatingFlagsSet[iWellIndex], ref AnalyzedEventGatingFlagsSet[iWellIndex], true);

@@ -5,8 +5,6 @@ using System.IO;
 using System.Drawing;
 using System.Data.OleDb;
 
-using DravaRelDLL;
-
 namespace ZenraBex
 {
     /// <summary>
@@ -242,7 +240,7 @@ namespace ZenraBex
             // Starts from the identity matrix, so no colour compensation is applied until another
             // matrix is loaded.
             compensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix);
-            equipmentColorCompensationMatrixMask = 0U;
+            equipmentColorCompensationMatrixMask = 0;
             // The dictionaries are cleared in place when present, otherwise created. Either way
             // they are non-null and empty afterwards.
             if (equipmentFirstColorCompensationMatrices != null)

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ZenraBex.Utilities;
 using ZenraBex.Properties;
-using DravaRelDLL;
 
 #endregion
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using ZedGraph;
 using ZenraBex.Utilities;
+using Label = System.Windows.Forms.Label;
 
 namespace ZenraBex
 {
@@ -419,7 +420,7 @@ namespace ZenraBex
 
                     QSAnalyzeCharts.SetThresholdTextInfo(chartAmplitudeHistogram, channel, seriesStr,
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel],
-                        isShowText: true, isCenteredInLine: false, isTextVisible: false);
+                        isHistogram: true, isFAMvsVIC: false, isVisible: false);
                 }
 
                 if (this.chartAmplitudeHistogram.GraphPane.CurveList.IndexOf(seriesStrStrip) >= 0)
@@ -464,7 +465,7 @@ namespace ZenraBex
                 }
 
                 QSAnalyzeCharts.SetThresholdTextInfo(chartAmplitudeHistogram, channel, "seriesThreshold", MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel],
-                    isShowText: true, isCenteredInLine: false, isTextVisible: MainForm.ShowManualThresholdLines() && showCombinedInfo);
+                    isHistogram: true, isFAMvsVIC: false, isVisible: MainForm.ShowManualThresholdLines() && showCombinedInfo);
 
                 //need to adjust the visible to match the threshold
                 if (MainForm.ShowManualThresholdLines() && showCombinedInfo)
@@ -506,7 +507,7 @@ namespace ZenraBex
                     chartAmplitudeHistogram.Series("seriesThreshold0").IsVisible = MainForm.ShowManualThresholdLines() && showCombinedInfo;
                     QSAnalyzeCharts.SetThresholdTextInfo(chartAmplitudeHistogram, channel, "seriesThreshold0",
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel],
-                        isShowText: true, isCenteredInLine: false, isTextVisible: false);
+                        isHistogram: true, isFAMvsVIC: false, isVisible: false);
 
                     chartAmplitudeHistogram.Series("seriesThreshold").IsVisible = MainForm.ShowManualThresholdLines() && showCombinedInfo;
                     // When the combined line is hidden, it is also made transparent.
@@ -515,7 +516,7 @@ namespace ZenraBex
                     chartAmplitudeHistogram.GraphPane.CurveList["seriesThreshold0"].IsVisible = MainForm.ShowManualThresholdLines() && showCombinedInfo;
                     QSAnalyzeCharts.SetThresholdTextInfo(this.chartAmplitudeHistogram, this.channel, "seriesThreshold",
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel],
-                        isShowText: true, isCenteredInLine: false, isTextVisible: MainForm.ShowManualThresholdLines() && showCombinedInfo);
+                        isHistogram: true, isFAMvsVIC: false, isVisible: MainForm.ShowManualThresholdLines() && showCombinedInfo);
                 }
 
                 if (MainForm.ShowManualThresholdLines() && showCombinedInfo != false)

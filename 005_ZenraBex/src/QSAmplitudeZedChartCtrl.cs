@@ -34,6 +34,8 @@ namespace ZenraBex
         public bool autoYScale = true;
         public bool autoYFixedScale = false;
         public bool YLog = false;
+        // Smallest axis span laid out with major ticks: the same 10 that the other charts pass to CalculateAxisInfo.
+        private const double minMajorTickAllowed_Axis = 10;
 
         public bool IntensityMapSeriesExist = false;
         public bool IntensityMapSeriesPosExist = false;
@@ -835,7 +837,7 @@ namespace ZenraBex
             thresholdVICMin = ((int)thresholdAmplitudeVIC).ToString("g7");
 
             QSMainForm.QSAnalyzeChartsForm1.SetCurrentThresholdClusterEventsForAllSelectedWells(false);
-            QSMainForm.QSAnalyzeChartsForm1.SetShowThresholdLineForAllSelectedWells(this.channel, true);
+            QSMainForm.QSAnalyzeChartsForm1.SetShowThresholdLineForAllSelectedWells(true, this.channel);
 
             this.SetDisplay(this.channel, true, DrawObjectCanvas.IsReactionMap);
 
@@ -3896,7 +3898,6 @@ namespace ZenraBex
             this.chartAmplitude.ScrollMinX = 0D;
             this.chartAmplitude.ScrollMinY = 0D;
             this.chartAmplitude.ScrollMinY2 = 0D;
-            this.chartAmplitude.SelectAppendModifierKeys = System.Windows.Forms.Keys.F19;
             this.chartAmplitude.SelectModifierKeys = System.Windows.Forms.Keys.F19;
             this.chartAmplitude.Size = new System.Drawing.Size(775, 446);
             this.chartAmplitude.TabIndex = 45;

@@ -11,7 +11,7 @@ namespace ZenraBex
     /// <summary>
     /// Summary description for QSAnalyzeCharts.
     /// </summary>
-    public class QSAnalyzeCharts : System.Windows.Forms.UserControl
+    public partial class QSAnalyzeCharts : System.Windows.Forms.UserControl
     {
         #region Helper Methods For MakeData
 

@@ -306,7 +306,7 @@ namespace ZenraBex
             // return false.
             minXValue = 1E+07;
             maxXValue = -1E+07;
-            this.SetAnalyzedMinMaxChartValues(seriesType, autoScale,
+            SetAnalyzedMinMaxChartValues(seriesType, autoScale,
                 scaleXMin, scaleXMax, scaleYMin, scaleYMax,
                 ref minXValue, ref maxXValue, ref minYValue, ref maxYValue);
 
@@ -325,7 +325,7 @@ namespace ZenraBex
                     maxYValue = -10000000;
                     minYValue = 10000000;
                     int selectedWellsMaxIntensity = 0;
-                    this.CalculateMinMaxValuesForSelectedWells(ref maxYValue, ref minYValue, ref maxXValue, ref minXValue, ref selectedWellsMaxIntensity, false);
+                    CalculateMinMaxValuesForSelectedWells(ref maxYValue, ref minYValue, ref maxXValue, ref minXValue, ref selectedWellsMaxIntensity, false);
                     break;
             }
 

@@ -15,9 +15,6 @@ using System.Drawing.Drawing2D;
 
 using System.Collections.Concurrent;
 
-using ZenraBex.DropletSortEvents;
-
-using ObjectListViewDemo;
 using WelnoRel;
 
 

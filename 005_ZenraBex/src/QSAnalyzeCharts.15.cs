@@ -1,8 +1,7 @@
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using DropletReader;
-using MainForm;
+using static ZenraBex.MainForm;
 using WelnoRel;
 
 namespace ZenraBex

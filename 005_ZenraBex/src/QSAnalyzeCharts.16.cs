@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Runtime.Remoting;
 using System.Drawing.Drawing2D;
-using ZenraBexAppServices.BusinessEntities;
-using ZenraBexAppServices.QSLogger;
 
 namespace ZenraBex
 {

@@ -214,7 +214,7 @@ namespace ZenraBex
                     // The all-points map is built only outside reaction-map mode. The existence
                     // flag is set only on a true return, so a failed build is retried on the next
                     // call.
-                    if (QSAnalyzeCharts.CreateAllPointsIntensityMap(qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, series, MainForm.AnalyzeSeriesType.FAMvsVIC, null))
+                    if (CreateAllPointsIntensityMap(qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, series, MainForm.AnalyzeSeriesType.FAMvsVIC, null))
                     {
                         qsFAMvsVICZedChartCtrl1.FAMvsVICIntensityMapSeriesExist = true;
                     }

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using ZedGraph;
 
-using DravaRelDLL;
-
 namespace ZenraBex
 {
 	public partial class QSAnalyzeCharts : System.Windows.Forms.UserControl

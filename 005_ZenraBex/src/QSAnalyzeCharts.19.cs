@@ -1,6 +1,5 @@
 namespace ZenraBex
 {
-    using ZenraBex.QuantaMath;
     using System;
     using System.Drawing.Drawing2D;
     using System.Linq;
@@ -28,7 +27,7 @@ namespace ZenraBex
                 // below always runs after it, whichever mode the FAM half used. Both halves write
                 // the Y scale of the same chart, so the VIC writes are the last ones.
                 case MainForm.ChartType.FAM_VIC:
-                    this.checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude);
+                    checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude);
                     // In auto mode the range is taken from the data of chart through
                     // GetMinMaxValues. The X and Y limits are both passed on, although only the Y
                     // auto flag is tested.
@@ -39,7 +38,7 @@ namespace ZenraBex
                         double xMax = 0.0;
                         double xMin = 0.0;
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(chart, out xMin, out xMax, out yMin, out yMax);
-                        this.SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
+                        SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
                     }
                     else
                     {
@@ -53,15 +52,15 @@ namespace ZenraBex
                             // even when it returns false. On false the method leaves at once, so
                             // the failing field holds whatever the check wrote, while later fields
                             // and the chart scale keep their previous values.
-                            if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Max, false))
+                            if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Max, false))
                             {
                                 return;
                             }
-                            if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Min, false))
+                            if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Min, false))
                             {
                                 return;
                             }
-                            if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval, false))
+                            if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval, false))
                             {
                                 return;
                             }
@@ -75,7 +74,7 @@ namespace ZenraBex
                     }
                     // This VIC half follows the same steps as the VIC case, but its auto branch
                     // breaks and its manual branch returns.
-                    this.checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude);
+                    checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude);
                     if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.autoYScale)
                     {
                         double yMax = 0.0;
@@ -83,20 +82,20 @@ namespace ZenraBex
                         double xMax = 0.0;
                         double xMin = 0.0;
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(chart, out xMin, out xMax, out yMin, out yMax);
-                        this.SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
+                        SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
                         break;
                     }
                     if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval == 0.0)
                     {
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Min, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Min, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval, false))
                         {
                             return;
                         }
@@ -108,7 +107,7 @@ namespace ZenraBex
                     return;
 
                 case MainForm.ChartType.FAM:
-                    this.checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude);
+                    checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude);
                     if (this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.autoYScale)
                     {
                         double yMax = 0.0;
@@ -116,20 +115,20 @@ namespace ZenraBex
                         double xMax = 0.0;
                         double xMin = 0.0;
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(chart, out xMin, out xMax, out yMin, out yMax);
-                        this.SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
+                        SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
                         break;
                     }
                     if (this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval == 0.0)
                     {
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Max, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Max, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Min, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Min, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval, false))
                         {
                             return;
                         }
@@ -141,7 +140,7 @@ namespace ZenraBex
                     return;
 
                 case MainForm.ChartType.VIC:
-                    this.checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude);
+                    checkAxisForNaN(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude);
                     if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.autoYScale)
                     {
                         double yMax = 0.0;
@@ -149,20 +148,20 @@ namespace ZenraBex
                         double xMax = 0.0;
                         double xMin = 0.0;
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(chart, out xMin, out xMax, out yMin, out yMax);
-                        this.SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
+                        SetScatterChartScalesAndInterval(chart, xMin, xMax, yMin, yMax);
                         break;
                     }
                     if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval == 0.0)
                     {
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MaxDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Min, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.MinDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Min, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval, false))
+                        if (!CheckScaleValue(this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.IntervalDefault, out this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Interval, false))
                         {
                             return;
                         }
@@ -178,7 +177,7 @@ namespace ZenraBex
                 case MainForm.ChartType.FAM_VERSUS_VIC:
                     // The NaN check runs on the control's own chart before either mode, in this
                     // and every other case.
-                    this.checkAxisForNaN(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC);
+                    checkAxisForNaN(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC);
                     if (YAxis)
                     {
                         if (this.qsFAMvsVICZedChartCtrl1.autoFAMvsVICYScale)
@@ -190,22 +189,22 @@ namespace ZenraBex
                             // Auto mode reads and writes the control's chartFAMvsVIC, not chart,
                             // and sets only the one axis requested.
                             MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, out xMin, out xMax, out yMin, out yMax);
-                            this.SetScatterChartScaleAndInterval(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC.GraphPane.YAxis, yMin, yMax, false);
+                            SetScatterChartScaleAndInterval(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC.GraphPane.YAxis, yMin, yMax, false);
                             break;
                         }
                         // The Y entries are bounded below by MinChartScaleAmplitude, as on the
                         // amplitude charts.
                         if (this.qsFAMvsVICZedChartCtrl1.YAxis.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.MaxDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Max, false))
+                            if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYMax, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.MaxDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Max, false))
                             {
                                 return;
                             }
-                            if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.MinDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Min, false))
+                            if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYMin, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.MinDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Min, false))
                             {
                                 return;
                             }
-                            if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.IntervalDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Interval, false))
+                            if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxYInterval, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.YAxis.IntervalDefault, out this.qsFAMvsVICZedChartCtrl1.YAxis.Interval, false))
                             {
                                 return;
                             }
@@ -226,20 +225,20 @@ namespace ZenraBex
                         double xMax = 0.0;
                         double xMin = 0.0;
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.GetMinMaxValues(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, out xMin, out xMax, out yMin, out yMax);
-                        this.SetScatterChartScaleAndInterval(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC.GraphPane.XAxis, xMin, xMax, false);
+                        SetScatterChartScaleAndInterval(this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, this.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC.GraphPane.XAxis, xMin, xMax, false);
                         break;
                     }
                     if (this.qsFAMvsVICZedChartCtrl1.XAxis.Interval == 0.0)
                     {
-                        if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXMax, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.MaxDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Max, false))
+                        if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXMax, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.MaxDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Max, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXMin, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.MinDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Min, false))
+                        if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXMin, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.MinDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Min, false))
                         {
                             return;
                         }
-                        if (!this.CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXInterval, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.IntervalDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Interval, false))
+                        if (!CheckScaleValue(this.qsFAMvsVICZedChartCtrl1.textBoxXInterval, MinChartScaleAmplitude, 1E+09, this.qsFAMvsVICZedChartCtrl1.XAxis.IntervalDefault, out this.qsFAMvsVICZedChartCtrl1.XAxis.Interval, false))
                         {
                             return;
                         }
@@ -257,7 +256,7 @@ namespace ZenraBex
                 case MainForm.ChartType.VIC_CONCENTRATION:
                 case MainForm.ChartType.FAM_VIC_CONCENTRATION:
                     // The NaN check is run on the control's chart, not on chart.
-                    this.checkAxisForNaN(this.qsConcentrationChartCtrl1.chart);
+                    checkAxisForNaN(this.qsConcentrationChartCtrl1.chart);
                     if (YAxis)
                     {
                         if (this.qsConcentrationChartCtrl1.autoConcYScale)
@@ -278,7 +277,7 @@ namespace ZenraBex
                             {
                                 // The concentration Max is bounded to 0 to 1E+09, so a zero Max is
                                 // possible and is raised by the log clamp below.
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.MaxDefault, out this.qsConcentrationChartCtrl1.YAxis.Max, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.MaxDefault, out this.qsConcentrationChartCtrl1.YAxis.Max, false))
                                 {
                                     return;
                                 }
@@ -291,7 +290,7 @@ namespace ZenraBex
                                     // On a log axis Min must lie between 1E-10 and 1E+09, and the
                                     // Step entry is never read, because the step is set to 0.0
                                     // below.
-                                    if (!this.CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.YAxis.Min))
+                                    if (!CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.YAxis.Min))
                                     {
                                         return;
                                     }
@@ -300,11 +299,11 @@ namespace ZenraBex
                                 {
                                     // On a linear axis, Min and Step are both bounded to 0 to
                                     // 1E+09.
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.MinDefault, out this.qsConcentrationChartCtrl1.YAxis.Min, false))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.MinDefault, out this.qsConcentrationChartCtrl1.YAxis.Min, false))
                                     {
                                         return;
                                     }
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYInterval, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.IntervalDefault, out this.qsConcentrationChartCtrl1.YAxis.Interval, false))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxYInterval, 0.0, 1E+09, this.qsConcentrationChartCtrl1.YAxis.IntervalDefault, out this.qsConcentrationChartCtrl1.YAxis.Interval, false))
                                     {
                                         return;
                                     }
@@ -364,7 +363,7 @@ namespace ZenraBex
                                 // textBoxY2 entries but store into separate holders, Y2AxisCNV,
                                 // Y2AxisRatio and Y2AxisConc. Each mode therefore keeps its own
                                 // limits and its own nonzero-step state.
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisCNV.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Max, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisCNV.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Max, false))
                                 {
                                     return;
                                 }
@@ -372,21 +371,21 @@ namespace ZenraBex
                                 // AxisY2.
                                 if (this.qsConcentrationChartCtrl1.chart.ChartAreas["Default"].AxisY2.IsLogarithmic)
                                 {
-                                    if (!this.CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Min))
+                                    if (!CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Min))
                                     {
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisCNV.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Min, false))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisCNV.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Min, false))
                                     {
                                         return;
                                     }
                                     // This step check uses a different CheckScaleValue overload
                                     // than the Y axis, and the 0 to 1E+09 bounds given there are
                                     // not passed here.
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisCNV.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Interval, true, -32768.0))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisCNV.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisCNV.Interval, true, -32768.0))
                                     {
                                         return;
                                     }
@@ -435,24 +434,24 @@ namespace ZenraBex
                             {
                                 // The ratio values share the Y2 text boxes with CNV but are stored
                                 // in Y2AxisRatio.
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisRatio.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Max, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisRatio.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Max, false))
                                 {
                                     return;
                                 }
                                 if (this.qsConcentrationChartCtrl1.chart.ChartAreas["Default"].AxisY2.IsLogarithmic)
                                 {
-                                    if (!this.CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Min))
+                                    if (!CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Min))
                                     {
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisRatio.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Min, false))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisRatio.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Min, false))
                                     {
                                         return;
                                     }
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisRatio.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Interval, true, -32768.0))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisRatio.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisRatio.Interval, true, -32768.0))
                                     {
                                         return;
                                     }
@@ -490,24 +489,24 @@ namespace ZenraBex
                             if (this.qsConcentrationChartCtrl1.Y2AxisConc.Interval == 0.0)
                             {
                                 // The VIC concentration values on Y2 are stored in Y2AxisConc.
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisConc.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Max, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Max, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisConc.MaxDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Max, false))
                                 {
                                     return;
                                 }
                                 if (this.qsConcentrationChartCtrl1.chart.ChartAreas["Default"].AxisY2.IsLogarithmic)
                                 {
-                                    if (!this.CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Min))
+                                    if (!CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Min))
                                     {
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisConc.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Min, false))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Min, 0.0, 1E+09, this.qsConcentrationChartCtrl1.Y2AxisConc.MinDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Min, false))
                                     {
                                         return;
                                     }
-                                    if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisConc.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Interval, true, -32768.0))
+                                    if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxY2Interval, this.qsConcentrationChartCtrl1.Y2AxisConc.IntervalDefault, out this.qsConcentrationChartCtrl1.Y2AxisConc.Interval, true, -32768.0))
                                     {
                                         return;
                                     }
@@ -542,7 +541,7 @@ namespace ZenraBex
                         {
                             // The X Max is read before the log state is checked, so it uses the
                             // linear 0 to 1E+09 bounds either way.
-                            if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.MaxDefault, out this.qsConcentrationChartCtrl1.XAxis.Max, false))
+                            if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.MaxDefault, out this.qsConcentrationChartCtrl1.XAxis.Max, false))
                             {
                                 return;
                             }
@@ -550,18 +549,18 @@ namespace ZenraBex
                             // flag itself, unlike the Y and Y2 axes above.
                             if (chart.GraphPane.XAxis.Scale.IsLog)
                             {
-                                if (!this.CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.XAxis.Min))
+                                if (!CheckLogScaleValue(this.qsConcentrationChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsConcentrationChartCtrl1.XAxis.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.MinDefault, out this.qsConcentrationChartCtrl1.XAxis.Min, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.MinDefault, out this.qsConcentrationChartCtrl1.XAxis.Min, false))
                                 {
                                     return;
                                 }
-                                if (!this.CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXInterval, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.IntervalDefault, out this.qsConcentrationChartCtrl1.XAxis.Interval, false))
+                                if (!CheckScaleValue(this.qsConcentrationChartCtrl1.textBoxXInterval, 0.0, 1E+09, this.qsConcentrationChartCtrl1.XAxis.IntervalDefault, out this.qsConcentrationChartCtrl1.XAxis.Interval, false))
                                 {
                                     return;
                                 }
@@ -593,7 +592,7 @@ namespace ZenraBex
                 // The Y auto flag is tested before YAxis and XAxis. While it is set, an X request
                 // also only resets the Y step and leaves the X scale alone.
                 case MainForm.ChartType.CNV:
-                    this.checkAxisForNaN(this.qsCNVChartCtrl1.chart);
+                    checkAxisForNaN(this.qsCNVChartCtrl1.chart);
                     if (this.qsCNVChartCtrl1.autoCNVYScale)
                     {
                         // Auto mode here only zeroes the step and does not redraw the chart.
@@ -604,7 +603,7 @@ namespace ZenraBex
                     {
                         if (this.qsCNVChartCtrl1.YAxisCNV.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsCNVChartCtrl1.YAxisCNV.MaxDefault, out this.qsCNVChartCtrl1.YAxisCNV.Max, false))
+                            if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsCNVChartCtrl1.YAxisCNV.MaxDefault, out this.qsCNVChartCtrl1.YAxisCNV.Max, false))
                             {
                                 return;
                             }
@@ -612,20 +611,20 @@ namespace ZenraBex
                             // axis, and the clamp below follows the ZedGraph flag.
                             if (this.qsCNVChartCtrl1.chart.ChartAreas["Default"].AxisY.IsLogarithmic)
                             {
-                                if (!this.CheckLogScaleValue(this.qsCNVChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsCNVChartCtrl1.YAxisCNV.Min))
+                                if (!CheckLogScaleValue(this.qsCNVChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsCNVChartCtrl1.YAxisCNV.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsCNVChartCtrl1.YAxisCNV.MinDefault, out this.qsCNVChartCtrl1.YAxisCNV.Min, false))
+                                if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsCNVChartCtrl1.YAxisCNV.MinDefault, out this.qsCNVChartCtrl1.YAxisCNV.Min, false))
                                 {
                                     return;
                                 }
                                 // The step entry is read with the overload that takes the control
                                 // default and the extra arguments, as on the Y2 axes.
-                                if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxYInterval, this.qsCNVChartCtrl1.YAxisCNV.IntervalDefault, out this.qsCNVChartCtrl1.YAxisCNV.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxYInterval, this.qsCNVChartCtrl1.YAxisCNV.IntervalDefault, out this.qsCNVChartCtrl1.YAxisCNV.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -656,24 +655,24 @@ namespace ZenraBex
                         // X is reached only when YAxis is false and the Y auto flag is clear.
                         if (this.qsCNVChartCtrl1.XAxisCNV.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsCNVChartCtrl1.XAxisCNV.MaxDefault, out this.qsCNVChartCtrl1.XAxisCNV.Max, false))
+                            if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsCNVChartCtrl1.XAxisCNV.MaxDefault, out this.qsCNVChartCtrl1.XAxisCNV.Max, false))
                             {
                                 return;
                             }
                             if (chart.GraphPane.XAxis.Scale.IsLog)
                             {
-                                if (!this.CheckLogScaleValue(this.qsCNVChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsCNVChartCtrl1.XAxisCNV.Min))
+                                if (!CheckLogScaleValue(this.qsCNVChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsCNVChartCtrl1.XAxisCNV.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsCNVChartCtrl1.XAxisCNV.MinDefault, out this.qsCNVChartCtrl1.XAxisCNV.Min, false))
+                                if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsCNVChartCtrl1.XAxisCNV.MinDefault, out this.qsCNVChartCtrl1.XAxisCNV.Min, false))
                                 {
                                     return;
                                 }
-                                if (!this.CheckScaleValue(this.qsCNVChartCtrl1.textBoxXInterval, this.qsCNVChartCtrl1.XAxisCNV.IntervalDefault, out this.qsCNVChartCtrl1.XAxisCNV.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsCNVChartCtrl1.textBoxXInterval, this.qsCNVChartCtrl1.XAxisCNV.IntervalDefault, out this.qsCNVChartCtrl1.XAxisCNV.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -702,7 +701,7 @@ namespace ZenraBex
                 // The RATIO case follows the same layout as CNV. The Y auto flag short-circuits
                 // both axes, and the limits live in YAxisRatio and XAxisRatio.
                 case MainForm.ChartType.RATIO:
-                    this.checkAxisForNaN(this.qsRatioChartCtrl1.chart);
+                    checkAxisForNaN(this.qsRatioChartCtrl1.chart);
                     if (this.qsRatioChartCtrl1.autoRatioYScale)
                     {
                         // Only the Y step is reset, and no redraw is requested.
@@ -713,7 +712,7 @@ namespace ZenraBex
                     {
                         if (this.qsRatioChartCtrl1.YAxisRatio.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsRatioChartCtrl1.YAxisRatio.MaxDefault, out this.qsRatioChartCtrl1.YAxisRatio.Max, false))
+                            if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsRatioChartCtrl1.YAxisRatio.MaxDefault, out this.qsRatioChartCtrl1.YAxisRatio.Max, false))
                             {
                                 return;
                             }
@@ -721,18 +720,18 @@ namespace ZenraBex
                             // The clamp follows ZedGraph.
                             if (this.qsRatioChartCtrl1.chart.ChartAreas["Default"].AxisY.IsLogarithmic)
                             {
-                                if (!this.CheckLogScaleValue(this.qsRatioChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatioChartCtrl1.YAxisRatio.Min))
+                                if (!CheckLogScaleValue(this.qsRatioChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatioChartCtrl1.YAxisRatio.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsRatioChartCtrl1.YAxisRatio.MinDefault, out this.qsRatioChartCtrl1.YAxisRatio.Min, false))
+                                if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsRatioChartCtrl1.YAxisRatio.MinDefault, out this.qsRatioChartCtrl1.YAxisRatio.Min, false))
                                 {
                                     return;
                                 }
-                                if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxYInterval, this.qsRatioChartCtrl1.YAxisRatio.IntervalDefault, out this.qsRatioChartCtrl1.YAxisRatio.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxYInterval, this.qsRatioChartCtrl1.YAxisRatio.IntervalDefault, out this.qsRatioChartCtrl1.YAxisRatio.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -762,24 +761,24 @@ namespace ZenraBex
                     {
                         if (this.qsRatioChartCtrl1.XAxisRatio.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsRatioChartCtrl1.XAxisRatio.MaxDefault, out this.qsRatioChartCtrl1.XAxisRatio.Max, false))
+                            if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsRatioChartCtrl1.XAxisRatio.MaxDefault, out this.qsRatioChartCtrl1.XAxisRatio.Max, false))
                             {
                                 return;
                             }
                             if (chart.GraphPane.XAxis.Scale.IsLog)
                             {
-                                if (!this.CheckLogScaleValue(this.qsRatioChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatioChartCtrl1.XAxisRatio.Min))
+                                if (!CheckLogScaleValue(this.qsRatioChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatioChartCtrl1.XAxisRatio.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsRatioChartCtrl1.XAxisRatio.MinDefault, out this.qsRatioChartCtrl1.XAxisRatio.Min, false))
+                                if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsRatioChartCtrl1.XAxisRatio.MinDefault, out this.qsRatioChartCtrl1.XAxisRatio.Min, false))
                                 {
                                     return;
                                 }
-                                if (!this.CheckScaleValue(this.qsRatioChartCtrl1.textBoxXInterval, this.qsRatioChartCtrl1.XAxisRatio.IntervalDefault, out this.qsRatioChartCtrl1.XAxisRatio.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsRatioChartCtrl1.textBoxXInterval, this.qsRatioChartCtrl1.XAxisRatio.IntervalDefault, out this.qsRatioChartCtrl1.XAxisRatio.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -808,7 +807,7 @@ namespace ZenraBex
                 // RATIO_2 uses its own control, qsRatio2ChartCtrl1, with the same rules as RATIO.
                 // The branches end with break instead of else.
                 case MainForm.ChartType.RATIO_2:
-                    this.checkAxisForNaN(this.qsRatio2ChartCtrl1.chart);
+                    checkAxisForNaN(this.qsRatio2ChartCtrl1.chart);
                     // While the Y auto flag is set, only the Y step is reset, even for an X
                     // request.
                     if (this.qsRatio2ChartCtrl1.autoRatioYScale)
@@ -820,24 +819,24 @@ namespace ZenraBex
                     {
                         if (this.qsRatio2ChartCtrl1.YAxisRatio.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsRatio2ChartCtrl1.YAxisRatio.MaxDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Max, false))
+                            if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYMax, 0.0, 1E+09, this.qsRatio2ChartCtrl1.YAxisRatio.MaxDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Max, false))
                             {
                                 return;
                             }
                             if (this.qsRatio2ChartCtrl1.chart.ChartAreas["Default"].AxisY.IsLogarithmic)
                             {
-                                if (!this.CheckLogScaleValue(this.qsRatio2ChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Min))
+                                if (!CheckLogScaleValue(this.qsRatio2ChartCtrl1.textBoxYMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsRatio2ChartCtrl1.YAxisRatio.MinDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Min, false))
+                                if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYMin, 0.0, 1E+09, this.qsRatio2ChartCtrl1.YAxisRatio.MinDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Min, false))
                                 {
                                     return;
                                 }
-                                if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYInterval, this.qsRatio2ChartCtrl1.YAxisRatio.IntervalDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxYInterval, this.qsRatio2ChartCtrl1.YAxisRatio.IntervalDefault, out this.qsRatio2ChartCtrl1.YAxisRatio.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -868,24 +867,24 @@ namespace ZenraBex
                     // The X limits are read from the entries only while the stored X step is 0.0.
                     if (this.qsRatio2ChartCtrl1.XAxisRatio.Interval == 0.0)
                     {
-                        if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsRatio2ChartCtrl1.XAxisRatio.MaxDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Max, false))
+                        if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXMax, 0.0, 1E+09, this.qsRatio2ChartCtrl1.XAxisRatio.MaxDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Max, false))
                         {
                             return;
                         }
                         if (chart.GraphPane.XAxis.Scale.IsLog)
                         {
-                            if (!this.CheckLogScaleValue(this.qsRatio2ChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Min))
+                            if (!CheckLogScaleValue(this.qsRatio2ChartCtrl1.textBoxXMin, 1E-10, 1E+09, MinChartScaleLogDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Min))
                             {
                                 return;
                             }
                         }
                         else
                         {
-                            if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsRatio2ChartCtrl1.XAxisRatio.MinDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Min, false))
+                            if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXMin, 0.0, 1E+09, this.qsRatio2ChartCtrl1.XAxisRatio.MinDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Min, false))
                             {
                                 return;
                             }
-                            if (!this.CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXInterval, this.qsRatio2ChartCtrl1.XAxisRatio.IntervalDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Interval, true, -32768.0))
+                            if (!CheckScaleValue(this.qsRatio2ChartCtrl1.textBoxXInterval, this.qsRatio2ChartCtrl1.XAxisRatio.IntervalDefault, out this.qsRatio2ChartCtrl1.XAxisRatio.Interval, true, -32768.0))
                             {
                                 return;
                             }
@@ -912,7 +911,7 @@ namespace ZenraBex
                 // The events chart takes its defaults from the Events constants, not from defaults
                 // held on its axis objects.
                 case MainForm.ChartType.EVENTS:
-                    this.checkAxisForNaN(this.qsEventsChartCtrl1.chart);
+                    checkAxisForNaN(this.qsEventsChartCtrl1.chart);
                     // While the Y auto flag is set, only the Y step is reset, for either axis
                     // request.
                     if (this.qsEventsChartCtrl1.autoEventsYScale)
@@ -924,7 +923,7 @@ namespace ZenraBex
                     {
                         if (this.qsEventsChartCtrl1.YAxisEvents.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxYMax, 0.0, 1E+09, EventsYMaxDefault, out this.qsEventsChartCtrl1.YAxisEvents.Max, false))
+                            if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxYMax, 0.0, 1E+09, EventsYMaxDefault, out this.qsEventsChartCtrl1.YAxisEvents.Max, false))
                             {
                                 return;
                             }
@@ -932,19 +931,19 @@ namespace ZenraBex
                             {
                                 // On a log Y axis, the events Min must be at least 1.0 rather than
                                 // 1E-10, although the clamp below still uses 1E-10.
-                                if (!this.CheckLogScaleValue(this.qsEventsChartCtrl1.textBoxYMin, 1.0, 1E+09, MinChartScaleLogDefault, out this.qsEventsChartCtrl1.YAxisEvents.Min))
+                                if (!CheckLogScaleValue(this.qsEventsChartCtrl1.textBoxYMin, 1.0, 1E+09, MinChartScaleLogDefault, out this.qsEventsChartCtrl1.YAxisEvents.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxYMin, 0.0, 1E+09, EventsYMinDefault, out this.qsEventsChartCtrl1.YAxisEvents.Min, false))
+                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxYMin, 0.0, 1E+09, EventsYMinDefault, out this.qsEventsChartCtrl1.YAxisEvents.Min, false))
                                 {
                                     return;
                                 }
                                 // This overload gets 1E+09 and no default taken from the control.
-                                if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxYInterval, 1E+09, out this.qsEventsChartCtrl1.YAxisEvents.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxYInterval, 1E+09, out this.qsEventsChartCtrl1.YAxisEvents.Interval, true, -32768.0))
                                 {
                                     return;
                                 }
@@ -972,27 +971,27 @@ namespace ZenraBex
                     {
                         if (this.qsEventsChartCtrl1.XAxisEvents.Interval == 0.0)
                         {
-                            if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxXMax, 0.0, 1E+09, EventsXMaxDefault, out this.qsEventsChartCtrl1.XAxisEvents.Max, false))
+                            if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxXMax, 0.0, 1E+09, EventsXMaxDefault, out this.qsEventsChartCtrl1.XAxisEvents.Max, false))
                             {
                                 return;
                             }
                             if (chart.GraphPane.XAxis.Scale.IsLog)
                             {
                                 // The log X Min also has a lower bound of 1.0 here.
-                                if (!this.CheckLogScaleValue(this.qsEventsChartCtrl1.textBoxXMin, 1.0, 1E+09, MinChartScaleLogDefault, out this.qsEventsChartCtrl1.XAxisEvents.Min))
+                                if (!CheckLogScaleValue(this.qsEventsChartCtrl1.textBoxXMin, 1.0, 1E+09, MinChartScaleLogDefault, out this.qsEventsChartCtrl1.XAxisEvents.Min))
                                 {
                                     return;
                                 }
                             }
                             else
                             {
-                                if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxXMin, 0.0, 1E+09, EventsXMinDefault, out this.qsEventsChartCtrl1.XAxisEvents.Min, false))
+                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxXMin, 0.0, 1E+09, EventsXMinDefault, out this.qsEventsChartCtrl1.XAxisEvents.Min, false))
                                 {
                                     return;
                                 }
                                 // The X step default is EventsXIntervalDefault, read through the
                                 // overload that has the extra arguments.
-                                if (!this.CheckScaleValue(this.qsEventsChartCtrl1.textBoxXInterval, EventsXIntervalDefault, out this.qsEventsChartCtrl1.XAxisEvents.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxXInterval, EventsXIntervalDefault, out this.qsEventsChartCtrl1.XAxisEvents.Interval, true, -32768.0))
                                 {
                                     return;
                                 }

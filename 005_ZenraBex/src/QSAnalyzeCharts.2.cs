@@ -3,11 +3,9 @@
 namespace ZenraBex
 {
   using System.Windows.Forms;
-  using MainForm;
-  using DravaRelDLL;
+  using static ZenraBex.MainForm;
   using System.Drawing;
   using System.Linq;
-  using Controls;
   using ZedGraph;
   using System.Windows.Forms.DataVisualization.Charting;
   using System.Drawing.Drawing2D;

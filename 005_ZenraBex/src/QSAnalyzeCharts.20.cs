@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZedGraph;
 using System.Drawing.Drawing2D;
-using QSDLL;
-using ZenraBex.DataStructures;
-using ZenraBex.Analysis;
 using ZenraBex.Properties;
 
 namespace ZenraBex

@@ -14,16 +14,6 @@ namespace ZenraBex
         /// Current mouse mode shared by all charts in this panel; changed by SetChartMode.
         /// </summary>
         public MainForm.ChartSelectMode chartSelectMode = MainForm.ChartSelectMode.NONE;
-        public QSFAMvsVICZedChartCtrl qsFAMvsVICZedChartCtrl1;
-        public QSFAM_VICZedChartsCtrl qsFAM_VICZedChartsCtrl1;
-        /// <summary>
-        /// Two-element arrays hold one entry per channel.
-        /// </summary>
-        public bool[] IsThresholdMode = new bool[2];
-        public bool[] singleSelectThresholding = new bool[2];
-        public int[] singleSelectThresholdingWell = new int[2];
-        public int maxWellLabels = 0;
-        public double[] Threshold = new Double[2];
 
         public void RepositionThresholdLines(QSZedChart chartName)
         {

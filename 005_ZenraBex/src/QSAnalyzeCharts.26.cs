@@ -21,8 +21,8 @@ namespace ZenraBex
                 case MainForm.AnalyzeSeriesType.VIC:
                     return QSAnalyzeCharts.SetColorGradientsHeatMap(
                         seriesType: seriesType,
-                        maxColorLevels: (int)maxColorLevels,
-                        hiContrast: false);
+                        maxIntensityMapColorLevels: (int)maxColorLevels,
+                        DeEmphasizeRain: false);
                 case MainForm.AnalyzeSeriesType.FAM_NEG_VIC_NEG:
                     return checkBoxHiContrast.Checked
                         ? HardCodedColorMap.HiContrastNegNeg

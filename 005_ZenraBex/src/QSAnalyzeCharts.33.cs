@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZedGraph;
-using ZenraBexToolbox.DataStructures;
-using ZenraBexToolbox;
-using QuantaLogSender;
-using CoreTypes;
-using CSVReadWrite;
 
 namespace ZenraBex
 {

@@ -1,6 +1,5 @@
 namespace ZenraBex
 {
-    using QuantaLib;
     using System;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;

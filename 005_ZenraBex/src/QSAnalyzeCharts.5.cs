@@ -6,9 +6,7 @@ using System.Windows.Forms;
 
 using System.Windows.Forms.DataVisualization.Charting;
 using ZedGraph;
-using ZenraBex.MainForm;
-using ZenraBex.AnalyzeClasses;
-using ZenraBex.AnalyzeControl;
+using static ZenraBex.MainForm;
 
 namespace ZenraBex
 {
@@ -21,10 +19,7 @@ namespace ZenraBex
 	/// </summary>
 	public partial class QSAnalyzeCharts : System.Windows.Forms.UserControl
 	{	
-		//Specifies if this chart is 'multi', 'single' or 'none' selectable
-		public MainForm.ChartSelectMode chartSelectMode;
         
-
         //control objects
         public QSFAMvsVICChartCtrl qsFAMvsVICChartCtrl1;
         public QSFAM_VICChartsCtrl qsFAM_VICChartsCtrl1;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QLD;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ZenraBex

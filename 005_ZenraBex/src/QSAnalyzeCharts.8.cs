@@ -4,15 +4,11 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using ZedGraph;
-using PdfSharp.Pdf;
-using MigraDoc.Rendering;
-using System.DirectoryServices.AccountManagement;
 using System.Security.Principal;
 using System.Linq;
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Security.Cryptography;
-using ZenraBex.DravaRelDLL;
 
 namespace ZenraBex
 {

@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace ZenraBex
 {
     public partial class QSAnalyzeCharts

@@ -53,14 +53,14 @@ namespace ZenraBex {
 
         public bool ShowRainButton;
 
-        public double EventsYMinDefault;
+        public static double EventsYMinDefault;
 
-        public double EventsYMaxDefault = 100;
-        public double EventsYIntervalDefault = 10;
+        public static double EventsYMaxDefault = 100;
+        public static double EventsYIntervalDefault = 10;
 
-        public double EventsXMinDefault;
-        public double EventsXMaxDefault = 10;
-        public double EventsXIntervalDefault = 1;
+        public static double EventsXMinDefault;
+        public static double EventsXMaxDefault = 10;
+        public static double EventsXIntervalDefault = 1;
         public bool CNVAutoScale;
         public bool CNVFixedScale;
         public bool RatioAutoScale;
@@ -111,8 +111,6 @@ namespace ZenraBex {
         /// These arrays have length two, the same as ChannelName, and are indexed 0 and 1.
         /// </summary>
         public bool[] IsThresholdMode = new bool[2];
-        public bool[] autoThresholding = new bool[2];
-        public bool[] singleSelectThresholding = new bool[2];
         public int[] singleSelectThresholdingWell = new int[2];
         public int[] IntensityMapSeries = new int[2];
         public int[] IntensityMapSeriesPos = new int[2];
@@ -152,7 +150,6 @@ namespace ZenraBex {
         {"Ch1", "Ch2"};
 
         public bool ScrollbarSelected;
-        public MainForm.ChartSelectMode chartSelectMode;
         public bool RedrawCharts = true;
         public bool SkipChartUpdate;
         public bool TreeListViewWellsChecked;
@@ -160,7 +157,6 @@ namespace ZenraBex {
         public bool SkipExperimentTargetCheck;
         public bool SkipExperimentTargetWellCheck;
 
-        public double[] Threshold = new double[2];
         public double[] ThresholdConfidence = new double[2];
         public double[] ThresholdAuto = new double[2];
         public double[] ThresholdAutoConfidence = new double[2];
@@ -196,8 +192,6 @@ namespace ZenraBex {
         private GlassButton borderlessButtonRatio;
         public QSCNVChartCtrl qsCNVChartCtrl1;
         public QSConcentrationChartCtrl qsConcentrationChartCtrl1;
-        public QSFAMvsVICChartCtrl qsFAMvsVICChartCtrl1;
-        public QSFAM_VICChartsCtrl qsFAM_VICChartsCtrl1;
         private ComboBox comboBoxChartDisplay;
         private ToolTip toolTip1;
         public Panel panelRatio;

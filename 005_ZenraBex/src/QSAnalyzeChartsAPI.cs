@@ -7,23 +7,12 @@ using System.Runtime.Serialization.Json;
 using System.Drawing.Printing;
 
 
-using Com.DrQLAB.Gnomes.Net;            // WelnoRel.dll
-using PriviNorAssayManager;    // ZenrabexCommon.dll
-using ICSharpCode.SharpZipLib.Zip;              // ICSharpCode.SharpZipLib.dll
-using DropletReaderDeviceIo;        // DropletReaderDeviceIO.dll
 using System.Management;
-using MigraDoc.DocumentObjectModel;
-using PdfSharp.Pdf;
 using System.Runtime.InteropServices.ComTypes;
-using System.ServiceProcess;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
 using System.Net.Mail;
-using DIKUtility.Email;
-using DIKUtility;
-using MarqueeControl;
-using DIKUtility.File;
 
 namespace ZenraBex
 {

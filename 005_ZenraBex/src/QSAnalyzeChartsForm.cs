@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
-using ZenraBex.DravaRelDataAccessLayer;
 
 namespace ZenraBex
 {
@@ -529,7 +528,7 @@ namespace ZenraBex
         /// </summary>
         public void SetFAMvsVICMode()
         {
-            this.HideCursor(qsFAMvsVICZedChartCtrl1.chartFAMvsVIC);
+            HideCursor(qsFAMvsVICZedChartCtrl1.chartFAMvsVIC);
             if (QSFAMvsVICZedChartCtrl.currentSelectionMode == ManualClusteringCtrl.ClusteringSelectionMode.ThresholdLine)
             {
                 autoThresholding[0] = autoThresholding[1] = false;

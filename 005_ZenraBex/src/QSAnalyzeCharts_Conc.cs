@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using ZenraBex.ZenraBexResources;
 using System.Windows.Forms.DataVisualization.Charting;
-using qPCRanalysis2;
 
 namespace ZenraBex
 {

@@ -258,18 +258,5 @@ namespace ZenraBex
             // Column widths follow the left panel's width on every resize.
             qsTableCtrl1.AdjustColumnWidthsBasedOnApplicationSize(splitContainerAnalyzeTop.Panel1.Width, 488);
         }
-
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -5,16 +5,6 @@ using System.Drawing;
 using System.Linq;
 
 using WPF = System.Windows.Forms;
-using QSClassLib;
-using ZenraBex.QSAnalyzeChartsFormNameSpace;
-using ZenraBex.QSSetupTableFormNameSpace;
-
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using MigraDoc.DocumentObjectModel;
-
-using QLogger = QLShared.QuantaQLogger;
-
 
 namespace ZenraBex
 {
@@ -479,6 +469,16 @@ namespace ZenraBex
             //Filter series to copy values greater than threshold to HistogramPosAmplitude
             chartVICHistogram.DataManipulator.Filter(System.Windows.Forms.DataVisualization.Charting.CompareMethod.MoreThan,
                                                         Threshold[1], "Default", "HistogramPosAmplitude", "X");
+        }
+
+        /// <summary>
+        /// Charts the given events and thresholds (one well or the combined selection) in the
+        /// charts form, which shows the charts in every analyze view.
+        /// </summary>
+        public void LoadChartData(QLShared.ManagedQLEvent[] analyzedPeakData, uint[][] analyzedEventGatingFlags, float? famThreshold, float? famThresholdConfidence,
+            float? vicThreshold, float? vicThresholdConfidence, Well w, bool IsZedGraph)
+        {
+            MainForm.QSMainForm.QSAnalyzeChartsForm1.LoadChartData(analyzedPeakData, analyzedEventGatingFlags, famThreshold, famThresholdConfidence, vicThreshold, vicThresholdConfidence, w, true, IsZedGraph);
         }
 
         /// <summary>

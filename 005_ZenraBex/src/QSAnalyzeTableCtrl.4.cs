@@ -16,47 +16,11 @@ namespace ZenraBex
         /// </summary>
         public bool UseRealWorldCalculations = false;
 
-        ///<summary>
-        /// List of <see cref="QSMiniWellInfoCtrl"/> for the last plate that was analyzed.
-        ///</summary>
-        public List<QSMiniWellInfoCtrl> FAMvsVICDisplayedSelectedAnalyzePlateWellList = new List<QSMiniWellInfoCtrl>();
-       
-        ///<summary>
-        /// List of <see cref="QSMiniWellInfoCtrl"/> for the last plate that was analyzed.
-        ///</summary>       
-        public List<QSMiniWellInfoCtrl> FAMVICDisplayedSelectedAnalyzePlateWellList = new List<QSMiniWellInfoCtrl>();
-       
-        ///<summary>
-        /// List of <see cref="QSMiniWellInfoCtrl"/> for the wells currently selected.
-        ///</summary>
-        public List<QSMiniWellInfoCtrl> selectedAnalyzePlateWellList = new List<QSMiniWellInfoCtrl>();
-
-        ///<summary>
-        /// List of <see cref="QSMiniWellInfoCtrl"/> for the wells previously selected.
-        ///</summary>
-        public List<QSMiniWellInfoCtrl> previousselectedAnalyzePlateWellList = new List<QSMiniWellInfoCtrl>();
-
-        ///<summary>
-        /// List of strings holding the names of the wells currently selected.
-        ///</summary>
-        public List<string> selectedWellNameList = new List<string>();
-
-        ///<summary>
-        /// List of strings holding the names of the wells previously selected.
-        ///</summary>
-        public List<string> previousSelectedWellNameList = new List<string>();
-
-        
         //maintain this lists state after each analysis
         ///<summary>
         /// List of <see cref="List{QSMiniWellInfoCtrl}"/> for the lastly analyzed wells.
         ///</summary>
         public List<List<QSMiniWellInfoCtrl>> MergedList = new List<List<QSMiniWellInfoCtrl>>(); //used to see if the wells being merged were changed, should only be done after lastly analyzed.
-
-        ///<summary>
-        /// List of <see cref="QSMiniWellInfoCtrl"/> for the merged wells currently selected.
-        ///</summary>
-        public List<QSMiniWellInfoCtrl> MergedSelectedList = new List<QSMiniWellInfoCtrl>();
 
         ///<summary>
         ///Calculates statistics for the merged wells that are selected.

@@ -518,19 +518,6 @@ namespace ZenraBex
 	                    											MainForm.SPDTree, (GatingMask) MainForm.QSMainForm.GatingMask(wellCalc), 
 								                        			MainForm.QSMainForm.DisplayExcludedMask(wellCalc), MainForm.QSMainForm.labSettings, MainForm.QSMainForm.DropletVolume(wellCalc), false, true);
 
-						int tempPositives = 0;
-						int tempNegatives = 0;
-						int tempPosPos = 0;
-						int tempPosNeg = 0;
-						int tempNegPos = 0;
-						int tempNegNeg = 0;
-						int tempPosPos_x = 0;
-						int tempPosNeg_y = 0;
-						int tempNegPos_y = 0;
-						int tempNegNeg_x = 0;
-						int tempPosNeg_x = 0;
-						int tempPosUnassigned = 0;
-						int tempNegUnassigned = 0;
 						int sumPositivesFAM = 0;
 						int sumNegativesFAM = 0;
 						int sumPositivesVIC = 0;
@@ -540,26 +527,6 @@ namespace ZenraBex
 						int sumNegPos = 0;
 						int sumNegNeg = 0;
 						int sumUnassigned = 0;
-						double tempConc = 0.0;
-						double tempCopy = 0.0;
-						double tempRatio = 0.0;
-						double tempMix = 0.0;
-						double tempPercent = 0.0;
-						double tempPosNegRatio = 0.0;
-						double tempMaxFAM = -1e+06;
-						double tempMaxVIC = -1e+06;
-						double tempMinFAM = 1e+06;
-						double tempMinVIC = 1e+06;
-						double tempPosNegConc = 0.0;
-						double tempPosUnassignedConc = 0.0;
-						double tempNegUnassignedConc = 0.0;
-						double tempPosCopy = 0.0;
-						double tempNegCopy = 0.0;
-						double tempPosNegCopy = 0.0;
-						double tempPosUnassignedCopy = 0.0;
-						double tempNegUnassignedCopy = 0.0;
-						double tempPosMix = 0.0;
-						double tempNegMix = 0.0;
 
 						QSMiniWellInfoCtrl tempWell = null;
 						for (int i = 0; i < this.selectedAnalyzePlateWellList.Count; i++)
@@ -585,27 +552,18 @@ namespace ZenraBex
 						SignalProcessing.CalculatePositiveAndNegativePoints(peakDataSet, eventGatingFlags, eventClusterCalls, wellCalc.UseClusterAlgorithm, wellCalc.UseManualSetting, wellCalc.ExperimentType,
 							(double)wellCalc.Threshold[0], (double)wellCalc.MinWidthGate[0], (double)wellCalc.MaxWidthGate[0], (double)wellCalc.MinQualityGate[0],
 							(double)wellCalc.Threshold[1], (double)wellCalc.MinWidthGate[1], (double)wellCalc.MaxWidthGate[1], (double)wellCalc.MinQualityGate[1],
-							tempWell.w.ProductionGatingMask, ref nEvents, ref tempPositives, ref tempNegatives, ref tempPosPos, ref tempPosNeg,
-							ref tempNegPos, ref tempNegNeg, ref tempPosPos_x, ref tempPosNeg_y,
-							ref tempNegPos_y, ref tempNegNeg_x, ref tempPosNeg_x, ref tempPosUnassigned, ref tempNegUnassigned,
-							ref tempConc, ref tempCopy, ref tempRatio,
-							ref tempMix, ref tempPercent, ref tempPosNegRatio,
-							ref tempMaxFAM, ref tempMinFAM, ref tempMaxVIC, ref tempMinVIC,
-							ref tempPosNegConc, ref tempPosUnassignedConc, ref tempNegUnassignedConc,
-							ref tempPosCopy, ref tempNegCopy, ref tempPosNegCopy, ref tempPosUnassignedCopy, ref tempNegUnassignedCopy,
-							ref tempPosMix, ref tempNegMix);
+							tempWell.w.ProductionGatingMask, out nEvents, out int widthRejects, out int qualityRejects, out int minAmplitudeRejects, out int verticalStreakRejects,
+							out _, out _, out _, out _, out _, out _, out _, out _, out _,
+							out double famMean, out double famStdDev, out double vicMean, out double vicStdDev, out double famMeanAmplitude, out double vicMeanAmplitude,
+							out double famMax, out double famMin, out double vicMax, out double vicMin,
+							out double famMeanPos, out double famMeanNeg, out double vicMeanPos, out double vicMeanNeg, out double famStdDevAmplitude, out double vicStdDevAmplitude,
+							out double famStdDevPos, out double famStdDevNeg, out double vicStdDevPos, out double vicStdDevNeg);
 							
 						// Assigns the data calls to the current well
-						MainForm.QSMainForm.SetStatsForWell(wellCalc, nEvents,
-							tempPositives, tempNegatives, tempPosPos, tempPosNeg,
-							sumPositivesFAM, sumNegativesFAM, sumPositivesVIC, sumNegativesVIC,
-							sumPosPos, sumPosNeg, sumNegPos, sumNegNeg, sumUnassigned,
-							tempConc, tempCopy, tempRatio,
-							tempMix, tempPercent, tempPosNegRatio,
-							tempMaxFAM, tempMinFAM, tempMaxVIC, tempMinVIC,
-							tempPosNegConc, tempPosUnassignedConc, tempNegUnassignedConc,
-							tempPosCopy, tempNegCopy, tempPosNegCopy, tempPosUnassignedCopy, tempNegUnassignedCopy,
-							tempPosMix, tempNegMix);
+						MainForm.QSMainForm.SetStatsForWell(wellCalc, nEvents, widthRejects, qualityRejects, minAmplitudeRejects, verticalStreakRejects,
+							sumPositivesFAM, sumNegativesFAM, sumPositivesVIC, sumNegativesVIC, sumPosPos, sumPosNeg, sumNegPos, sumNegNeg, sumUnassigned,
+							famMean, famStdDev, vicMean, vicStdDev, famMeanAmplitude, vicMeanAmplitude, famMax, famMin, vicMax, vicMin,
+							famMeanPos, famMeanNeg, vicMeanPos, vicMeanNeg, famStdDevAmplitude, vicStdDevAmplitude, famStdDevPos, famStdDevNeg, vicStdDevPos, vicStdDevNeg);
 
 						// Store the current well
 						MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell = wellCalc;

@@ -5,13 +5,6 @@ namespace ZenraBex
 {
     public partial class QSAnalyzeTableCtrl : UserControl
     {
-        /// <summary>
-        /// Wells whose limits ResetTotalErrorForSelectedAnalyzePlateWellList clears. It may be
-        /// null, which that method treats the same as an empty selection.
-        /// </summary>
-        public List<QSMiniWellInfoCtrl> selectedAnalyzePlateWellList;
-
-
 
         /// <summary>
         /// Clears the confidence limits of every selected well. The list is read through
@@ -61,7 +54,7 @@ namespace ZenraBex
         {
             // Outside analyze mode the whole method does nothing, including both panel repaints
             // and the bitmap cleanup.
-            if (MainForm.QSMainForm.QSAnalyzeMode != MainForm.QSAnalyzeModeEnum.NotOnAnalyzeMode)
+            if (MainForm.QSMainForm.QSAnalyzeMode != MainForm.AnalyzeMode.NotOnAnalyzeMode)
             {
 
                 // First pass: every chart of the current view is disabled before the panel is

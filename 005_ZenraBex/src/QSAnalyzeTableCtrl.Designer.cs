@@ -184,13 +184,5 @@ namespace ZenraBex
         }
 
         #endregion
-
-        public System.Windows.Forms.Panel panel1;
-        public BorderlessButton buttonSwitchToLargeCharts;
-        public BorderlessButton borderlessButtonExportData;
-        public BorderlessButton borderlessButtonExportPDFData;
-        public System.Windows.Forms.ComboBox comboBoxTableAltSeq;
-        public System.Windows.Forms.ComboBox comboBoxTableChannel;
-        public System.Windows.Forms.ComboBox comboBoxTableMergedSingleBoth;
     }
 }

@@ -32,7 +32,6 @@ namespace ZenraBex
         private MainForm.ChartSelectMode chartSelectMode;
         public int CurrentListViewIndex;
 
-        private IContainer components;
         public Label labelPlateName;
         public ToolTip toolTip1;
         public Panel panel1;
@@ -93,7 +92,6 @@ namespace ZenraBex
 
         public bool RedrawCharts = true;
 
-        public bool UseRealWorldCalculations = true;
         public double[] Threshold = new double[2];
         public double[] ThresholdConfidence = new double[2];
         public double[] ThresholdAuto = new double[2];
@@ -140,7 +138,6 @@ namespace ZenraBex
         /// </summary>
         public List<string> selectedWellNameList = new List<string>();
         public List<string> previousSelectedWellNameList = new List<string>();
-        public List<List<QSMiniWellInfoCtrl>> MergedList = new List<List<QSMiniWellInfoCtrl>>();
         public List<QSMiniWellInfoCtrl> MergedSelectedList = new List<QSMiniWellInfoCtrl>();
         public List<string> MergedNameList = new List<string>();
 

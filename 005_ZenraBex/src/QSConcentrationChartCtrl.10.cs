@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LwiDataType;
-using ZenraBex.Miscellaneous;
-using ZenraBex.ProtocolForm;
-using ZenraBex.QSAbsoluteQuantification;
 
 namespace ZenraBex
 {

@@ -10,12 +10,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using ZedGraph;
 
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using PdfSharp.Drawing.Layout;
-using PdfSharp.Fonts;
-using MigraDoc.Rendering;
-
 namespace ZenraBex
 {
     public partial class QSConcentrationChartCtrl : System.Windows.Forms.UserControl

@@ -11,7 +11,7 @@ namespace ZenraBex
     /// Y2AxisCNV, Y2AxisRatio, Y2AxisConc or XAxis. The shared Y2 text boxes show whichever Y2
     /// state the selected radio button picks.
     /// </summary>
-    public class QSConcentrationChartCtrl : System.Windows.Forms.UserControl
+    public partial class QSConcentrationChartCtrl : System.Windows.Forms.UserControl
     {
         /// <summary>
         /// Applies the manual scale typed for one axis, then handles the horizontal axis as well.

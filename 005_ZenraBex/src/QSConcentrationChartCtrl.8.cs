@@ -4,7 +4,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
 using System.Linq;
 using ZenraBex;
-using MainForm;
+using static ZenraBex.MainForm;
 
 namespace ZenraBex
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using static ZenraBex.QSAnalyzeCharts;
 
 namespace ZenraBex
 {

@@ -130,7 +130,7 @@ namespace ZenraBex
         /// </summary>
         private void UpdateFAMvsVICCursor()
         {
-            if (MainForm.QSMainForm.QSAnalyzeChartsForm1.chartSelectMode != QSAnalyzeChartsForm.ChartSelectMode.Select)
+            if (MainForm.QSMainForm.QSAnalyzeChartsForm1.chartSelectMode != MainForm.ChartSelectMode.SELECT)
                 return;
             this.chartFAMvsVIC.ChartAreas["Default"].CursorY.SetCursorPosition(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[0]);
             this.chartFAMvsVIC.ChartAreas["Default"].CursorX.SetCursorPosition(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[1]);

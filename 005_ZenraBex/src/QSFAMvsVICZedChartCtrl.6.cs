@@ -175,6 +175,7 @@ namespace ZenraBex
                 }
                 else if (MainForm.QSMainForm.QSAnalyzeChartsForm1.chartSelectMode == MainForm.ChartSelectMode.SELECT)
                 {
+                    string tempString;
                     // The release pixel is converted to FAM/VIC axis values, which are the
                     // region's up corner.
                     QSAnalyzeCharts.GetXYValuesFromPixelCoordinates(chartFAMvsVIC, mousePoint, out double xValue, out double yValue);
@@ -312,7 +313,6 @@ namespace ZenraBex
                         richTextBoxSelectedInfo.Enabled = true;
                         richTextBoxSelectedInfo.Text = "";
 
-                        string tempString;
                         if (MainForm.QSMainForm.ShowAllTableColumns)
                         {
                             // The column order here must match the data rows built below. Each
@@ -420,7 +420,6 @@ namespace ZenraBex
                         str2 = "";
                     }
 
-                    string tempString;
                     if (MainForm.QSMainForm.ShowAllTableColumns)
                     {
                         tempString = newestSelectedRegion.FAMPositiveValues.ToString() + "\t" + newestSelectedRegion.FAMNegativeValues.ToString() + "\t" + str1 + "\t" + newestSelectedRegion.VICPositiveValues.ToString() + "\t" + newestSelectedRegion.VICNegativeValues.ToString() + "\t" + str2 + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + newestSelectedRegion.PosPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.PosNegValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\n";

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using ZedGraph;
 using System.IO;
 using Path = System.IO.Path;
-using QSUtils;
-
 
 namespace ZenraBex
 {

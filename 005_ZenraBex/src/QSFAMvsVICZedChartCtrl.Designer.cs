@@ -782,50 +782,5 @@ namespace ZenraBex {
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Panel panelSelectedInfo;
-        private QSZedChart chartFAMvsVIC;
-        private System.Windows.Forms.Panel panelAmplitudeScale;
-        private System.Windows.Forms.CheckBox checkBoxAutoScale;
-        private TextBorderlessButton textBorderlessButtonYMax;
-        private System.Windows.Forms.CheckBox checkBoxFixedScale;
-        private TextBorderlessButton textBorderlessButtonXInterval;
-        private TextBorderlessButton textBorderlessButtonXMin;
-        private TextBorderlessButton textBorderlessButtonXMax;
-        private TextBorderlessButton textBorderlessButtonYInterval;
-        private TextBorderlessButton textBorderlessButtonYMin;
-        private System.Windows.Forms.TextBox textBoxYInterval;
-        private System.Windows.Forms.TextBox textBoxYMax;
-        private System.Windows.Forms.TextBox textBoxYMin;
-        private System.Windows.Forms.TextBox textBoxFAMThreshold;
-        private System.Windows.Forms.TextBox textBoxVICThreshold;
-        private System.Windows.Forms.TextBox textBoxXInterval;
-        private System.Windows.Forms.TextBox textBoxXMin;
-        private System.Windows.Forms.TextBox textBoxXMax;
-        private System.Windows.Forms.RadioButton radioButton3FAMvsVICZoom;
-        private System.Windows.Forms.RadioButton radioButton2FAMvsVICThreshold;
-        private System.Windows.Forms.RadioButton radioButton1FAMvsVICSelect;
-        private System.Windows.Forms.CheckBox checkBoxIntensity;
-        private System.Windows.Forms.CheckBox checkBoxLogScale;
-        private TextBorderlessButton textBorderlessButtonVICThreshold;
-        private System.Windows.Forms.Panel panelMainFAMvsVIC;
-        private TextBorderlessButton textBorderlessButtonFAMScale;
-        private System.Windows.Forms.Panel panelTopLeft;
-        private System.Windows.Forms.Button buttonZoomOut;
-        private System.Windows.Forms.Button buttonCopy;
-        private TextBorderlessButton textBorderlessButtonChartFAMOptions;
-        private System.Windows.Forms.Panel panelDataQuality;
-        private TextBorderlessButton textBorderlessButtonDataQuality;
-        private System.Windows.Forms.TextBox textBoxDataQuality;
-        private System.Windows.Forms.RichTextBox richTextBoxSelectedInfo;
-        private BorderlessButton buttonPrint;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.Panel panelFAMvsVICThreshold;
-        private TextBorderlessButton textBorderlessButtonFAMThresholdLabel;
-        private TextBorderlessButton textBorderlessButtonVICThresholdLabel;
-        private TextBorderlessButton textBorderlessButtonSetManualScale;
-        private TextBorderlessButton textBorderlessButtonAnalyzeOptions;
-        private TextBorderlessButton textBorderlessButtonClearSelectedData;
-
-
     }
 }

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using ZenraBex.ExperimentClasses;
-using ZenraBex.ExperimentMgmt;
-using ZenraBex.Classes;
 
 namespace ZenraBex
 {

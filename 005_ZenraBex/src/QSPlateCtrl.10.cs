@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using QSStd;
-using QSAnalysis;
-
 #endregion
 
 namespace ZenraBex {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ZenraBex.CoreTypes;
 using ZedGraph;
 
 namespace ZenraBex

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
-using DravaRelDLL;
 using ZenraBex;
 using static ZenraBex.MainForm;
 

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 
-using Bio.ZenraBex;
-
 namespace ZenraBex
 {
     public partial class QSPlateCtrl : UserControl

@@ -328,7 +328,11 @@ namespace ZenraBex
 
         public void plateSelect(int column, int row)
         {
-
+            // Remembers the cell as the last one selected; header cells leave lastSelectedControl as it was.
+            lastSelectedWellPos = new Point(column, row);
+            QSWellInfoCtrl wic = tableLayoutPanelPlateLayoutData.GetControlFromPosition(column, row) as QSWellInfoCtrl;
+            if (wic != null)
+                lastSelectedControl = wic;
         } //plateSelect
 
     } //QSPlateCtrl

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenraBex.Properties;
+using System.Drawing.Drawing2D;
 
 namespace ZenraBex 
 {

@@ -1,9 +1,9 @@
-using MigraDoc.DocumentObjectModel.Tables;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using static ZenraBex.QSAnalyzeCharts;
 
 namespace ZenraBex
 {

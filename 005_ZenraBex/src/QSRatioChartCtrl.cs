@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ZenraBex.Properties;
+using static ZenraBex.QSAnalyzeCharts;
 
 namespace ZenraBex
 {

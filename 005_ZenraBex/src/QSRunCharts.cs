@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QLMathLibrary;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Timers;
 using System.IO;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using ZenraBex.SpatialPeakDetector;
-using ZenraBex.CrossTalkCorrect;
 using System.Drawing;
 
 namespace ZenraBex

@@ -496,7 +496,7 @@ namespace ZenraBex
             TextBoxSampleName.Focus(); //this sets focus to the only other top level event so keys are refreshed                
             SetQSWellInfoCtrl(); //ensure well_editor is still up to date.        
 
-            ShowHideConcentrations();
+            ShowHideConcentrations(false);
 
             // When in 21CFR Part 11 mode:
             // If the user does not have permission to edit supermix assignment disable checkboxes and textboxes for supermix

@@ -33,7 +33,8 @@ namespace ZenraBex
        
             // With F19 as the modifier, plain mouse drags do not start a ZedGraph selection.
             SelectModifierKeys = Keys.F19;
-            SelectAppendModifierKeys = Keys.F19;
+            // ZedGraph 5.2 prints from its context menu without calling DoPrint, so the same check cancels the job there.
+            PrintDocument.BeginPrint += (s, e) => e.Cancel = !MainForm.QSMainForm.m_p21CFR11FunctionalityMgr.CanUserPrint();
             IsEnableSelection = true;
             IsEnableZoom = false;
             GraphPane.Legend.IsVisible = false;
@@ -517,7 +518,7 @@ namespace ZenraBex
         /// <summary>
         /// Printing silently does nothing when CanUserPrint denies the current user.
         /// </summary>
-        public override void DoPrint()
+        public new void DoPrint()
         {
 
             if (!MainForm.QSMainForm.m_p21CFR11FunctionalityMgr.CanUserPrint())

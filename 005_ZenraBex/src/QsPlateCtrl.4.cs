@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using MigraDoc.DocumentObjectModel;
-
-
 namespace ZenraBex
 {
     public partial class QSPlateCtrl : UserControl

@@ -75,23 +75,6 @@ namespace ZenraBex
             double MeanVIC = 0;
             double StdevVIC = 0;
             double MeanAmplitudeVIC = 0;
-            // These go to the all-points call by ref, so whatever one well's call leaves in them
-            // carries into the next well's call. They start at -1e6 for minimums and 1e6 for
-            // maximums.
-            double MinFAM = -1.0E6;
-            double MinVIC = -1.0E6;
-            double MaxFAM = 1.0E6;
-            double MaxVIC = 1.0E6;
-            double MeanCompensatedFAM = 0;
-            double MeanCompensatedVIC = 0;
-            double StdevCompensatedFAM = 0;
-            double StdevCompensatedVIC = 0;
-            double MeanAmplitudeCompensatedFAM = 0;
-            double MeanAmplitudeCompensatedVIC = 0;
-            double MinCompensatedFAM = 0;
-            double MinCompensatedVIC = 0;
-            double MaxCompensatedFAM = 0;
-            double MaxCompensatedVIC = 0;
             AllFAMThresholdsMatch = true;
             AllVICThresholdsMatch = true;
             double FirstWellFAMThreshold = 0;
@@ -168,18 +151,14 @@ namespace ZenraBex
                             out PosNeg,
                             out NegPos,
                             out NegNeg,
+                            out _,
                             out MeanFAM,
                             out StdevFAM,
                             out MeanVIC,
                             out StdevVIC,
                             out MeanAmplitudeFAM,
                             out MeanAmplitudeVIC,
-                            out MeanCompensatedFAM,
-                            out MeanCompensatedVIC,
-                            out StdevCompensatedFAM,
-                            out StdevCompensatedVIC,
-                            out MeanAmplitudeCompensatedFAM,
-                            out MeanAmplitudeCompensatedVIC
+                            out _, out _, out _, out _, out _, out _, out _, out _, out _, out _
                         );
                     }
                     else
@@ -213,26 +192,15 @@ namespace ZenraBex
                             out PosNeg,
                             out NegPos,
                             out NegNeg,
+                            out _,
                             out MeanFAM,
                             out StdevFAM,
                             out MeanVIC,
                             out StdevVIC,
                             out MeanAmplitudeFAM,
                             out MeanAmplitudeVIC,
-                            out MeanCompensatedFAM,
-                            out MeanCompensatedVIC,
-                            out StdevCompensatedFAM,
-                            out StdevCompensatedVIC,
-                            out MeanAmplitudeCompensatedFAM,
-                            out MeanAmplitudeCompensatedVIC,
-                            ref MinFAM,
-                            ref MinVIC,
-                            ref MaxFAM,
-                            ref MaxVIC,
-                            ref MinCompensatedFAM,
-                            ref MinCompensatedVIC,
-                            ref MaxCompensatedFAM,
-                            ref MaxCompensatedVIC
+                            out _, out _, out _, out _,
+                            out _, out _, out _, out _, out _, out _, out _, out _, out _, out _
                         );
                     }
                     // Counts are added with += and never reset here, so calling this twice on one
@@ -359,6 +327,8 @@ namespace ZenraBex
 
     }
 
+
+    public delegate void NewInstanceHandler(string[] args);
 
     /// <summary>
     /// Remoted object through which a second launch hands its arguments to the running instance.

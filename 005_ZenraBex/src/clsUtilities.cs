@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using ZedGraph;
-using WinMedWare.Logger;
 using System.Threading;
 using DravaRel;
 using System.Net.Sockets;

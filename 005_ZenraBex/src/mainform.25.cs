@@ -5,17 +5,12 @@ using System.Collections;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using CoreTypes;
 using ZedGraph;
 using QLShared;
 using DravaRel;
-using DravaRelDLL;
 using WelnoRel;
 
 using System.Configuration;
-using ZenraBex.AdvancedStatement;
-using PriviNor.DropletReader;
-using DropletReaderInterceptor;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using ZenraBex.AmbientContext;
@@ -324,13 +319,6 @@ namespace ZenraBex
 
 			// This is reached on every path, whether or not the lock above succeeded.
 			TheLogicalModule.ReleaseProcessedData();
-		}
-
-		private enum RunEngineResponse
-		{
-			SUCCEED,
-			FAIL,
-			CLEANUP
 		}
 
 		/// <summary>

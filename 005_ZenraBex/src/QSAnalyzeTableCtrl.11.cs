@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ZenraBex
+{
+    public partial class QSAnalyzeTableCtrl
+    {
+        /// <summary>Channel indexes of the per-channel arrays of Well.</summary>
+        private static class Settings { public const int Type_FAM = 0, Type_VIC = 1; }
+
+        /// <summary>Regroups the merged wells from the wells selected in this table.</summary>
+        public void SetDefaultMergedWellsBasedOnAnalyzeSelection()
+        {
+            ArrayList wells = new ArrayList(selectedAnalyzePlateWellList.Select(c => c.w).ToList());
+            MainForm.QSMainForm.SetDefaultMergedWellsBasedOnAnalyzeSelection(wells, MainForm.QSMainForm.ShowGUI);
+        }
+
+        public void RemovePreviousWellBoundaries(QSChart chart, int count) { MainForm.QSMainForm.QSAnalyzeChartsForm1.RemovePreviousWellBoundaries(chart, count); }
+
+        public void RemovePreviousWellThresholds(QSChart chart, int count) { MainForm.QSMainForm.QSAnalyzeChartsForm1.RemovePreviousWellThresholds(chart, count); }
+
+        public void RemovePreviousWellThresholdStrips(QSChart chart, int count) { MainForm.QSMainForm.QSAnalyzeChartsForm1.RemovePreviousWellThresholdStrips(chart, count); }
+
+        /// <summary>Threshold cursor mode (true) or selection mode (false) of one of this control's charts.</summary>
+        public void SetChartMode(QSChart chart, bool thresholdMode)
+        {
+            MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartMode(chart, thresholdMode ? MainForm.ChartSelectMode.SET_THRESHOLD : MainForm.ChartSelectMode.SELECT);
+        }
+
+        private void borderlessButton1_Click(object sender, EventArgs e) { borderlessButtonExportPDFData_Click(sender, e); }
+    }
+}
