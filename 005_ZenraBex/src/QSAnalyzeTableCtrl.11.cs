@@ -29,6 +29,5 @@ namespace ZenraBex
             MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartMode(chart, thresholdMode ? MainForm.ChartSelectMode.SET_THRESHOLD : MainForm.ChartSelectMode.SELECT);
         }
 
-        private void borderlessButton1_Click(object sender, EventArgs e) { borderlessButtonExportPDFData_Click(sender, e); }
     }
 }

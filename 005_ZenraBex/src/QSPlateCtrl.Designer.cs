@@ -298,6 +298,7 @@ namespace ZenraBex
             this.tableLayoutPanelPlateLayoutData.Size = new System.Drawing.Size(1237, 813);
             this.tableLayoutPanelPlateLayoutData.TabIndex = 27;
             this.tableLayoutPanelPlateLayoutData.SizeChanged += new System.EventHandler(this.tableLayoutPanelPlateLayoutData_SizeChanged);
+            this.tableLayoutPanelPlateLayoutData.VisibleChanged += new System.EventHandler(this.tableLayoutPanelPlateLayoutData_SizeChanged);
             // 
             // qsWellInfoCtrlA12
             // 

@@ -123,8 +123,10 @@ namespace BrightIdeasSoftware
         public string Text { get; set; }
     }
 
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { BeginUpdate(); }
+        void System.ComponentModel.ISupportInitialize.EndInit() { EndUpdate(); }
         private IEnumerable objects;
         private List<object> rows = new List<object>();
         private readonly BaseRenderer defaultRenderer = new BaseRenderer();
