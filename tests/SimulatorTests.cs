@@ -30,22 +30,6 @@ namespace ZenraBex.Tests
             return reply;
         }
 
-        // A RAW .qlb with two channels stored one after the other: header, directory, acquisition parameters, samples.
-        internal static void WriteRaw(string path, ushort[] ch0, ushort[] ch1, float rate)
-        {
-            var w = new BinaryWriter(File.Create(path));
-            w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
-            uint entries = 2, acq = 8 + 2 + entries * 16 + 4, raw = acq + 16;
-            w.Write((ushort)entries);
-            w.Write((uint)QLBFileTag.RawS16); w.Write(3u); w.Write((uint)(ch0.Length * 2)); w.Write(raw);
-            w.Write((uint)QLBFileTag.PackedParameters); w.Write(7u); w.Write(12u); w.Write(acq);
-            w.Write(0u);
-            w.Write((byte)1); w.Write((byte)2); w.Write(rate); w.Write((byte)16); w.Write(1f); w.Write(-1f); w.Write((byte)0);
-            foreach (var v in ch0) w.Write(v);
-            foreach (var v in ch1) w.Write(v);
-            w.Close();
-        }
-
         [Fact]
         public void SimulatorServesALoadedWellsDropletData()
         {
@@ -53,7 +37,7 @@ namespace ZenraBex.Tests
             int n = 3000;
             var ch0 = new ushort[n]; var ch1 = new ushort[n];
             for (int i = 0; i < n; i++) { ch0[i] = (ushort)(i % 1000); ch1[i] = (ushort)(2000 + i % 7); }
-            WriteRaw(Path.Combine(@"C:\DrariRel\Data", "Sim_B03_RAW.qlb"), ch0, ch1, 0);
+            TestData.WriteRaw(Path.Combine(@"C:\DrariRel\Data", "Sim_B03_RAW.qlb"), ch0, ch1, 0);
             proxy = new DeviceIoControlProxy();
             Command(new byte[] { 0xC0, 2, 7, 0xE2, 5, 2, MotionBoard.WellPositionParam, 1, 2, 0 }, 16); // move to B03
             Command(new byte[] { 0xC0, 3, 8, 0xE2 }, 64);

@@ -67,6 +67,7 @@ namespace ZenraBex
       Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
 
       // Only the marker file's presence matters; its contents are never read.
+      WritableAppSettings.Install(); // Mono: appSettings writable in memory, as the switches below need
       if (File.Exists(@"C:\DrariRel\Startup\EnableLabSettings"))
       {
         ConfigurationManager.AppSettings["IsLabSettings"] = "true";

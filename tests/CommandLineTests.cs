@@ -1,0 +1,50 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace ZenraBex.Tests
+{
+    // The headless command-line jobs of ZenraBex.exe, run as a user runs them.
+    public class CommandLineTests
+    {
+        [Fact]
+        public void RawDataBecomesAPlateFileAndItsResultsTable()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "zb_cli");
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            string runFolder = Path.Combine(root, "Plate1_2026-12-18-10-00");
+            Directory.CreateDirectory(runFolder);
+            TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_A01_RAW.qlb"), 400);
+            TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_B01_RAW.qlb"), 200);
+            // The run leaves the plate's setup beside its RAW files; the program names it <run folder>\<plate>.qlp.
+            var setup = new ArrayList();
+            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
+            ((Well)setup[0]).SampleName = ((Well)setup[1]).SampleName = "S1";
+            ((Well)setup[0]).ExperimentType = ((Well)setup[1]).ExperimentType = "Absolute Quantification";
+            var writer = new ProcessedWriter(runFolder + "\\Plate1.qlp", "Ch1,Ch2", true);
+            Assert.True(writer.WriteSetupData(setup));
+            writer.Close();
+            string plate = Path.Combine(root, "Plate1.qlp");
+
+            string output = TestData.RunProgram("-r", runFolder, "-o", plate);
+            Assert.True(File.Exists(plate), output);
+            using (var reader = new QLBFileAccess(plate))
+            {
+                QLShared.ManagedQLEvent[] events = null;
+                reader.ReadPeakData((uint)Well.ConvertToInt("A01"), ref events);
+                Assert.Equal(400, events.Length);
+                reader.ReadPeakData((uint)Well.ConvertToInt("B01"), ref events);
+                Assert.Equal(200, events.Length);
+            }
+
+            string table = Path.Combine(root, "Plate1.csv");
+            output = TestData.RunProgram("-i", plate, "-e", table);
+            Assert.True(File.Exists(table), output);
+            string[] lines = File.ReadAllLines(table);
+            // Positives and negatives of channel 1 for each well.
+            Assert.Contains(lines, l => l.StartsWith("\"A01\"") && l.Contains(",Ch1,") && l.Contains(",100,300,"));
+            Assert.Contains(lines, l => l.StartsWith("\"B01\"") && l.Contains(",Ch1,") && l.Contains(",50,150,"));
+        }
+    }
+}
