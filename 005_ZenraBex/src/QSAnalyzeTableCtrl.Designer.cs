@@ -259,22 +259,32 @@ namespace ZenraBex
             this.comboBoxTableAltSeq.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTableAltSeq.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.comboBoxTableAltSeq.FormattingEnabled = true;
+            this.comboBoxTableAltSeq.Items.AddRange(new object[] {
+            "Grouped",
+            "Alternating"});
             this.comboBoxTableAltSeq.Location = new System.Drawing.Point(248, 2);
             this.comboBoxTableAltSeq.Name = "comboBoxTableAltSeq";
             this.comboBoxTableAltSeq.Size = new System.Drawing.Size(68, 27);
             this.comboBoxTableAltSeq.TabIndex = 43;
             this.comboBoxTableAltSeq.Visible = false;
+            this.comboBoxTableAltSeq.SelectedIndexChanged += new System.EventHandler(this.comboBoxTableAltSeq_SelectedIndexChanged);
             // 
             // comboBoxTableChannel
             // 
             this.comboBoxTableChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTableChannel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.comboBoxTableChannel.FormattingEnabled = true;
+            this.comboBoxTableChannel.Items.AddRange(new object[] {
+            "Ch1, Ch2",
+            "Ch1",
+            "Ch2",
+            "Ch2, Ch1"});
             this.comboBoxTableChannel.Location = new System.Drawing.Point(414, 2);
             this.comboBoxTableChannel.Name = "comboBoxTableChannel";
             this.comboBoxTableChannel.Size = new System.Drawing.Size(78, 27);
             this.comboBoxTableChannel.TabIndex = 42;
             this.comboBoxTableChannel.Visible = false;
+            this.comboBoxTableChannel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTableChannel_SelectedIndexChanged);
             // 
             // buttonSwitchToLargeCharts
             // 
@@ -320,11 +330,16 @@ namespace ZenraBex
             this.comboBoxTableMergedSingleBoth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTableMergedSingleBoth.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.comboBoxTableMergedSingleBoth.FormattingEnabled = true;
+            this.comboBoxTableMergedSingleBoth.Items.AddRange(new object[] {
+            "Merged",
+            "Single",
+            "Both"});
             this.comboBoxTableMergedSingleBoth.Location = new System.Drawing.Point(542, 2);
             this.comboBoxTableMergedSingleBoth.Name = "comboBoxTableMergedSingleBoth";
             this.comboBoxTableMergedSingleBoth.Size = new System.Drawing.Size(110, 27);
             this.comboBoxTableMergedSingleBoth.TabIndex = 1;
             this.comboBoxTableMergedSingleBoth.Visible = false;
+            this.comboBoxTableMergedSingleBoth.SelectedIndexChanged += new System.EventHandler(this.comboBoxTableMergedSingleBoth_SelectedIndexChanged);
             // 
             // QSAnalyzeTableCtrl
             // 

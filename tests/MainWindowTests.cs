@@ -1,0 +1,106 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using Xunit;
+
+namespace ZenraBex.Tests
+{
+    // The main window sets statics (MainForm.QSMainForm, the engine): its tests run alone, one window for all checks.
+    [CollectionDefinition("MainWindow", DisableParallelization = true)]
+    public class MainWindowCollection { }
+
+    // The main window as Program.Main starts it: Setup with the plate map, then a plate opened and analyzed into its results table.
+    [Collection("MainWindow")]
+    public class MainWindowTests
+    {
+        // A plate made from RAW data as the program's -r job makes it: A01 400 droplets (100 positive), B01 200 (50 positive).
+        private static string MakePlate()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "zb_main"), runFolder = Path.Combine(root, "Plate2_2026-12-18-11-00");
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            Directory.CreateDirectory(runFolder);
+            TestData.WriteRawWell(Path.Combine(runFolder, "Plate2_A01_RAW.qlb"), 400);
+            TestData.WriteRawWell(Path.Combine(runFolder, "Plate2_B01_RAW.qlb"), 200);
+            var setup = new ArrayList();
+            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)) { AssayType = new[] { Well.Type_NotUsed, Well.Type_NotUsed } });
+            foreach (string name in new[] { "A01", "B01" })
+            {
+                Well w = (Well)setup[Well.ConvertToInt(name)];
+                w.SampleName = "S" + name; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
+            }
+            var writer = new ProcessedWriter(runFolder + "\\Plate2.qlp", "Ch1,Ch2", true);
+            Assert.True(writer.WriteSetupData(setup));
+            writer.Close();
+            string plate = Path.Combine(root, "Plate2.qlp");
+            string output = TestData.RunProgram("-r", runFolder, "-o", plate);
+            Assert.True(File.Exists(plate), output);
+            return plate;
+        }
+
+        [Fact]
+        public void StartsInSetupThenAnalyzesAPlateIntoASortableResultsTable()
+        {
+            string plate = MakePlate();
+            // The end-user licence dialog is modal; it is turned off as its setting does for a user who accepted it.
+            Type settings = typeof(MainForm).Assembly.GetType("ZenraBex.Properties.Settings");
+            settings.GetProperty("ShowEULAMessageForm").SetValue(settings.GetProperty("Default").GetValue(null), false);
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Exception failure = null;
+            // ZenraBex.exe runs as from a shell, without arguments; once its window is up and idle, the checks run in its message loop.
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                Application.Idle -= idle;
+                try { Check(form, plate); }
+                catch (Exception x) { failure = x; }
+                finally { form.Close(); }
+            };
+            var ui = new Thread(() =>
+            {
+                Application.Idle += idle;
+                try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location, new string[0]); }
+                catch (Exception x) { failure = failure ?? x; }
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromMinutes(3)), "The main window did not close (a modal message box?)");
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        private static object Private(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        private static void Check(MainForm form, string plate)
+        {
+            Assert.Equal(MainForm.AppMode.SETUP, form.QSMode);
+            Assert.Equal(96, form.WorkingPlateWellList.Distinct().Count());
+            Assert.Equal(96, form.qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Controls.OfType<QSWellInfoCtrl>().Count());
+
+            form.CommandLineDrivenOpenPlate(plate);
+            ((Button)Private(form, "AnalyzeButton")).PerformClick();
+            Application.DoEvents();
+            Assert.Equal(MainForm.AppMode.ANALYZE, form.QSMode);
+
+            // The whole mini plate selected through its corner header: a row per selected well (channel 1 only in use).
+            ((Button)form.QSAnalyzeTableCtrl1.qsMiniPlateCtrl1.tableLayoutPanel1.GetControlFromPosition(0, 0)).PerformClick();
+            Application.DoEvents();
+            QSTableCtrl table = form.QSAnalyzeTableCtrl1.qsTableCtrl1;
+            var positives = (OLVColumn)Private(table, "olvColPositive");
+            var rows = table.objectListViewSelectedWells.Objects.Cast<WellView>().ToList();
+            Assert.Equal(new[] { "A01", "B01" }, rows.Select(r => r.Well));
+
+            // Sorted by positives through the program's own sort: numbers as numbers, so 50 comes before 100.
+            table.SortRowObjectsByValue(positives, SortOrder.Ascending);
+            rows = table.objectListViewSelectedWells.Objects.Cast<WellView>().ToList();
+            Assert.Equal(new[] { "B01", "A01" }, rows.Select(r => r.Well));
+            Assert.Equal(new[] { "50", "100" }, rows.Select(r => positives.GetStringValue(r)));
+        }
+    }
+}
