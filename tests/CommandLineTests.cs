@@ -20,8 +20,11 @@ namespace ZenraBex.Tests
             // The run leaves the plate's setup beside its RAW files; the program names it <run folder>\<plate>.qlp.
             var setup = new ArrayList();
             for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
-            ((Well)setup[0]).SampleName = ((Well)setup[1]).SampleName = "S1";
-            ((Well)setup[0]).ExperimentType = ((Well)setup[1]).ExperimentType = "Absolute Quantification";
+            foreach (string name in new[] { "A01", "B01" })
+            {
+                var w = (Well)setup[Well.ConvertToInt(name)];
+                w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
+            }
             var writer = new ProcessedWriter(runFolder + "\\Plate1.qlp", "Ch1,Ch2", true);
             Assert.True(writer.WriteSetupData(setup));
             writer.Close();
@@ -43,8 +46,8 @@ namespace ZenraBex.Tests
             Assert.True(File.Exists(table), output);
             string[] lines = File.ReadAllLines(table);
             // Positives and negatives of channel 1 for each well.
-            Assert.Contains(lines, l => l.StartsWith("\"A01\"") && l.Contains(",Ch1,") && l.Contains(",100,300,"));
-            Assert.Contains(lines, l => l.StartsWith("\"B01\"") && l.Contains(",Ch1,") && l.Contains(",50,150,"));
+            Assert.Contains(lines, l => l.StartsWith("\"A01\"") && l.Contains(",Ch1Unknown,") && l.Contains(",100,300,"));
+            Assert.Contains(lines, l => l.StartsWith("\"B01\"") && l.Contains(",Ch1Unknown,") && l.Contains(",50,150,"));
         }
     }
 }

@@ -101,7 +101,7 @@ namespace ZenraBex
             ushort compensationMatrixSelectedMask = 0, uint productionGatingMask = DefaultProductionGatingMask, uint colorCompensationMatrixGroupIndex = 0)
         {
             FixedLabel = fixedLabel;
-            AssayType = assayType ?? new string[] { "", "" };
+            AssayType = assayType ?? new string[] { Type_NotUsed, Type_NotUsed };
             AssayTarget = assayTarget ?? new string[] { "", "" };
             AssayName = assayName ?? new string[] { "", "" };
             StatusToolTip = new string[] { statusToolTip, statusToolTip };

@@ -362,8 +362,8 @@ namespace ZenraBex
             }
             else
             {
-                // In run mode this branch always returns, so the child form cleanup and
-                // Application.Exit below do not run. On Yes the abort flag is set, and setup is
+                // In run mode this branch always returns and keeps the window open, so the child form
+                // cleanup and Application.Exit below do not run. On Yes the abort flag is set, and setup is
                 // re-initialized right away only when no run is in progress.
                 if (MessageBox.Show(this, "Are you sure you want to abort the run?", "Abort Run", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -376,6 +376,7 @@ namespace ZenraBex
                         InitSetup();
                     }
                 }
+                e.Cancel = true; // the window stays: the run ends and returns to Setup
                 return;
             }
 

@@ -6,7 +6,8 @@
 //   <Routine Name="MainWell"><Variable Name="Well" Value="1"/>
 //            <Step Type="Log|Wait|SetVariable|UserInput|MoveToWell|Acquire" .../></Routine>
 // MoveToWell moves to the 1-based well number held by a variable (default "Well"); Acquire reads the
-// detector data of the well into the detector module (its processed data) until the well is empty.
+// detector data of the well into the detector module (its processed data) until the well is empty, and with
+// RawFile="variable" writes the samples to the RAW .qlb that variable names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -214,7 +215,7 @@ namespace DravaRel
         public const int None = 0, Value = 1, ValueString = 2, Notification = 3;
         readonly byte* p;
         readonly object gate = new object();
-        string message; int type; bool answered; double answerValue; string answerString;
+        string message; int type; bool answered, taken; double answerValue; string answerString;
         public UserInterface(void* ui) { p = (byte*)ui; }
 
         /// <summary>Called by a routine thread: posts the request and waits for the answer or for the run to stop.</summary>
@@ -226,7 +227,7 @@ namespace DravaRel
                 IntPtr old = *(IntPtr*)(p + Layout.UserInterfaceDefaultString);
                 if (old != IntPtr.Zero) Marshal.FreeHGlobal(old);
                 *(IntPtr*)(p + Layout.UserInterfaceDefaultString) = Marshal.StringToHGlobalAnsi(defaultString ?? "");
-                message = text; type = requestType; answered = false;
+                message = text; type = requestType; answered = taken = false;
                 Monitor.PulseAll(gate);
                 while (!answered && !stopped()) Monitor.Wait(gate, 100);
                 message = null; type = None;
@@ -239,8 +240,9 @@ namespace DravaRel
         {
             lock (gate)
             {
-                if (message == null && !(Monitor.Wait(gate, timeout) && message != null)) { *requestType = None; return 258; }
-                *requestType = type;
+                // a request goes to one waiting thread only, which answers it
+                if ((message == null || taken) && !(Monitor.Wait(gate, timeout) && message != null && !taken)) { *requestType = None; return 258; }
+                *requestType = type; taken = true;
                 *text = (sbyte*)NativeMethods.@new((uint)message.Length + 1);
                 Native.Put(*text, 0, message, message.Length + 1);
                 return 0;
@@ -286,7 +288,7 @@ namespace DravaRel
         public int LoadConfig(string file, int mode, LoggerObject* logger)
         {
             XElement root;
-            try { root = XElement.Load(file); }
+            try { root = XElement.Parse(File.ReadAllText(file)); }   // a file name, never a URI ("C:\\..." under Mono)
             catch (Exception e) { Report(logger, "Error loading configuration \"" + file + "\": " + e.Message); return -1; }
             if (mode != 2) { HardwareModules.Clear(); LogicalModules.Clear(); }
             foreach (var m in root.Elements("HardwareModule"))
@@ -308,7 +310,7 @@ namespace DravaRel
         public RoutineThread LoadRoutine(string file, LoggerObject* logger)
         {
             XElement root;
-            try { root = XElement.Load(file); }
+            try { root = XElement.Parse(File.ReadAllText(file)); }   // a file name, never a URI ("C:\\..." under Mono)
             catch (Exception e) { Report(logger, "Error loading routine \"" + file + "\": " + e.Message); return null; }
             var t = new RoutineThread(root, (string)root.Attribute("Name") ?? Path.GetFileNameWithoutExtension(file), Threads.Count);
             Threads.Add(t);
@@ -399,7 +401,7 @@ namespace DravaRel
                         }
                         float[] matrix = board.ReadMatrix((int)(answer("Color_Compensation_NVM_Position") ?? 0));
                         if (matrix != null && detector.Detector.Matrix.Length == matrix.Length) detector.Detector.Matrix = matrix;
-                        return board.Acquire(detector, Stopped) ? null : "acquisition failed";
+                        return board.Acquire(detector, Stopped, step.Attribute("RawFile") == null ? null : thread.Find((string)step.Attribute("RawFile"))?.Value) ? null : "acquisition failed";
                     }
                 default: return "step type \"" + type + "\" is not known to this engine";
             }
