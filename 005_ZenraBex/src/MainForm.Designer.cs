@@ -258,7 +258,7 @@ namespace ZenraBex
             this.checkBoxRowOrderedPlateSelection.Name = "checkBoxRowOrderedPlateSelection";
             this.checkBoxRowOrderedPlateSelection.Text = "Row ordered selection";
             this.checkBoxRowOrderedPlateSelection.CheckedChanged += new System.EventHandler(this.checkBoxRowOrderedPlateSelection_CheckedChanged);
-            this.panelInstrument.Location = new System.Drawing.Point(2, 412);
+            this.panelInstrument.Location = new System.Drawing.Point(2, 444);
             this.panelInstrument.Size = new System.Drawing.Size(144, 192);
             this.panelInstrument.Name = "panelInstrument";
             this.panelInstrument.Visible = false;
