@@ -46,7 +46,8 @@ namespace ZenraBex
             if (v == 0 || double.IsInfinity(v))
                 return v.ToString();
             int decimals = Math.Max(0, digits - 1 - (int)Math.Floor(Math.Log10(Math.Abs(v))));
-            return v.ToString("F" + Math.Min(decimals, 15));
+            // No trailing zeros: whole numbers read back as whole numbers (the setup CSV import parses them as such).
+            return v.ToString("0." + new string('#', Math.Min(decimals, 15)));
         }
     }
 }

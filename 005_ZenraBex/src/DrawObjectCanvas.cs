@@ -332,11 +332,17 @@ namespace ZenraBex
                     }
                 }
             }
-            if (channel < 0) QSAnalyzeCharts.IntensityMaps = maps;
+            // The highest bin count of the auto and of the manual maps, in the slots the charts read them from.
+            int[] max = new int[12];
+            foreach (var t in autoTypes) foreach (int v in maps[(int)t]) max[(int)MainForm.HistoSeriesType.HIST_TYPES] = Math.Max(max[(int)MainForm.HistoSeriesType.HIST_TYPES], v);
+            foreach (var t in manualTypes) foreach (int v in maps[(int)t]) max[(int)MainForm.HistoSeriesType.HIST_TYPES_NEW] = Math.Max(max[(int)MainForm.HistoSeriesType.HIST_TYPES_NEW], v);
+            if (channel < 0) { QSAnalyzeCharts.IntensityMaps = maps; QSAnalyzeCharts.maxIntensityLevels = max; }
             else
             {
                 if (QSAnalyzeCharts.OneChannelIntensityMaps == null) QSAnalyzeCharts.OneChannelIntensityMaps = new int[2][][,];
                 QSAnalyzeCharts.OneChannelIntensityMaps[channel] = maps;
+                if (QSAnalyzeCharts.maxOneChannelIntensityLevels == null) QSAnalyzeCharts.maxOneChannelIntensityLevels = new int[2][];
+                QSAnalyzeCharts.maxOneChannelIntensityLevels[channel] = max;
             }
         }
 

@@ -208,7 +208,8 @@ namespace ZenraBex{
             if (File.Exists(PlateProjectFilename))
             {
                 string pathname = Path.GetDirectoryName(PlateProjectFilename);
-                string backupFile = pathname + "\\" + Path.GetFileNameWithoutExtension(PlateProjectFilename) + this.QLPBackUpDefaultExtension;
+                // Path.Combine: same as "\\" on Windows; under Mono "\\" is no separator and the backup left the folder.
+                string backupFile = Path.Combine(pathname, Path.GetFileNameWithoutExtension(PlateProjectFilename) + this.QLPBackUpDefaultExtension);
 
                 try
                 {
@@ -660,7 +661,8 @@ namespace ZenraBex{
             if (File.Exists(PlateProjectFilename))
             {
                 string pathname = Path.GetDirectoryName(PlateProjectFilename);
-                string backupFile = pathname + "\\" + Path.GetFileNameWithoutExtension(PlateProjectFilename) + this.QLPBackUpDefaultExtension;
+                // Path.Combine: same as "\\" on Windows; under Mono "\\" is no separator and the backup left the folder.
+                string backupFile = Path.Combine(pathname, Path.GetFileNameWithoutExtension(PlateProjectFilename) + this.QLPBackUpDefaultExtension);
 
                 try
                 {

@@ -42,15 +42,16 @@ namespace ZenraBex
             QSAddExperimentForm1.richTextBoxTargetCopyNumber.Text = ExperimentList[selectedIndex].TargetCopyNumber.ToString();
             QSAddExperimentForm1.richTextBoxReferenceAssayNumber.Text = ExperimentList[selectedIndex].ReferenceAssayNumber.ToString();
             QSAddExperimentForm1.richTextBoxTargetAssayNumber.Text = ExperimentList[selectedIndex].TargetAssayNumber.ToString();
+            // Radio buttons 1..4 are ABS, CNV, RED and %, as their CheckedChanged handlers set them.
             // A type matching none of the four leaves the dialog's previous radio selection
             // unchanged.
-            if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.OneD)
+            if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.AbsoluteQuantification)
                 QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
-            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.TwoD)
+            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.CopyNumberVariation)
                 QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
-            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.Meltcurve)
+            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.RareEventDetection)
                 QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
-            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.HRM)
+            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.Percentage)
                 QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
 
             QSAddExperimentForm1.ButtonExperiment.ForeColor = ExperimentList[selectedIndex].ForegroundColor;

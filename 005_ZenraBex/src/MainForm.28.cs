@@ -370,6 +370,8 @@ namespace ZenraBex
                 // MergedList[j].
                 Well MergedWell = new Well();
                 MergedWell.Merged = true;
+                // Named by position as the analyze table names its merged wells: "M01", "M02"...
+                MergedWell.SetWellName("M" + (j + 1).ToString("D2"));
                 
                 // Generate the name that is used to form the merged chart 
                 

@@ -18,7 +18,8 @@ namespace ZenraBex
                 string directoryName = System.IO.Path.GetDirectoryName(ExpFileName);
                 // The backup sits in the same folder as ExperimentList with the backup extension
                 // in place of .csv.
-                string destFile = directoryName + "\\" + System.IO.Path.GetFileNameWithoutExtension(ExpFileName) + QLPBackUpDefaultExtension_Non21CFR11;
+                // Path.Combine: same as "\\" on Windows; under Mono "\\" is no separator and the backup left the folder.
+                string destFile = System.IO.Path.Combine(directoryName, System.IO.Path.GetFileNameWithoutExtension(ExpFileName) + QLPBackUpDefaultExtension_Non21CFR11);
 
                 try
                 {

@@ -516,13 +516,13 @@ namespace ZenraBex
             this.AddExperimentButton.Location = new System.Drawing.Point(6, 180);
             this.AddExperimentButton.Size = new System.Drawing.Size(120, 28);
             this.AddExperimentButton.Name = "AddExperimentButton";
-            this.AddExperimentButton.Text = "Edit Experiment";
+            this.AddExperimentButton.Text = "Experiments";
             this.AddExperimentButton.TabIndex = 31;
             this.AddExperimentButton.Click += new System.EventHandler(this.AddExperimentButton_Click);
             this.borderlessButtonAddExperiment.Location = new System.Drawing.Point(130, 180);
             this.borderlessButtonAddExperiment.Size = new System.Drawing.Size(80, 28);
             this.borderlessButtonAddExperiment.Name = "borderlessButtonAddExperiment";
-            this.borderlessButtonAddExperiment.Text = "Add";
+            this.borderlessButtonAddExperiment.Text = "Add/Edit";
             this.borderlessButtonAddExperiment.TabIndex = 32;
             this.borderlessButtonAddExperiment.Click += new System.EventHandler(this.borderlessButtonAddExperiment_Click);
             this.borderlessButtonRemove.Location = new System.Drawing.Point(214, 180);

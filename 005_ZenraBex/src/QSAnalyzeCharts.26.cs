@@ -41,6 +41,17 @@ namespace ZenraBex
                         : HardCodedColorMap.DeëmphasisPosPos;
                 case MainForm.AnalyzeSeriesType.FAMvsVIC:
                     return HardCodedColorMap.HiContrastHeatMap;
+                case MainForm.AnalyzeSeriesType.FAM_POS:
+                    return checkBoxHiContrast.Checked ? HardCodedColorMap.HiContrast1DChannel1 : HardCodedColorMap.Deëmphasis1DChannel1;
+                case MainForm.AnalyzeSeriesType.VIC_POS:
+                    return checkBoxHiContrast.Checked ? HardCodedColorMap.HiContrast1DChannel2 : HardCodedColorMap.Deëmphasis1DChannel2;
+                case MainForm.AnalyzeSeriesType.FAM_NEG:
+                case MainForm.AnalyzeSeriesType.VIC_NEG:
+                case MainForm.AnalyzeSeriesType.FAM_UNASSIGNED:
+                case MainForm.AnalyzeSeriesType.VIC_UNASSIGNED:
+                    return checkBoxHiContrast.Checked ? HardCodedColorMap.HiContrast1DNegative : HardCodedColorMap.Deëmphasis1DNegative;
+                case MainForm.AnalyzeSeriesType.FAMvsVIC_UNASSIGNED:
+                    return SetColorGradients2(seriesType, maxColorLevels, checkBoxHiContrast.Checked);
                 default:
                     return null;
             }
@@ -137,7 +148,7 @@ namespace ZenraBex
                     return colorGradients;
                 default:
                     // FAMvsVIC and any type not listed throw here, unlike SetColorGradients3,
-                    // which returns null.
+                    // which returns null for them.
                     throw new ArgumentOutOfRangeException("seriesType");
             }
         }

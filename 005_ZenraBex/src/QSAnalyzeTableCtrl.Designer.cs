@@ -36,6 +36,10 @@ namespace ZenraBex
             System.Windows.Forms.DataVisualization.Charting.LegendCellColumn legendCellColumn7 = new System.Windows.Forms.DataVisualization.Charting.LegendCellColumn();
             System.Windows.Forms.DataVisualization.Charting.LegendCellColumn legendCellColumn8 = new System.Windows.Forms.DataVisualization.Charting.LegendCellColumn();
             this.panel1 = new System.Windows.Forms.Panel();
+            this.chartFAM = new ZenraBex.QSChart();
+            this.chartFAMHistogram = new ZenraBex.QSChart();
+            this.chartVIC = new ZenraBex.QSChart();
+            this.chartVICHistogram = new ZenraBex.QSChart();
             this.comboBoxTableAltSeq = new System.Windows.Forms.ComboBox();
             this.comboBoxTableChannel = new System.Windows.Forms.ComboBox();
             this.buttonSwitchToLargeCharts = new ZenraBex.BorderlessButton();

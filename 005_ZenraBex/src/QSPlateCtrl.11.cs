@@ -20,6 +20,9 @@ namespace ZenraBex
             {
                 dragAnchor = new Point(column, row);
                 QSPlateLayoutMouseMove = QSPlateLayoutMouseDown;
+                // A new press starts a new selection; with Ctrl held it adds to the old one.
+                if (Control.ModifierKeys != Keys.Control)
+                    MainForm.QSMainForm.DeselectAll();
             }
             int c1 = Math.Min(dragAnchor.X, column), c2 = Math.Max(dragAnchor.X, column);
             int r1 = Math.Min(dragAnchor.Y, row), r2 = Math.Max(dragAnchor.Y, row);

@@ -331,8 +331,9 @@ namespace ZenraBex
             // Remembers the cell as the last one selected; header cells leave lastSelectedControl as it was.
             lastSelectedWellPos = new Point(column, row);
             QSWellInfoCtrl wic = tableLayoutPanelPlateLayoutData.GetControlFromPosition(column, row) as QSWellInfoCtrl;
+            // The well editor reads the main form's copy (focus on close, default texts).
             if (wic != null)
-                lastSelectedControl = wic;
+                lastSelectedControl = MainForm.QSMainForm.lastSelectedControl = wic;
         } //plateSelect
 
     } //QSPlateCtrl

@@ -251,8 +251,8 @@ namespace ZenraBex
 
             // Taking the smaller of each coordinate gives the top-left corner, whichever
             // transformed corner it came from.
-            PointF point1 = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.ChartFraction);
-            PointF point2 = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.ChartFraction);
+            PointF point1 = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.AxisXYScale);
+            PointF point2 = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.AxisXYScale);
 
             // Take the chart control's screen mapping point and add it to the pane's chart region in screen mapping.
             Point screenPoint = this.PointToScreen(new Point(0, 0));
@@ -289,8 +289,8 @@ namespace ZenraBex
 
             GraphPane pane = GraphPane;
 
-            PointF point1 = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.ChartFraction);
-            PointF point2 = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.ChartFraction);
+            PointF point1 = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.AxisXYScale);
+            PointF point2 = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.AxisXYScale);
 
             // Take the chart control's screen mapping point and add it to the pane's chart region in screen mapping.
             Point screenPoint = this.PointToScreen(new Point(0, 0));
