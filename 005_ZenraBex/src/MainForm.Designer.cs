@@ -262,11 +262,11 @@ namespace ZenraBex
             this.panelInstrument.Size = new System.Drawing.Size(144, 192);
             this.panelInstrument.Name = "panelInstrument";
             this.panelInstrument.Visible = false;
-            this.labelInstrumentLine1.Location = new System.Drawing.Point(2, 2);
-            this.labelInstrumentLine1.Size = new System.Drawing.Size(140, 16);
+            this.labelInstrumentLine1.Location = new System.Drawing.Point(2, 0);
+            this.labelInstrumentLine1.Size = new System.Drawing.Size(140, 20);
             this.labelInstrumentLine1.Name = "labelInstrumentLine1";
             this.labelInstrumentLine2.Location = new System.Drawing.Point(2, 20);
-            this.labelInstrumentLine2.Size = new System.Drawing.Size(140, 16);
+            this.labelInstrumentLine2.Size = new System.Drawing.Size(140, 20);
             this.labelInstrumentLine2.Name = "labelInstrumentLine2";
             this.roundButtonRunStatus.Location = new System.Drawing.Point(30, 280);
             this.roundButtonRunStatus.Size = new System.Drawing.Size(48, 48);
