@@ -17,7 +17,7 @@ namespace ZenraBex.Tests
             Directory.CreateDirectory(runFolder);
             TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_A01_RAW.qlb"), 400);
             TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_B01_RAW.qlb"), 200);
-            // The run leaves the plate's setup beside its RAW files; the program names it <run folder>\<plate>.qlp.
+            // The run leaves the plate's setup in its folder, beside the RAW files.
             var setup = new ArrayList();
             for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
             foreach (string name in new[] { "A01", "B01" })
@@ -25,7 +25,7 @@ namespace ZenraBex.Tests
                 var w = (Well)setup[Well.ConvertToInt(name)];
                 w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
             }
-            var writer = new ProcessedWriter(runFolder + "\\Plate1.qlp", "Ch1,Ch2", true);
+            var writer = new ProcessedWriter(Path.Combine(runFolder, "Plate1.qlp"), "Ch1,Ch2", true);
             Assert.True(writer.WriteSetupData(setup));
             writer.Close();
             string plate = Path.Combine(root, "Plate1.qlp");

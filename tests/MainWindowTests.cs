@@ -34,7 +34,7 @@ namespace ZenraBex.Tests
                 Well w = (Well)setup[Well.ConvertToInt(name)];
                 w.SampleName = "S" + name; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
             }
-            var writer = new ProcessedWriter(runFolder + "\\Plate2.qlp", "Ch1,Ch2", true);
+            var writer = new ProcessedWriter(Path.Combine(runFolder, "Plate2.qlp"), "Ch1,Ch2", true);
             Assert.True(writer.WriteSetupData(setup));
             writer.Close();
             string plate = Path.Combine(root, "Plate2.qlp");

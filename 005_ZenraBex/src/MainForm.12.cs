@@ -46,7 +46,8 @@ namespace ZenraBex
             plateName = Path.GetFileName(plateName);
                 
             AnalyzedRawDataFoldername = RawDataFolderName;
-            string plateProjectFilename = AnalyzedRawDataFoldername + "\\" + plateName + QLPDefaultExtension;
+            // Path.Combine, as the run saves the plate in its folder (MainForm.9); "\\" is no separator under Mono.
+            string plateProjectFilename = Path.Combine(AnalyzedRawDataFoldername, plateName + QLPDefaultExtension);
             bool toSavePlate = true;
             string[] rawdatafiles = Directory.GetFiles(RawDataFolderName);
             // The match is case-insensitive and only checks the name ending, and the folder is
@@ -75,7 +76,7 @@ namespace ZenraBex
             else
             {
                 toSavePlate = false;
-                plateProjectFilename = AnalyzedRawDataFoldername + "\\" + plateName + QLBDefaultExtension;
+                plateProjectFilename = Path.Combine(AnalyzedRawDataFoldername, plateName + QLBDefaultExtension);
                 if (File.Exists(plateProjectFilename))
                 {
                     if (OpenPlateProject(plateProjectFilename, false, false, true, true, false))
@@ -93,7 +94,7 @@ namespace ZenraBex
                 {
                     // The path is switched back to the QLP extension so the final save writes a
                     // QLP file.
-                    plateProjectFilename = AnalyzedRawDataFoldername + "\\" + plateName + QLPDefaultExtension;
+                    plateProjectFilename = Path.Combine(AnalyzedRawDataFoldername, plateName + QLPDefaultExtension);
                     if (ShowGUI)
                     {
                         ClearPreviousProcessedInformation();

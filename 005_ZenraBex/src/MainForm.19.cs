@@ -618,7 +618,7 @@ namespace ZenraBex
 
             // The calibration log sits beside the plate project and is appended to on every
             // outcome, never overwritten.
-            string calFile = Path.GetDirectoryName(PlateProjectFilename) + "\\ColorCalibration.log";
+            string calFile = Path.Combine(Path.GetDirectoryName(PlateProjectFilename), "ColorCalibration.log"); // Path.Combine: Mono has no "\\" separator
             string calInfoString = "Calibration Info\n";
             calInfoString += "Date:" + DateTime.Now.ToString("yyyy:MM:dd HH:mm:ss") + "\n"; 
             calInfoString += "Instrument Make:" + instrumentMake + "\n";

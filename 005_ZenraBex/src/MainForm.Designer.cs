@@ -285,6 +285,7 @@ namespace ZenraBex
             this.txtSpecialRoutines.Size = new System.Drawing.Size(108, 20);
             this.txtSpecialRoutines.Name = "txtSpecialRoutines";
             this.txtSpecialRoutines.ReadOnly = true;
+            this.txtSpecialRoutines.Text = "Special Routines";
             this.txtSpecialRoutines.Visible = false;
             this.ManualClusteringCtrlPanel.Location = new System.Drawing.Point(1, 488);
             this.ManualClusteringCtrlPanel.Size = new System.Drawing.Size(108, 106);
