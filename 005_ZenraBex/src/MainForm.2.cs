@@ -686,7 +686,8 @@ namespace ZenraBex
                     Color userColor;
                     // If the saved colour string cannot be read, the magenta default is used. The
                     // auto threshold then always takes the same colour as the manual one.
-                    if (ReadColorFromString(ZenraBex.Properties.Settings.Default.QSManualThresholdColor, out userColor))
+                    // Mono's settings store saves untouched user settings as blank values, which would read as a transparent colour
+                    if (!string.IsNullOrWhiteSpace(ZenraBex.Properties.Settings.Default.QSManualThresholdColor) && ReadColorFromString(ZenraBex.Properties.Settings.Default.QSManualThresholdColor, out userColor))
                     {
                         QSUserPrefs_ManualThresholdColor = userColor;
                     }

@@ -69,7 +69,7 @@ namespace ZenraBex
 
             if (QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex < 0)
             {
-                // Index 2 is "both" in the merged/single/both selector.
+                // Index 2 is "single" in the both/merged/single selector.
                 QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex = 2; // both
             }
 
@@ -89,8 +89,8 @@ namespace ZenraBex
             // and error-bar options are hidden.
             if (this.MergedList.Count == 0) // no merged wells
             {
-                // disable merged wells in Table Merged/Single/Both Dropdown Box, set it to Both by default
-                if (QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex != 2) // both is 2
+                // disable merged wells in Table Merged/Single/Both Dropdown Box, set it to Single by default
+                if (QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex != 2) // single is 2
                     QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex = 2;
 
                 // disable all merged wells checkboxes in all 5 chart controls, UI is handled correctly in each chart control, so no need to handle it here
@@ -228,7 +228,7 @@ namespace ZenraBex
             }
             else
             {
-                if (QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex != 2) // both is 2
+                if (QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex != 2) // single is 2
                     QSMainForm.QSAnalyzeTableCtrl1.comboBoxTableMergedSingleBoth.SelectedIndex = 2;
 
                 // This runs after the selection is forced to "both", so the disabled box always

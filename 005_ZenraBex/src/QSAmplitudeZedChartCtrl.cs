@@ -3017,7 +3017,7 @@ namespace ZenraBex
 
             if (e.Button == MouseButtons.Left)
             {
-                if (DrawObjectCanvas.IsThreshold != true)
+                if (currentSelectionMode != ManualClusteringCtrl.ClusteringSelectionMode.ThresholdLine)
                 {
                     return false;
                 }

@@ -6,18 +6,18 @@ namespace ZenraBex
     public partial class QSAnalyzeTableCtrl : UserControl
     {
         /// <summary>
-        /// Index 0 maps to MERGED and 1 to SINGLE. Any other index, including -1 when nothing is
-        /// selected, falls through to BOTH.
+        /// Index 1 maps to MERGED and 2 to SINGLE (the order of the charts' both/merged/single radios).
+        /// Any other index, including -1 when nothing is selected, falls through to BOTH.
         /// </summary>
         private void SetTableDisplayMode()
         {
-            if (comboBoxTableMergedSingleBoth.SelectedIndex == 0)
+            if (comboBoxTableMergedSingleBoth.SelectedIndex == 1)
             {
                 // The chained assignment keeps the MainForm copy and this control's field equal,
                 // so both must be set together.
                 MainForm.QSMainForm.tableDisplayMode = tableDisplayMode = MainForm.TableDisplayMode.MERGED;
             }
-            else if (comboBoxTableMergedSingleBoth.SelectedIndex == 1)
+            else if (comboBoxTableMergedSingleBoth.SelectedIndex == 2)
             {
                 MainForm.QSMainForm.tableDisplayMode = tableDisplayMode = MainForm.TableDisplayMode.SINGLE;
             }

@@ -15,6 +15,10 @@ namespace ZenraBex
         {
             ArrayList wells = new ArrayList(selectedAnalyzePlateWellList.Select(c => c.w).ToList());
             MainForm.QSMainForm.SetDefaultMergedWellsBasedOnAnalyzeSelection(wells, MainForm.QSMainForm.ShowGUI);
+            // the table, its filters and the charts read the groups as this control's mini-well lists
+            MergedNameList = MainForm.QSMainForm.MergedNameList.ToList();
+            MergedList = MainForm.QSMainForm.MergedList.Select(g => g.Select(w => selectedAnalyzePlateWellList.First(c => c.w == w)).ToList()).ToList();
+            MergedSelectedList = MainForm.QSMainForm.MergedSelectedList.Select(w => new QSMiniWellInfoCtrl { w = w, SampleName = w.SampleName, FAMSampleName = w.AssayTarget[0], VICSampleName = w.AssayTarget[1] }).ToList();
         }
 
         public void RemovePreviousWellBoundaries(QSChart chart, int count) { MainForm.QSMainForm.QSAnalyzeChartsForm1.RemovePreviousWellBoundaries(chart, count); }

@@ -335,9 +335,9 @@ namespace ZenraBex
             this.comboBoxTableMergedSingleBoth.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.comboBoxTableMergedSingleBoth.FormattingEnabled = true;
             this.comboBoxTableMergedSingleBoth.Items.AddRange(new object[] {
+            "Both",
             "Merged",
-            "Single",
-            "Both"});
+            "Single"});
             this.comboBoxTableMergedSingleBoth.Location = new System.Drawing.Point(542, 2);
             this.comboBoxTableMergedSingleBoth.Name = "comboBoxTableMergedSingleBoth";
             this.comboBoxTableMergedSingleBoth.Size = new System.Drawing.Size(110, 27);
