@@ -214,13 +214,16 @@ namespace ZenraBex
                     this.qlb = new QLBFileAccess(TempPlateName);
                 }
 
-                // A file that failed to open clears the name box and aborts before any plate state
-                // is read from it.
+                // A file that failed to open aborts before any plate state is read from it; with the GUI
+                // shown, the name box is cleared and the user told.
                 if (this.qlb == null || this.qlb.IsFileOpen == false)
                 {
                     this.qlb.Close();
-                    richTextBoxPlateProjectName.Text = "";
-                    MessageBox.Show(this, "Could not open selected file.", "ZenraBex", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (this.ShowGUI == true)
+                    {
+                        richTextBoxPlateProjectName.Text = "";
+                        MessageBox.Show(this, "Could not open selected file.", "ZenraBex", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     return false;
                 }
                 // In regulated mode every file must pass the checksum. Outside regulated mode,
