@@ -49,5 +49,15 @@ namespace ZenraBex.Tests
             Assert.Contains(lines, l => l.StartsWith("\"A01\"") && l.Contains(",Ch1Unknown,") && l.Contains(",100,300,"));
             Assert.Contains(lines, l => l.StartsWith("\"B01\"") && l.Contains(",Ch1Unknown,") && l.Contains(",50,150,"));
         }
+
+        [Fact]
+        public void AMissingPlateEndsTheExportWithoutACrash()
+        {
+            string table = Path.Combine(Path.GetTempPath(), "zb_cli_missing.csv");
+            File.Delete(table);
+            string output = TestData.RunProgram("-i", "nosuch.qlp", "-e", table);
+            Assert.DoesNotContain("Exception", output);
+            Assert.False(File.Exists(table));
+        }
     }
 }

@@ -44,9 +44,10 @@ namespace ZenraBex.Tests
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             using (var process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-                process.WaitForExit(120000);
-                return output;
+                var output = process.StandardOutput.ReadToEndAsync();
+                var error = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(120000)) process.Kill();
+                return output.Result + error.Result;
             }
         }
     }
