@@ -83,6 +83,13 @@ namespace ZenraBex.Tests
             Assert.Equal(96, form.WorkingPlateWellList.Distinct().Count());
             Assert.Equal(96, form.qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Controls.OfType<QSWellInfoCtrl>().Count());
 
+            // An experiment picked in the library: the Summary names its type by the type's own name (default experiments).
+            var summary = (RichTextBox)Private(form, "SetupSummaryRichTextBox");
+            form.listBoxExperiments.SelectedIndex = form.listBoxExperiments.Items.IndexOf("CNV1");
+            Assert.StartsWith("CopyNumberVariation ", summary.Text);
+            form.listBoxExperiments.SelectedIndex = form.listBoxExperiments.Items.IndexOf("RED");
+            Assert.StartsWith("RareEventDetection ", summary.Text);
+
             form.CommandLineDrivenOpenPlate(plate);
             ((Button)Private(form, "AnalyzeButton")).PerformClick();
             Application.DoEvents();

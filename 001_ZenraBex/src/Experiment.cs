@@ -21,22 +21,7 @@ namespace ZenraBex {
             ColorCalibration,
             ControlCell,
             NoTemplateControl,
-            OneD,
-            TwoD,
-            Meltcurve,
-            HRM,
-            Phenotype,
-            // Other spellings callers use for the same kinds; radio button 1..4 of the add-experiment form map to A, C, R, %.
-            Undefined = None,
-            AbsoluteQuantification = AbsoluteQuantitation, ABS = AbsoluteQuantitation, AQ = AbsoluteQuantitation, ABSOLUTE_QUANTIFICATION = AbsoluteQuantitation,
-            EXPERIMENT_TYPE_ABSOLUTE_QUANTIFICATION = AbsoluteQuantitation, ExperimentTypeAbsoluteQuantification = AbsoluteQuantitation,
-            NegativeControl = AbsoluteQuantitation, ControlUntransfected = AbsoluteQuantitation,
-            CNV = CopyNumberVariation, COPY_NUMBER_VARIATION = CopyNumberVariation, EXPERIMENT_TYPE_COPY_NUMBER_VARIATION = CopyNumberVariation,
-            ExperimentTypeCopyNumberVariation = CopyNumberVariation, StandardSample = CopyNumberVariation, ControlNonTemplate = CopyNumberVariation,
-            RED = RareEventDetection, RARE_EVENT_DETECTION = RareEventDetection, EXPERIMENT_TYPE_RARE_EVENT_DETECTION = RareEventDetection,
-            ExperimentTypeRareTargetDetection = RareEventDetection, PositiveControl = RareEventDetection, ControlTemplate = RareEventDetection,
-            RAT = Ratio, EXPERIMENT_TYPE_RATIO = Ratio, ExperimentTypeRatio = Ratio, Unknown = Ratio, SamplePositiveControl = Ratio,
-            Percentage = Ratio2, PER = Ratio2, PCT = Ratio2, PERCENTAGE = Ratio2, EXPERIMENT_TYPE_PERCENTAGE = Ratio2, ExperimentTypePercentage = Ratio2
+            Phenotype
         }
         public ExperimentType Type;
         public string Name;

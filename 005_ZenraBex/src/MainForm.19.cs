@@ -45,13 +45,13 @@ namespace ZenraBex
             // Radio buttons 1..4 are ABS, CNV, RED and %, as their CheckedChanged handlers set them.
             // A type matching none of the four leaves the dialog's previous radio selection
             // unchanged.
-            if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.AbsoluteQuantification)
+            if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.AbsoluteQuantitation)
                 QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
             else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.CopyNumberVariation)
                 QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
             else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.RareEventDetection)
                 QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
-            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.Percentage)
+            else if (ExperimentList[selectedIndex].Type == Experiment.ExperimentType.Ratio)
                 QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
 
             QSAddExperimentForm1.ButtonExperiment.ForeColor = ExperimentList[selectedIndex].ForegroundColor;

@@ -171,9 +171,9 @@ namespace ZenraBex
                                 else if (ExperimentType == "Rare Event Detection")
                                     expType = Experiment.ExperimentType.RareEventDetection;
                                 else if (ExperimentType == "Percentage")
-                                    expType = Experiment.ExperimentType.Percentage;
-                                else if (ExperimentType == "Ratio")
                                     expType = Experiment.ExperimentType.Ratio;
+                                else if (ExperimentType == "Ratio")
+                                    expType = Experiment.ExperimentType.Ratio2;
                                 buildingExperimentList = true;
                             }
                             break;
@@ -286,7 +286,7 @@ namespace ZenraBex
                             }                    
                         }else
                         {
-                            if (expType == Experiment.ExperimentType.Percentage)
+                            if (expType == Experiment.ExperimentType.Ratio)
                                 return ReportCSVParsingError("Template CSV File not in the correct format - Field:ReferenceAssayNumber  Row:" + (row + 1).ToString() + " incorrect.");
                             ReferenceAssayNumberStr = "1";
                         }
@@ -300,7 +300,7 @@ namespace ZenraBex
                             }       
                         }else
                         {
-                            if (expType == Experiment.ExperimentType.Percentage)
+                            if (expType == Experiment.ExperimentType.Ratio)
                                 return ReportCSVParsingError("Template CSV File not in the correct format - Field:TargetAssayNumber  Row:" + (row + 1).ToString() + " incorrect.");
                             TargetAssayNumberStr = "1";
                         }
@@ -368,9 +368,9 @@ namespace ZenraBex
                             wellInfoCtrl.w.ExperimentType = "Copy Number Variation";
                         else if (expType == Experiment.ExperimentType.RareEventDetection)
                             wellInfoCtrl.w.ExperimentType = "Rare Event Detection";
-                        else if (expType == Experiment.ExperimentType.Percentage)
-                            wellInfoCtrl.w.ExperimentType = "Percentage";
                         else if (expType == Experiment.ExperimentType.Ratio)
+                            wellInfoCtrl.w.ExperimentType = "Percentage";
+                        else if (expType == Experiment.ExperimentType.Ratio2)
                             wellInfoCtrl.w.ExperimentType = "Ratio";
 
                         wellInfoCtrl.w.ReferenceCopyNumber = ReferenceCopyNumber;
@@ -405,7 +405,7 @@ namespace ZenraBex
                                 QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
                             else if (expType == Experiment.ExperimentType.RareEventDetection)
                                 QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
-                            else if (expType == Experiment.ExperimentType.Percentage)
+                            else if (expType == Experiment.ExperimentType.Ratio)
                                 QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
 
                             ExperimentNameList.Add(experimentName);

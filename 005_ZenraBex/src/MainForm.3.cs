@@ -559,23 +559,23 @@ namespace ZenraBex
                     foundExperiment = true;
                     ExperimentPositionInList = i;
                     // A type outside these five keeps the default type string.
-                    if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_ABSOLUTE_QUANTIFICATION)
+                    if (ExperimentList[i].Type == Experiment.ExperimentType.AbsoluteQuantitation)
                     {
                         ExperimentType = "Absolute Quantification";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_COPY_NUMBER_VARIATION)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.CopyNumberVariation)
                     {
                         ExperimentType = "Copy Number Variation";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_RARE_EVENT_DETECTION)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.RareEventDetection)
                     {
                         ExperimentType = "Rare Event Detection";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_PERCENTAGE)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.Ratio)
                     {
                         ExperimentType = "Percentage";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_RATIO)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.Ratio2)
                     {
                         ExperimentType = "Ratio";
                     }
@@ -604,23 +604,23 @@ namespace ZenraBex
                 if (string.Equals(ExperimentList[i].Name, ExperimentName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     foundExperiment = true;
-                    if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_ABSOLUTE_QUANTIFICATION)
+                    if (ExperimentList[i].Type == Experiment.ExperimentType.AbsoluteQuantitation)
                     {
                         ExperimentType = "Absolute Quantification";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_COPY_NUMBER_VARIATION)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.CopyNumberVariation)
                     {
                         ExperimentType = "Copy Number Variation";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_RARE_EVENT_DETECTION)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.RareEventDetection)
                     {
                         ExperimentType = "Rare Event Detection";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_PERCENTAGE)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.Ratio)
                     {
                         ExperimentType = "Percentage";
                     }
-                    else if (ExperimentList[i].Type == Experiment.ExperimentType.EXPERIMENT_TYPE_RATIO)
+                    else if (ExperimentList[i].Type == Experiment.ExperimentType.Ratio2)
                     {
                         ExperimentType = "Ratio";
                     }

@@ -165,7 +165,7 @@ namespace ZenraBex
             sw.WriteLine(linestring);
 
             int i = 0;
-            Experiment.ExperimentType type = Experiment.ExperimentType.AbsoluteQuantification;
+            Experiment.ExperimentType type = Experiment.ExperimentType.AbsoluteQuantitation;
             string fg_color;
             string bg_color;
             string experimenttype = "Absolute Quantification";
@@ -242,10 +242,10 @@ namespace ZenraBex
 
                 // Only these five types are written. Experiments of any other type are dropped
                 // from the file without a message.
-                if (type == Experiment.ExperimentType.AbsoluteQuantification || type == Experiment.ExperimentType.CopyNumberVariation || type == Experiment.ExperimentType.RareEventDetection ||
-                    type == Experiment.ExperimentType.Percentage || type == Experiment.ExperimentType.Ratio)
+                if (type == Experiment.ExperimentType.AbsoluteQuantitation || type == Experiment.ExperimentType.CopyNumberVariation || type == Experiment.ExperimentType.RareEventDetection ||
+                    type == Experiment.ExperimentType.Ratio || type == Experiment.ExperimentType.Ratio2)
                 {
-                    if (type == Experiment.ExperimentType.AbsoluteQuantification)
+                    if (type == Experiment.ExperimentType.AbsoluteQuantitation)
                     {
                         experimenttype = "Absolute Quantification";
                     }
@@ -257,11 +257,11 @@ namespace ZenraBex
                     {
                         experimenttype = "Rare Event Detection";
                     }
-                    else if (type == Experiment.ExperimentType.Percentage)
+                    else if (type == Experiment.ExperimentType.Ratio)
                     {
                         experimenttype = "Percentage";
                     }
-                    else if (type == Experiment.ExperimentType.Ratio)
+                    else if (type == Experiment.ExperimentType.Ratio2)
                     {
                         experimenttype = "Ratio";
                     }

@@ -50,7 +50,7 @@ namespace ZenraBex
                     // experimentType is shared across rows and is not reset per row. A row without
                     // a recognised type aborts before the value is used, so every added experiment
                     // carries its own row's type.
-                    Experiment.ExperimentType experimentType = Experiment.ExperimentType.ABS;
+                    Experiment.ExperimentType experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                     float ReferenceCopyNumber = 2f;
                     float TargetCopyNumber = 1f;
                     float ReferenceAssayNumber = 1f;
@@ -151,23 +151,23 @@ namespace ZenraBex
                                         {
                                             if (fullTypeString == "Absolute Quantification")
                                             {
-                                                experimentType = Experiment.ExperimentType.ABS;
+                                                experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                                             }
                                             else if (fullTypeString == "Copy Number Variation")
                                             {
-                                                experimentType = Experiment.ExperimentType.CNV;
+                                                experimentType = Experiment.ExperimentType.CopyNumberVariation;
                                             }
                                             else if (fullTypeString == "Rare Event Detection")
                                             {
-                                                experimentType = Experiment.ExperimentType.RED;
+                                                experimentType = Experiment.ExperimentType.RareEventDetection;
                                             }
                                             else if (fullTypeString == "Percentage")
                                             {
-                                                experimentType = Experiment.ExperimentType.PER;
+                                                experimentType = Experiment.ExperimentType.Ratio;
                                             }
                                             else if (fullTypeString == "Ratio")
                                             {
-                                                experimentType = Experiment.ExperimentType.RAT;
+                                                experimentType = Experiment.ExperimentType.Ratio2;
                                             }
                                             isExperimentTypeSet = true;
                                             stringCount++;
@@ -257,22 +257,22 @@ namespace ZenraBex
                                 // it has been fully parsed and checked. So the first row with a
                                 // given name wins, and a later duplicate can still abort the load
                                 // with a format error.
-                                if (experimentType == Experiment.ExperimentType.ABS)
+                                if (experimentType == Experiment.ExperimentType.AbsoluteQuantitation)
                                 {
                                     // These radio buttons and the text boxes below are set for
                                     // every new row. After loading, they reflect the last
                                     // experiment added rather than any particular one.
                                     QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.CNV)
+                                else if (experimentType == Experiment.ExperimentType.CopyNumberVariation)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.RED)
+                                else if (experimentType == Experiment.ExperimentType.RareEventDetection)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.PER)
+                                else if (experimentType == Experiment.ExperimentType.Ratio)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
                                 }
@@ -363,7 +363,7 @@ namespace ZenraBex
                                     if (isExperimentTypeSet == false)
                                     {
                                         fullTypeString = strings[stringIndex];
-                                        // Both spellings of absolute quantification map to ABS in
+                                        // Both spellings of absolute quantification map to AbsoluteQuantitation in
                                         // this layout and the next.
                                         if (fullTypeString == "Absolute Quantitation" ||
                                             fullTypeString == "Absolute Quantification" ||
@@ -374,23 +374,23 @@ namespace ZenraBex
                                         {
                                             if (fullTypeString == "Absolute Quantification" || fullTypeString == "Absolute Quantitation")
                                             {
-                                                experimentType = Experiment.ExperimentType.ABS;
+                                                experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                                             }
                                             else if (fullTypeString == "Copy Number Variation")
                                             {
-                                                experimentType = Experiment.ExperimentType.CNV;
+                                                experimentType = Experiment.ExperimentType.CopyNumberVariation;
                                             }
                                             else if (fullTypeString == "Rare Event Detection")
                                             {
-                                                experimentType = Experiment.ExperimentType.RED;
+                                                experimentType = Experiment.ExperimentType.RareEventDetection;
                                             }
                                             else if (fullTypeString == "Percentage")
                                             {
-                                                experimentType = Experiment.ExperimentType.PER;
+                                                experimentType = Experiment.ExperimentType.Ratio;
                                             }
                                             else if (fullTypeString == "Ratio")
                                             {
-                                                experimentType = Experiment.ExperimentType.RAT;
+                                                experimentType = Experiment.ExperimentType.Ratio2;
                                             }
                                             isExperimentTypeSet = true;
                                             stringCount++;
@@ -479,19 +479,19 @@ namespace ZenraBex
                             // add the experiment if it doesn't already exist
                             if (!ExperimentNameList.Contains(experimentName))
                             {
-                                if (experimentType == Experiment.ExperimentType.ABS)
+                                if (experimentType == Experiment.ExperimentType.AbsoluteQuantitation)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.CNV)
+                                else if (experimentType == Experiment.ExperimentType.CopyNumberVariation)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.RED)
+                                else if (experimentType == Experiment.ExperimentType.RareEventDetection)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.PER)
+                                else if (experimentType == Experiment.ExperimentType.Ratio)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
                                 }
@@ -593,23 +593,23 @@ namespace ZenraBex
                                         {
                                             if (fullTypeString == "Absolute Quantification" || fullTypeString == "Absolute Quantitation")
                                             {
-                                                experimentType = Experiment.ExperimentType.ABS;
+                                                experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                                             }
                                             else if (fullTypeString == "Copy Number Variation")
                                             {
-                                                experimentType = Experiment.ExperimentType.CNV;
+                                                experimentType = Experiment.ExperimentType.CopyNumberVariation;
                                             }
                                             else if (fullTypeString == "Rare Event Detection")
                                             {
-                                                experimentType = Experiment.ExperimentType.RED;
+                                                experimentType = Experiment.ExperimentType.RareEventDetection;
                                             }
                                             else if (fullTypeString == "Percentage")
                                             {
-                                                experimentType = Experiment.ExperimentType.PER;
+                                                experimentType = Experiment.ExperimentType.Ratio;
                                             }
                                             else if (fullTypeString == "Ratio")
                                             {
-                                                experimentType = Experiment.ExperimentType.RAT;
+                                                experimentType = Experiment.ExperimentType.Ratio2;
                                             }
                                             isExperimentTypeSet = true;
                                             stringCount++;
@@ -781,19 +781,19 @@ namespace ZenraBex
                             // add the experiment if it doesn't already exist
                             if (!ExperimentNameList.Contains(experimentName))
                             {
-                                if (experimentType == Experiment.ExperimentType.ABS)
+                                if (experimentType == Experiment.ExperimentType.AbsoluteQuantitation)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.CNV)
+                                else if (experimentType == Experiment.ExperimentType.CopyNumberVariation)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.RED)
+                                else if (experimentType == Experiment.ExperimentType.RareEventDetection)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
                                 }
-                                else if (experimentType == Experiment.ExperimentType.PER)
+                                else if (experimentType == Experiment.ExperimentType.Ratio)
                                 {
                                     QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
                                 }

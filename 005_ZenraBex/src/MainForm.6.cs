@@ -442,16 +442,16 @@ namespace ZenraBex
                         if (ExperimentList[i].Name != QSAddExperimentForm1.experimentNameControlRichTextBox().Text) {
                             skipMessage = false;
                         }
-                        if (QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked && ExperimentList[i].Type != Experiment.ExperimentType.NegativeControl) {
+                        if (QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked && ExperimentList[i].Type != Experiment.ExperimentType.AbsoluteQuantitation) {
                             skipMessage = false;
                         }
-                        if (QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked && ExperimentList[i].Type != Experiment.ExperimentType.StandardSample) {
+                        if (QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked && ExperimentList[i].Type != Experiment.ExperimentType.CopyNumberVariation) {
                             skipMessage = false;
                         }
-                        if (QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked && ExperimentList[i].Type != Experiment.ExperimentType.PositiveControl) {
+                        if (QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked && ExperimentList[i].Type != Experiment.ExperimentType.RareEventDetection) {
                             skipMessage = false;
                         }
-                        if (QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked && ExperimentList[i].Type != Experiment.ExperimentType.Unknown) {
+                        if (QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked && ExperimentList[i].Type != Experiment.ExperimentType.Ratio) {
                             skipMessage = false;
                         }
 
@@ -510,19 +510,19 @@ namespace ZenraBex
             }
             if (noChange == true) {
 
-                // With no type button checked, the type stays NegativeControl.
-                Experiment.ExperimentType exptType = Experiment.ExperimentType.NegativeControl;
+                // With no type button checked, the type stays AbsoluteQuantitation.
+                Experiment.ExperimentType exptType = Experiment.ExperimentType.AbsoluteQuantitation;
                 if (QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked) {
-                    exptType = Experiment.ExperimentType.NegativeControl;
+                    exptType = Experiment.ExperimentType.AbsoluteQuantitation;
                 }
                 else if (QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked) {
-                    exptType = Experiment.ExperimentType.StandardSample;
+                    exptType = Experiment.ExperimentType.CopyNumberVariation;
                 }
                 else if (QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked) {
-                    exptType = Experiment.ExperimentType.PositiveControl;
+                    exptType = Experiment.ExperimentType.RareEventDetection;
                 }
                 else if (QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked) {
-                    exptType = Experiment.ExperimentType.Unknown;
+                    exptType = Experiment.ExperimentType.Ratio;
                 }
 
                 // The name is added before the Experiment object. Both lists grow by one in this
@@ -532,11 +532,11 @@ namespace ZenraBex
                 uint val1 = 1;
 
                 Experiment experimentItem = null;
-                if ((exptType == Experiment.ExperimentType.NegativeControl) || (exptType == Experiment.ExperimentType.PositiveControl)) {
+                if ((exptType == Experiment.ExperimentType.AbsoluteQuantitation) || (exptType == Experiment.ExperimentType.RareEventDetection)) {
                     experimentItem = new Experiment(QSAddExperimentForm1.experimentNameControlRichTextBox().Text, exptType,
                         QSAddExperimentForm1.RichTextBoxComments().Text, QSAddExperimentForm1.ButtonExperiment.ForeColor, QSAddExperimentForm1.ButtonExperiment.BackColor, 2, 1, 1, 1, null, 1);
                 }
-                else if (exptType == Experiment.ExperimentType.Unknown) {
+                else if (exptType == Experiment.ExperimentType.Ratio) {
                     val = 1;
                     UInt32.TryParse(QSAddExperimentForm1.richTextBoxReferenceAssayNumber.Text, out val);
                     UInt32.TryParse(QSAddExperimentForm1.richTextBoxTargetAssayNumber.Text, out val1);
@@ -550,7 +550,7 @@ namespace ZenraBex
                     experimentItem = new Experiment(QSAddExperimentForm1.experimentNameControlRichTextBox().Text, exptType,
                         QSAddExperimentForm1.RichTextBoxComments().Text, QSAddExperimentForm1.ButtonExperiment.ForeColor, QSAddExperimentForm1.ButtonExperiment.BackColor, 2, 1, 1, 1, null, 1);
                 }
-                else if (exptType == Experiment.ExperimentType.StandardSample) {
+                else if (exptType == Experiment.ExperimentType.CopyNumberVariation) {
                     bool succRef = false;
                     bool succTarget = false;
                     // Copy numbers replace the constructor values only when the text parses as an
@@ -647,18 +647,18 @@ namespace ZenraBex
                             nameChanged = true;
                         }
 
-                        Experiment.ExperimentType exptType = Experiment.ExperimentType.NegativeControl;
+                        Experiment.ExperimentType exptType = Experiment.ExperimentType.AbsoluteQuantitation;
                         if (QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked) {
-                            exptType = Experiment.ExperimentType.NegativeControl;
+                            exptType = Experiment.ExperimentType.AbsoluteQuantitation;
                         }
                         else if (QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked) {
-                            exptType = Experiment.ExperimentType.StandardSample;
+                            exptType = Experiment.ExperimentType.CopyNumberVariation;
                         }
                         else if (QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked) {
-                            exptType = Experiment.ExperimentType.PositiveControl;
+                            exptType = Experiment.ExperimentType.RareEventDetection;
                         }
                         else if (QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked) {
-                            exptType = Experiment.ExperimentType.Unknown;
+                            exptType = Experiment.ExperimentType.Ratio;
                         }
 
                         // i is still the index of the match found in the loop above.
@@ -681,14 +681,14 @@ namespace ZenraBex
                         float val2 = 2;
                         float val3 = 1;
 
-                        if (exptType == Experiment.ExperimentType.Unknown) {
+                        if (exptType == Experiment.ExperimentType.Ratio) {
                             val2 = 1;
                         }
                         else if( exptType == Experiment.ExperimentType.NoTemplateControl)
                         {
                             val2 = 1;
                         }
-                        else if (exptType == Experiment.ExperimentType.StandardSample) {
+                        else if (exptType == Experiment.ExperimentType.CopyNumberVariation) {
                             // Copy numbers are updated only for standard samples; other types keep
                             // their stored copy numbers.
                             if (float.TryParse(QSAddExperimentForm1.richTextBoxReferenceCopyNumber.Text, out val2)) {
@@ -726,19 +726,19 @@ namespace ZenraBex
 
                         // The type button is set from the stored type. A type with no matching
                         // button leaves the current selection as it is.
-                        if (ExperimentList[i].Type == Experiment.ExperimentType.NegativeControl) {
+                        if (ExperimentList[i].Type == Experiment.ExperimentType.AbsoluteQuantitation) {
                             QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
 
                         }
-                        else if (ExperimentList[i].Type == Experiment.ExperimentType.StandardSample) {
+                        else if (ExperimentList[i].Type == Experiment.ExperimentType.CopyNumberVariation) {
                             QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
 
                         }
-                        else if (ExperimentList[i].Type == Experiment.ExperimentType.PositiveControl) {
+                        else if (ExperimentList[i].Type == Experiment.ExperimentType.RareEventDetection) {
                             QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
 
                         }
-                        else if (ExperimentList[i].Type == Experiment.ExperimentType.Unknown) {
+                        else if (ExperimentList[i].Type == Experiment.ExperimentType.Ratio) {
                             QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
                         }
                         ExperimentList[i].UpdateExperimentBitmap();

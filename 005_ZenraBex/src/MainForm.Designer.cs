@@ -52,8 +52,6 @@ namespace ZenraBex
             this.SavePlateTemplateButton = new BorderlessButton();
             this.borderlessButtonSaveAsPlateMapTemplate = new BorderlessButton();
             this.buttonLoadPlateMapTemplate = new BorderlessButton();
-            this.LoadPlateMapTemplate = new BorderlessButton();
-            this.PrintThisMap = new BorderlessButton();
             this.borderlessButtonLoadRawData = new BorderlessButton();
             this.borderlessButtonExportAmplitudeData = new BorderlessButton();
             this.borderlessButtonExportQLP = new BorderlessButton();
@@ -159,10 +157,7 @@ namespace ZenraBex
             this.groupBoxTemplate.Controls.Add(this.LoadMapFromTemplate);
             this.groupBoxTemplate.Controls.Add(this.SaveMapAsTemplate);
             this.groupBoxTemplate.Controls.Add(this.SavePlateTemplateButton);
-            this.groupBoxTemplate.Controls.Add(this.borderlessButtonSaveAsPlateMapTemplate);
             this.groupBoxTemplate.Controls.Add(this.buttonLoadPlateMapTemplate);
-            this.groupBoxTemplate.Controls.Add(this.LoadPlateMapTemplate);
-            this.groupBoxTemplate.Controls.Add(this.PrintThisMap);
             this.panelMainOptions.Controls.Add(this.panelOptions);
             this.panelOptions.Controls.Add(this.borderlessButtonLoadRawData);
             this.panelOptions.Controls.Add(this.borderlessButtonExportAmplitudeData);
@@ -241,7 +236,7 @@ namespace ZenraBex
             this.groupBoxPlate.Name = "groupBoxPlate";
             this.groupBoxPlate.Text = "Plate";
             this.groupBoxTemplate.Location = new System.Drawing.Point(2, 146);
-            this.groupBoxTemplate.Size = new System.Drawing.Size(144, 262);
+            this.groupBoxTemplate.Size = new System.Drawing.Size(144, 172);
             this.groupBoxTemplate.Name = "groupBoxTemplate";
             this.groupBoxTemplate.Text = "Template";
             this.borderlessButtonOptions.Location = new System.Drawing.Point(4, 412);
@@ -415,13 +410,13 @@ namespace ZenraBex
             this.LoadMapFromTemplate.Location = new System.Drawing.Point(6, 48);
             this.LoadMapFromTemplate.Size = new System.Drawing.Size(132, 28);
             this.LoadMapFromTemplate.Name = "LoadMapFromTemplate";
-            this.LoadMapFromTemplate.Text = "Load Template";
+            this.LoadMapFromTemplate.Text = "Open Plate";
             this.LoadMapFromTemplate.TabIndex = 14;
             this.LoadMapFromTemplate.Click += new System.EventHandler(this.LoadMapFromTemplate_Click);
             this.SaveMapAsTemplate.Location = new System.Drawing.Point(6, 78);
             this.SaveMapAsTemplate.Size = new System.Drawing.Size(132, 28);
             this.SaveMapAsTemplate.Name = "SaveMapAsTemplate";
-            this.SaveMapAsTemplate.Text = "Save Template";
+            this.SaveMapAsTemplate.Text = "Save Plate";
             this.SaveMapAsTemplate.TabIndex = 15;
             this.SaveMapAsTemplate.Click += new System.EventHandler(this.SaveMapAsTemplate_Click);
             this.SavePlateTemplateButton.Location = new System.Drawing.Point(6, 108);
@@ -430,30 +425,15 @@ namespace ZenraBex
             this.SavePlateTemplateButton.Text = "Save Template";
             this.SavePlateTemplateButton.TabIndex = 16;
             this.SavePlateTemplateButton.Click += new System.EventHandler(this.SavePlateTemplateButton_Click);
-            this.borderlessButtonSaveAsPlateMapTemplate.Location = new System.Drawing.Point(6, 138);
-            this.borderlessButtonSaveAsPlateMapTemplate.Size = new System.Drawing.Size(132, 28);
-            this.borderlessButtonSaveAsPlateMapTemplate.Name = "borderlessButtonSaveAsPlateMapTemplate";
-            this.borderlessButtonSaveAsPlateMapTemplate.Text = "Save As Template";
-            this.borderlessButtonSaveAsPlateMapTemplate.TabIndex = 17;
-            this.borderlessButtonSaveAsPlateMapTemplate.Click += new System.EventHandler(this.borderlessButton3_Click);
-            this.buttonLoadPlateMapTemplate.Location = new System.Drawing.Point(6, 168);
+            // One control per job here: borderlessButtonSaveAsPlateMapTemplate (its handler repeats SaveTemplate) is made
+            // for the code that enables it but not shown; LoadPlateMapTemplate and PrintThisMap (the plate map's
+            // context-menu print, which Print Plate offers) are not made.
+            this.buttonLoadPlateMapTemplate.Location = new System.Drawing.Point(6, 138);
             this.buttonLoadPlateMapTemplate.Size = new System.Drawing.Size(132, 28);
             this.buttonLoadPlateMapTemplate.Name = "buttonLoadPlateMapTemplate";
             this.buttonLoadPlateMapTemplate.Text = "Load Template";
             this.buttonLoadPlateMapTemplate.TabIndex = 18;
             this.buttonLoadPlateMapTemplate.Click += new System.EventHandler(this.buttonLoadPlateMapTemplate_Click);
-            this.LoadPlateMapTemplate.Location = new System.Drawing.Point(6, 198);
-            this.LoadPlateMapTemplate.Size = new System.Drawing.Size(132, 28);
-            this.LoadPlateMapTemplate.Name = "LoadPlateMapTemplate";
-            this.LoadPlateMapTemplate.Text = "Load Template";
-            this.LoadPlateMapTemplate.TabIndex = 19;
-            this.LoadPlateMapTemplate.Click += new System.EventHandler(this.LoadPlateMapTemplate_Click);
-            this.PrintThisMap.Location = new System.Drawing.Point(6, 228);
-            this.PrintThisMap.Size = new System.Drawing.Size(132, 28);
-            this.PrintThisMap.Name = "PrintThisMap";
-            this.PrintThisMap.Text = "Print Map";
-            this.PrintThisMap.TabIndex = 20;
-            this.PrintThisMap.Click += new System.EventHandler(this.PrintThisMap_Click);
             this.borderlessButtonLoadRawData.Location = new System.Drawing.Point(2, 2);
             this.borderlessButtonLoadRawData.Size = new System.Drawing.Size(140, 28);
             this.borderlessButtonLoadRawData.Name = "borderlessButtonLoadRawData";

@@ -629,23 +629,23 @@ namespace ZenraBex
                             qswic.w.ExperimentBackgroundColor = exp.BackgroundColor;
                             // These type strings are compared literally further down and written
                             // again there. The spelling must stay identical in every place.
-                            if (exp.Type == Experiment.ExperimentType.ExperimentTypeAbsoluteQuantification)
+                            if (exp.Type == Experiment.ExperimentType.AbsoluteQuantitation)
                             {
                                 qswic.w.ExperimentType = "Absolute Quantification";
                             }
-                            else if (exp.Type == Experiment.ExperimentType.ExperimentTypeRareTargetDetection)
+                            else if (exp.Type == Experiment.ExperimentType.RareEventDetection)
                             {
                                 qswic.w.ExperimentType = "Rare Event Detection";
                             }
-                            else if (exp.Type == Experiment.ExperimentType.ExperimentTypeCopyNumberVariation)
+                            else if (exp.Type == Experiment.ExperimentType.CopyNumberVariation)
                             {
                                 qswic.w.ExperimentType = "Copy Number Variation";
                             }
-                            else if (exp.Type == Experiment.ExperimentType.ExperimentTypePercentage)
+                            else if (exp.Type == Experiment.ExperimentType.Ratio)
                             {
                                 qswic.w.ExperimentType = "Percentage";
                             }
-                            else if (exp.Type == Experiment.ExperimentType.ExperimentTypeRatio)
+                            else if (exp.Type == Experiment.ExperimentType.Ratio2)
                             {
                                 qswic.w.ExperimentType = "Ratio";
                             }
@@ -667,7 +667,7 @@ namespace ZenraBex
                             Experiment selectedExperiment = MainForm.QSMainForm.ExperimentList[this.QSMainForm.ListBoxExperiments().SelectedIndex];
                             if (selectedExperiment.Wells != null)
                             {
-                                if (selectedExperiment.Type == Experiment.ExperimentType.ExperimentTypeAbsoluteQuantification)
+                                if (selectedExperiment.Type == Experiment.ExperimentType.AbsoluteQuantitation)
                                 {
                                     if (qswic.w.ExperimentType != "Absolute Quantification")
                                     {
@@ -675,7 +675,7 @@ namespace ZenraBex
                                         qswic.dirty = true;
                                     }
                                 }
-                                else if (selectedExperiment.Type == Experiment.ExperimentType.ExperimentTypeCopyNumberVariation)
+                                else if (selectedExperiment.Type == Experiment.ExperimentType.CopyNumberVariation)
                                 {
                                     if (qswic.w.ExperimentType != "Copy Number Variation")
                                     {
@@ -683,7 +683,7 @@ namespace ZenraBex
                                         qswic.dirty = true;
                                     }
                                 }
-                                else if (selectedExperiment.Type == Experiment.ExperimentType.ExperimentTypeRareTargetDetection)
+                                else if (selectedExperiment.Type == Experiment.ExperimentType.RareEventDetection)
                                 {
                                     if (qswic.w.ExperimentType != "Rare Event Detection")
                                     {
@@ -691,7 +691,7 @@ namespace ZenraBex
                                         qswic.dirty = true;
                                     }
                                 }
-                                else if (selectedExperiment.Type == Experiment.ExperimentType.ExperimentTypePercentage)
+                                else if (selectedExperiment.Type == Experiment.ExperimentType.Ratio)
                                 {
                                     if (qswic.w.ExperimentType != "Percentage")
                                     {
@@ -699,7 +699,7 @@ namespace ZenraBex
                                         qswic.dirty = true;
                                     }
                                 }
-                                else if (selectedExperiment.Type == Experiment.ExperimentType.ExperimentTypeRatio)
+                                else if (selectedExperiment.Type == Experiment.ExperimentType.Ratio2)
                                 {
                                     if (qswic.w.ExperimentType != "Ratio")
                                     {

@@ -282,7 +282,7 @@ namespace ZenraBex
             bool bExperimentAlreadyExists = false;
             string ExpName = "ColorComp";
             string Comments = "";
-            Experiment.ExperimentType ExpType = Experiment.ExperimentType.ControlUntransfected;
+            Experiment.ExperimentType ExpType = Experiment.ExperimentType.AbsoluteQuantitation;
             bool bOverwriteExp = true;
 
             Well w = new Well();
@@ -316,16 +316,16 @@ namespace ZenraBex
                                 case Experiment.ExperimentType.ControlCell:
                                     QSAddExperimentForm1.ExperimentControlTypeRadioButton1.Checked = true;
                                     break;
-                                case Experiment.ExperimentType.ControlUntransfected:
+                                case Experiment.ExperimentType.AbsoluteQuantitation:
                                     QSAddExperimentForm1.ExperimentControlTypeRadioButton1.Checked = true;
                                     break;
-                                case Experiment.ExperimentType.ControlNonTemplate:
+                                case Experiment.ExperimentType.CopyNumberVariation:
                                     QSAddExperimentForm1.ExperimentControlTypeRadioButton2.Checked = true;
                                     break;
-                                case Experiment.ExperimentType.ControlTemplate:
+                                case Experiment.ExperimentType.RareEventDetection:
                                     QSAddExperimentForm1.ExperimentControlTypeRadioButton3.Checked = true;
                                     break;
-                                case Experiment.ExperimentType.SamplePositiveControl:
+                                case Experiment.ExperimentType.Ratio:
                                     QSAddExperimentForm1.ExperimentControlTypeRadioButton4.Checked = true;
                                     break;
                             }
@@ -915,19 +915,19 @@ namespace ZenraBex
                 QSAddExperimentForm1.richTextBoxTargetAssayNumber.Text = ((Experiment)ExperimentList[ExpIndex]).TargetAssayNumber.ToString();
 
                 // Types other than the four checked here leave the radio buttons as they were.
-                if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.ControlUntransfected)
+                if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.AbsoluteQuantitation)
                 {
                     QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked = true;
                 }
-                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.ControlNonTemplate)
+                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.CopyNumberVariation)
                 {
                     QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked = true;
                 }
-                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.ControlTemplate)
+                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.RareEventDetection)
                 {
                     QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked = true;
                 }
-                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.SamplePositiveControl)
+                else if (((Experiment)ExperimentList[ExpIndex]).Type == Experiment.ExperimentType.Ratio)
                 {
                     QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked = true;
                 }

@@ -136,7 +136,7 @@ namespace ZenraBex
             // The designer already checks this button, so CheckedChanged may not fire. The
             // explicit image update below covers that case.
             ExperimentControlTypeRadioButton1.Checked = true;
-            UpdateExperimentImage(Experiment.ExperimentType.Undefined);
+            UpdateExperimentImage(Experiment.ExperimentType.None);
 
             SetRemoveButtonState();
 
@@ -590,7 +590,7 @@ namespace ZenraBex
 		/// <summary>
 		/// When GetKnownColor matches the ARGB value, the picker is moved to that known colour.
 		/// Assigning only when the value differs avoids setting the same value again. Passing
-		/// Undefined redraws the image with the letter of the checked type.
+		/// None redraws the image with the letter of the checked type.
 		/// </summary>
 		private void colorPickerForeground_TextChanged(object sender, System.EventArgs e)
 		{
@@ -601,7 +601,7 @@ namespace ZenraBex
 				if (this.colorPickerForeground.Value != color) this.colorPickerForeground.Value = color;
 			}
             buttonExperiment.ForeColor = this.colorPickerForeground.Value;
-            UpdateExperimentImage(Experiment.ExperimentType.Undefined);
+            UpdateExperimentImage(Experiment.ExperimentType.None);
 		}
 
 		private void colorPickerBackground_TextChanged(object sender, System.EventArgs e)
@@ -613,7 +613,7 @@ namespace ZenraBex
 				if (this.colorPickerBackground.Value != color) this.colorPickerBackground.Value = color;
 			}
             buttonExperiment.BackColor = this.colorPickerBackground.Value;
-            UpdateExperimentImage(Experiment.ExperimentType.Undefined);
+            UpdateExperimentImage(Experiment.ExperimentType.None);
 		}
 
 		
@@ -626,14 +626,14 @@ namespace ZenraBex
             MainForm.QSMainForm.FindAllExperimentMatchesOfMyString(textBoxSearch.Text);
 		}
 
-        public void UpdateExperimentTypeImage(Image image, Experiment.ExperimentType type = Experiment.ExperimentType.Undefined)
+        public void UpdateExperimentTypeImage(Image image, Experiment.ExperimentType type = Experiment.ExperimentType.None)
         {
             switch (type)
             {
-                case Experiment.ExperimentType.Undefined:
+                case Experiment.ExperimentType.None:
                     image = Experiment.CreateExperimentBitmap("A", colorPickerForeground.Value, colorPickerBackground.Value);
                     break;
-                case Experiment.ExperimentType.AbsoluteQuantification:
+                case Experiment.ExperimentType.AbsoluteQuantitation:
                     image = Experiment.CreateExperimentBitmap("A", colorPickerForeground.Value, colorPickerBackground.Value);
                     break;
                 case Experiment.ExperimentType.CopyNumberVariation:
@@ -643,7 +643,7 @@ namespace ZenraBex
                     image = Experiment.CreateExperimentBitmap("R", colorPickerForeground.Value, colorPickerBackground.Value);
                     break;
 
-                case Experiment.ExperimentType.Percentage:
+                case Experiment.ExperimentType.Ratio:
                     image = Experiment.CreateExperimentBitmap("%", colorPickerForeground.Value, colorPickerBackground.Value);
                     break;
                 case Experiment.ExperimentType.Phenotype:
@@ -653,22 +653,22 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Type Undefined means the letter is taken from the checked radio button. If none is
+        /// Type None means the letter is taken from the checked radio button. If none is
         /// checked, the current letter is kept. Phenotype has no radio button here and is reached
         /// only when passed explicitly. The bitmap is always rebuilt from the button letter and
         /// both picker colours.
         /// </summary>
-        public void UpdateExperimentImage(Experiment.ExperimentType type = Experiment.ExperimentType.Undefined)
+        public void UpdateExperimentImage(Experiment.ExperimentType type = Experiment.ExperimentType.None)
         {
             switch (type)
             {
-                case Experiment.ExperimentType.Undefined:
+                case Experiment.ExperimentType.None:
                     if (this.ExperimentControlTypeRadioButton1.Checked == true) buttonExperiment.Text = "A";
                     else if (this.ExperimentControlTypeRadioButton2.Checked == true) buttonExperiment.Text = "C";
                     else if (this.ExperimentControlTypeRadioButton3.Checked == true) buttonExperiment.Text = "R";
                     else if (this.ExperimentControlTypeRadioButton4.Checked == true) buttonExperiment.Text = "%";
                     break;
-                case Experiment.ExperimentType.AbsoluteQuantification:
+                case Experiment.ExperimentType.AbsoluteQuantitation:
                     buttonExperiment.Text = "A";
                     break;
                 case Experiment.ExperimentType.CopyNumberVariation:
@@ -678,7 +678,7 @@ namespace ZenraBex
                     buttonExperiment.Text = "R";
                     break;
 
-                case Experiment.ExperimentType.Percentage:
+                case Experiment.ExperimentType.Ratio:
                     buttonExperiment.Text = "%";
                     break;
                 case Experiment.ExperimentType.Phenotype:
@@ -701,7 +701,7 @@ namespace ZenraBex
         {
             if (ExperimentControlTypeRadioButton1.Checked == true)
             {
-                UpdateExperimentImage(Experiment.ExperimentType.AbsoluteQuantification);
+                UpdateExperimentImage(Experiment.ExperimentType.AbsoluteQuantitation);
             }
 
             richTextBoxReferenceCopyNumber.Visible = false;
@@ -743,7 +743,7 @@ namespace ZenraBex
         {
             if (ExperimentControlTypeRadioButton4.Checked == true)
             {
-                UpdateExperimentImage(Experiment.ExperimentType.Percentage);
+                UpdateExperimentImage(Experiment.ExperimentType.Ratio);
             }
 
             richTextBoxReferenceCopyNumber.Visible = false;
@@ -758,13 +758,13 @@ namespace ZenraBex
 		private void colorPickerBackground_Validated(object sender, EventArgs e)
 		{
             buttonExperiment.BackColor = this.colorPickerBackground.Value;
-            UpdateExperimentImage(Experiment.ExperimentType.Undefined);
+            UpdateExperimentImage(Experiment.ExperimentType.None);
 		}
 
 		private void colorPickerForeground_Validated(object sender, EventArgs e)
 		{
             buttonExperiment.ForeColor = this.colorPickerForeground.Value;
-            UpdateExperimentImage(Experiment.ExperimentType.Undefined);
+            UpdateExperimentImage(Experiment.ExperimentType.None);
 		}
 
 		private void ExperimentNameControlRichTextBox_TextChanged(object sender, EventArgs e)

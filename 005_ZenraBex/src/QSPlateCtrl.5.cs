@@ -297,7 +297,7 @@ namespace ZenraBex
                             // experiment has a single Type. Moving into or out of "Rare Event
                             // Detection" is the only change that asks for the droplet data to be
                             // reprocessed.
-                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.ABSOLUTE_QUANTIFICATION) && (thisWell.w.ExperimentType != "Absolute Quantification"))
+                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.AbsoluteQuantitation) && (thisWell.w.ExperimentType != "Absolute Quantification"))
                             {
                                 if (thisWell.w.ExperimentType == "Rare Event Detection")
                                 {
@@ -306,7 +306,7 @@ namespace ZenraBex
                                 thisWell.w.ExperimentType = "Absolute Quantification";
                                 thisWell.dirty = true;
                             }
-                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.COPY_NUMBER_VARIATION) && (thisWell.w.ExperimentType != "Copy Number Variation"))
+                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.CopyNumberVariation) && (thisWell.w.ExperimentType != "Copy Number Variation"))
                             {
                                 if (thisWell.w.ExperimentType == "Rare Event Detection")
                                 {
@@ -315,7 +315,7 @@ namespace ZenraBex
                                 thisWell.w.ExperimentType = "Copy Number Variation";
                                 thisWell.dirty = true;
                             }
-                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.PERCENTAGE) && (thisWell.w.ExperimentType != "Percentage"))
+                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.Ratio) && (thisWell.w.ExperimentType != "Percentage"))
                             {
                                 if (thisWell.w.ExperimentType == "Rare Event Detection")
                                 {
@@ -324,7 +324,7 @@ namespace ZenraBex
                                 thisWell.w.ExperimentType = "Percentage";
                                 thisWell.dirty = true;
                             }
-                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.RARE_EVENT_DETECTION) && (thisWell.w.ExperimentType != "Rare Event Detection"))
+                            if ((QSMainForm.ExperimentList[ExperimentNumber].Type == Experiment.ExperimentType.RareEventDetection) && (thisWell.w.ExperimentType != "Rare Event Detection"))
                             {
                                 reprocessFlag = true;
                                 thisWell.w.ExperimentType = "Rare Event Detection";
@@ -379,23 +379,23 @@ namespace ZenraBex
         /// </summary>
         public void UpdateWellCtrlWithExperimentInfo(bool SavingPlateData = false, bool ReprocessData = true)
         {
-            Experiment.ExperimentType ExperimentType = Experiment.ExperimentType.ABSOLUTE_QUANTIFICATION;
+            Experiment.ExperimentType ExperimentType = Experiment.ExperimentType.AbsoluteQuantitation;
 
             if (QSMainForm.QSAddExperimentForm1.experimentControlTypeRadioButton1().Checked)
             {
-                ExperimentType = Experiment.ExperimentType.ABSOLUTE_QUANTIFICATION;
+                ExperimentType = Experiment.ExperimentType.AbsoluteQuantitation;
             }
             else if (QSMainForm.QSAddExperimentForm1.experimentControlTypeRadioButton2().Checked)
             {
-                ExperimentType = Experiment.ExperimentType.COPY_NUMBER_VARIATION;
+                ExperimentType = Experiment.ExperimentType.CopyNumberVariation;
             }
             else if (QSMainForm.QSAddExperimentForm1.experimentControlTypeRadioButton3().Checked)
             {
-                ExperimentType = Experiment.ExperimentType.RARE_EVENT_DETECTION;
+                ExperimentType = Experiment.ExperimentType.RareEventDetection;
             }
             else if (QSMainForm.QSAddExperimentForm1.experimentControlTypeRadioButton4().Checked)
             {
-                ExperimentType = Experiment.ExperimentType.PERCENTAGE;
+                ExperimentType = Experiment.ExperimentType.Ratio;
             }
             QSWellInfoCtrl thisWell = null;
             for (int experimentNumber = 0; experimentNumber < QSMainForm.ExperimentList.Count; experimentNumber++)
@@ -500,7 +500,7 @@ namespace ZenraBex
                                     thisWell.w.ExperimentBackgroundColor = QSMainForm.ExperimentList[experimentNumber].BackgroundColor;
                                     thisWell.dirty = true;
                                 }
-                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.ABSOLUTE_QUANTIFICATION) && (thisWell.w.ExperimentType != "Absolute Quantification"))
+                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.AbsoluteQuantitation) && (thisWell.w.ExperimentType != "Absolute Quantification"))
                                 {
                                     if (thisWell.w.ExperimentType == "Rare Event Detection")
                                     {
@@ -509,7 +509,7 @@ namespace ZenraBex
                                     thisWell.w.ExperimentType = "Absolute Quantification";
                                     thisWell.dirty = true;
                                 }
-                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.COPY_NUMBER_VARIATION) && (thisWell.w.ExperimentType != "Copy Number Variation"))
+                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.CopyNumberVariation) && (thisWell.w.ExperimentType != "Copy Number Variation"))
                                 {
                                     if (thisWell.w.ExperimentType == "Rare Event Detection")
                                     {
@@ -518,13 +518,13 @@ namespace ZenraBex
                                     thisWell.w.ExperimentType = "Copy Number Variation";
                                     thisWell.dirty = true;
                                 }
-                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.RARE_EVENT_DETECTION) && (thisWell.w.ExperimentType != "Rare Event Detection"))
+                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.RareEventDetection) && (thisWell.w.ExperimentType != "Rare Event Detection"))
                                 {
                                     reprocessFlag = true;
                                     thisWell.w.ExperimentType = "Rare Event Detection";
                                     thisWell.dirty = true;
                                 }
-                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.PERCENTAGE) && (thisWell.w.ExperimentType != "Percentage"))
+                                if ((QSMainForm.ExperimentList[experimentNumber].Type == Experiment.ExperimentType.Ratio) && (thisWell.w.ExperimentType != "Percentage"))
                                 {
                                     if (thisWell.w.ExperimentType == "Rare Event Detection")
                                     {

@@ -42,7 +42,7 @@ namespace ZenraBex
             MainForm.IncrementMode FAMincrementMode = MainForm.IncrementMode.NONE;
             MainForm.IncrementMode VICincrementMode = MainForm.IncrementMode.NONE;
             MainForm.IncrementMode expincrementMode = MainForm.IncrementMode.NONE;
-            Experiment.ExperimentType experimentType = Experiment.ExperimentType.AbsoluteQuantification;
+            Experiment.ExperimentType experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
 
             for (index = 0; index < setuplistcount; index++)
             {
@@ -157,7 +157,7 @@ namespace ZenraBex
                 tmpCtrl.VICSampleName = wellinfo.AssayTarget[1];
                 tmpCtrl.selected = wellinfo.Selected;
 
-                experimentType = Experiment.ExperimentType.AbsoluteQuantification;
+                experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                 tmpCtrl.SaveRawData = wellinfo.SaveRawData;
 
                 // Both labels are made visible and then hidden by transparent colors, so a well's
@@ -272,18 +272,18 @@ namespace ZenraBex
                 }
 
                 
-                // Unrecognised type strings keep AbsoluteQuantification, because the type is reset
+                // Unrecognised type strings keep AbsoluteQuantitation, because the type is reset
                 // for every well before this mapping.
                 if (tmpCtrl.w.ExperimentType == "Absolute Quantification")
-                    experimentType = Experiment.ExperimentType.AbsoluteQuantification;
+                    experimentType = Experiment.ExperimentType.AbsoluteQuantitation;
                 else if (tmpCtrl.w.ExperimentType == "Copy Number Variation")
                     experimentType = Experiment.ExperimentType.CopyNumberVariation;
                 else if (tmpCtrl.w.ExperimentType == "Rare Event Detection")
                     experimentType = Experiment.ExperimentType.RareEventDetection;
                 else if (tmpCtrl.w.ExperimentType == "Percentage")
-                    experimentType = Experiment.ExperimentType.Percentage;
-                else if (tmpCtrl.w.ExperimentType == "Ratio")
                     experimentType = Experiment.ExperimentType.Ratio;
+                else if (tmpCtrl.w.ExperimentType == "Ratio")
+                    experimentType = Experiment.ExperimentType.Ratio2;
 
                 Experiment tmpExp = null;
                 int expindex = -1;

@@ -1066,7 +1066,7 @@ namespace ZenraBex
 								bool teResult = false;
 								// These type strings are compared elsewhere in this method, for
 								// example "Rare Event Detection", so they must match exactly.
-								if (exp.Type == Experiment.ExperimentType.AQ)
+								if (exp.Type == Experiment.ExperimentType.AbsoluteQuantitation)
 								{
 									if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentType != "Absolute Quantification")
 									{
@@ -1079,13 +1079,13 @@ namespace ZenraBex
 										MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].dirty = true;
 									}
 								}
-								else if (exp.Type == Experiment.ExperimentType.RED)
+								else if (exp.Type == Experiment.ExperimentType.RareEventDetection)
 								{
 									teResult = true;
 									MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentType = "Rare Event Detection";
 									MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].dirty = true;
 								}
-								else if (exp.Type == Experiment.ExperimentType.CNV)
+								else if (exp.Type == Experiment.ExperimentType.CopyNumberVariation)
 								{
 									if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentType != "Copy Number Variation")
 									{
@@ -1097,7 +1097,7 @@ namespace ZenraBex
 										MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].dirty = true;
 									}
 								}
-								else if (exp.Type == Experiment.ExperimentType.PCT)
+								else if (exp.Type == Experiment.ExperimentType.Ratio)
 								{
 									if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentType != "Percentage")
 									{
@@ -1109,7 +1109,7 @@ namespace ZenraBex
 										MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].dirty = true;
 									}
 								}
-								else if (exp.Type == Experiment.ExperimentType.RAT)
+								else if (exp.Type == Experiment.ExperimentType.Ratio2)
 								{
 									if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentType != "Ratio")
 									{

@@ -1171,24 +1171,24 @@ namespace ZenraBex
                 qsWellInfoCtrl1.w.ExperimentBackgroundColor = experiment.BackgroundColor;
                 // An experiment type not listed here leaves the preview's previous ExperimentType
                 // text.
-                if (experiment.Type == Experiment.ExperimentType.AQ)
+                if (experiment.Type == Experiment.ExperimentType.AbsoluteQuantitation)
                 {
                     qsWellInfoCtrl1.w.ExperimentType = "Absolute Quantification";
 
                 }
-                else if (experiment.Type == Experiment.ExperimentType.RED)
+                else if (experiment.Type == Experiment.ExperimentType.RareEventDetection)
                 {
                     qsWellInfoCtrl1.w.ExperimentType = "Rare Event Detection";
                 }
-                else if (experiment.Type == Experiment.ExperimentType.CNV)
+                else if (experiment.Type == Experiment.ExperimentType.CopyNumberVariation)
                 {
                     qsWellInfoCtrl1.w.ExperimentType = "Copy Number Variation";
                 }
-                else if (experiment.Type == Experiment.ExperimentType.Percentage)
+                else if (experiment.Type == Experiment.ExperimentType.Ratio)
                 {
                     qsWellInfoCtrl1.w.ExperimentType = "Percentage";
                 }
-                else if (experiment.Type == Experiment.ExperimentType.Ratio)
+                else if (experiment.Type == Experiment.ExperimentType.Ratio2)
                 {
                     qsWellInfoCtrl1.w.ExperimentType = "Ratio";
                 }
