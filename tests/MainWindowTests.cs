@@ -15,7 +15,8 @@ namespace ZenraBex.Tests
     [CollectionDefinition("MainWindow", DisableParallelization = true)]
     public class MainWindowCollection { }
 
-    // The main window as Program.Main starts it: Setup with the plate map, then a plate opened and analyzed into its results table.
+    // The main window as Program.Main starts it: Setup with the plate map, then a plate opened and analyzed into its results table;
+    // back in Setup, its droplet amplitudes exported.
     [Collection("MainWindow")]
     public class MainWindowTests
     {
@@ -44,7 +45,7 @@ namespace ZenraBex.Tests
         }
 
         [Fact]
-        public void StartsInSetupThenAnalyzesAPlateIntoASortableResultsTable()
+        public void StartsInSetupAnalyzesAPlateIntoASortableResultsTableThenExportsItsAmplitudes()
         {
             string plate = MakePlate();
             // The end-user licence dialog is modal; it is turned off as its setting does for a user who accepted it.
@@ -101,6 +102,34 @@ namespace ZenraBex.Tests
             rows = table.objectListViewSelectedWells.Objects.Cast<WellView>().ToList();
             Assert.Equal(new[] { "B01", "A01" }, rows.Select(r => r.Well));
             Assert.Equal(new[] { "50", "100" }, rows.Select(r => positives.GetStringValue(r)));
+
+            form.SetupButton.PerformClick();
+            Application.DoEvents();
+            Assert.Equal(MainForm.AppMode.SETUP, form.QSMode);
+            ExportsAmplitudes(form, plate);
+        }
+
+        // Options, the wells of column 01 selected by a click on its header, Export Amplitude Data and OK in the folder dialog
+        // (and in any message box), which opens in the plate's folder: there a file per well with droplets, a line per droplet
+        // with its cluster (1 negative, 2 positive), as the -c export writes them.
+        private static void ExportsAmplitudes(MainForm form, string plate)
+        {
+            ((Button)Private(form, "borderlessButtonOptions")).PerformClick();
+            var header = form.qsPlateCtrl1.tableLayoutPanelPlateLayoutData.GetControlFromPosition(1, 0);
+            foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(header, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            var accept = new System.Windows.Forms.Timer { Interval = 500 };
+            accept.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<Form>().Where(f => !(f is MainForm)).ToList()) (f.AcceptButton as Button)?.PerformClick(); };
+            accept.Start();
+            ((Button)Private(form, "borderlessButtonExportAmplitudeData")).PerformClick();
+            accept.Dispose();
+            string folder = Path.GetDirectoryName(plate);
+            Assert.Equal(new[] { "Plate2_A01_Amplitude.csv", "Plate2_B01_Amplitude.csv" }, Directory.GetFiles(folder, "*_Amplitude.csv").Select(Path.GetFileName).OrderBy(n => n));
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "Plate2_A01_Amplitude.csv"));
+            Assert.Equal("Ch1 Amplitude,Ch2 Amplitude,Cluster", lines[0]);
+            Assert.Equal(300, lines.Count(l => l.EndsWith(",,1")));
+            Assert.Equal(100, lines.Count(l => l.EndsWith(",,2")));
+            Assert.Equal(201, File.ReadAllLines(Path.Combine(folder, "Plate2_B01_Amplitude.csv")).Length);
         }
     }
 }

@@ -17,7 +17,10 @@ namespace Ookii.Dialogs
             using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
                 dialog.Description = Description;
-                dialog.SelectedPath = SelectedPath;
+                // Ookii opens in a folder given with a trailing Windows separator, as its callers give it
+                // ("<plate folder>\", "C:\DrariRel\Data\"). The stock dialog finds no such folder, starts at the desktop,
+                // and on OK with no other pick hands that path back, under which no file can be written: it gets the folder.
+                dialog.SelectedPath = SelectedPath.TrimEnd('\\');
                 DialogResult result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
                 if (result == DialogResult.OK) SelectedPath = dialog.SelectedPath;
                 return result;
