@@ -783,12 +783,9 @@ namespace ZenraBex
                         }
                     }
                     break;
-                case MainForm.AnalyzeSeriesType.FAM_POS_VIC_POS:
-                case MainForm.AnalyzeSeriesType.FAM_NEG_VIC_POS:
-                case MainForm.AnalyzeSeriesType.FAM_POS_VIC_NEG:
-                case MainForm.AnalyzeSeriesType.FAM_NEG_VIC_NEG:
+                // The cluster types keep the stored cluster map chosen above, as the one-channel
+                // types do; only the whole plot bins every droplet.
                 case MainForm.AnalyzeSeriesType.FAMvsVIC:
-                case MainForm.AnalyzeSeriesType.FAMvsVIC_UNASSIGNED:
                     for (int wellCount = 0; wellCount < MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count; wellCount++)
                     {
                         activeMiniWell = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[wellCount];

@@ -82,7 +82,17 @@ namespace ZenraBex
             this.labelVICThreshold2 = new System.Windows.Forms.Label();
             this.checkBoxVICHistLogScale = new System.Windows.Forms.CheckBox();
             //
-            // QSAnalyzeTableMainPanel: the results table beside the mini plate and its buttons, over the threshold row.
+            // chartFAM, chartVIC: the single-well amplitude charts, with the chart area and series the table's code reads.
+            //
+            foreach (ZenraBex.QSChart chart in new[] { this.chartFAM, this.chartVIC })
+            {
+                chart.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Default"));
+                foreach (string name in new[] { "seriesAmplitude", "seriesThreshold", "seriesPosAmplitude", "seriesNegAmplitude" })
+                    chart.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series(name) { ChartArea = "Default", ChartType = name == "seriesThreshold"
+                        ? System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line : System.Windows.Forms.DataVisualization.Charting.SeriesChartType.FastPoint });
+            }
+            //
+            // QSAnalyzeTableMainPanel: the results table over its filter bar (panel1), beside the mini plate and its buttons, over the threshold row.
             //
             this.QSAnalyzeTableMainPanel.Controls.Add(this.tableLayoutPanelAnalyzeTable);
             this.QSAnalyzeTableMainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -100,6 +110,8 @@ namespace ZenraBex
             this.splitContainerAnalyzeTop.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerAnalyzeTop.Name = "splitContainerAnalyzeTop";
             this.splitContainerAnalyzeTop.Panel1.Controls.Add(this.qsTableCtrl1);
+            this.splitContainerAnalyzeTop.Panel1.Controls.Add(this.panel1);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.splitContainerAnalyzeTop.Panel2.Controls.Add(this.panelAnalyzeTableTopLeft);
             this.splitContainerAnalyzeTop.SplitterDistance = 488;
             this.splitContainerAnalyzeTop.SizeChanged += new System.EventHandler(this.splitContainerAnalyzeTop_SizeChanged);
@@ -158,16 +170,13 @@ namespace ZenraBex
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel2.Controls.Add(this.panel1_1, 0, 0);
             this.panel1_1.Controls.Add(this.labelFAMThreshold);
-            this.panel1_1.Controls.Add(this.checkBoxAutoThresholdFAM);
             this.panel1_1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1_1.Name = "panel1_1";
             this.labelFAMThreshold.Location = new System.Drawing.Point(2, 4);
             this.labelFAMThreshold.Name = "labelFAMThreshold";
             this.labelFAMThreshold.Size = new System.Drawing.Size(90, 20);
-            this.checkBoxAutoThresholdFAM.Location = new System.Drawing.Point(96, 2);
+            // The Auto check boxes are only unchecked by Initialize; no code reads a click, so they are not placed in the row.
             this.checkBoxAutoThresholdFAM.Name = "checkBoxAutoThresholdFAM";
-            this.checkBoxAutoThresholdFAM.Size = new System.Drawing.Size(70, 24);
-            this.checkBoxAutoThresholdFAM.Text = "Auto";
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel2.Controls.Add(this.panel1_2, 1, 0);
             this.panel1_2.Controls.Add(this.labelFAMThreshold2);
@@ -184,16 +193,12 @@ namespace ZenraBex
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel2.Controls.Add(this.panel1_3, 2, 0);
             this.panel1_3.Controls.Add(this.labelVICThreshold);
-            this.panel1_3.Controls.Add(this.checkBoxAutoThresholdVIC);
             this.panel1_3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1_3.Name = "panel1_3";
             this.labelVICThreshold.Location = new System.Drawing.Point(2, 4);
             this.labelVICThreshold.Name = "labelVICThreshold";
             this.labelVICThreshold.Size = new System.Drawing.Size(90, 20);
-            this.checkBoxAutoThresholdVIC.Location = new System.Drawing.Point(96, 2);
             this.checkBoxAutoThresholdVIC.Name = "checkBoxAutoThresholdVIC";
-            this.checkBoxAutoThresholdVIC.Size = new System.Drawing.Size(70, 24);
-            this.checkBoxAutoThresholdVIC.Text = "Auto";
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
             this.tableLayoutPanel2.Controls.Add(this.panel1_4, 3, 0);
             this.panel1_4.Controls.Add(this.labelVICThreshold2);
@@ -255,7 +260,7 @@ namespace ZenraBex
             this.panel1.Controls.Add(this.comboBoxTableMergedSingleBoth);
             this.panel1.Location = new System.Drawing.Point(549, 166);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(660, 30);
+            this.panel1.Size = new System.Drawing.Size(660, 56);
             this.panel1.TabIndex = 77;
             // 
             // comboBoxTableAltSeq
@@ -349,7 +354,6 @@ namespace ZenraBex
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.panel1);
             this.Controls.Add(this.QSAnalyzeTableMainPanel);
             this.SizeChanged += new System.EventHandler(this.QSAnalyzeTableCtrl_SizeChanged);
             this.Name = "QSAnalyzeTableCtrl";
