@@ -110,6 +110,18 @@ namespace ZenraBex.Tests
             Assert.Equal(new[] { "B01", "A01" }, rows.Select(r => r.Well));
             Assert.Equal(new[] { "50", "100" }, rows.Select(r => positives.GetStringValue(r)));
 
+            // The manual-clustering tool kit shows with the charts; its Auto button opens the auto-analyze dialog,
+            // whose OK applies the choice to the selected wells: Individual Wells takes a manual well back to auto.
+            Assert.True(form.ManualClusteringCtrlPanel.Visible && form.manualClusteringCtrl0.Visible);
+            Well a01 = form.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0].w;
+            a01.UseManualSetting[0] = true;
+            ((Button)Private(form.manualClusteringCtrl0, "buttonAuto")).PerformClick();
+            Assert.True(form.AutoModeForm1.Visible);
+            form.AutoModeForm1.radioButtonSingleWell.Checked = true;
+            form.AutoModeForm1.buttonOK.PerformClick();
+            Assert.False(form.AutoModeForm1.Visible);
+            Assert.False(a01.UseManualSetting[0]);
+
             form.SetupButton.PerformClick();
             Application.DoEvents();
             Assert.Equal(MainForm.AppMode.SETUP, form.QSMode);

@@ -512,6 +512,8 @@ namespace ZenraBex
             {
                 this.QSAnalyzeTableCtrl1.buttonSwitchToLargeCharts.Text = "Table";
                 this.panelBottomRightAnalyzeChart.Enabled = true;
+                // The manual-clustering tool kit goes with the charts view; leaving Analyze hides it.
+                this.ManualClusteringCtrlPanel.Visible = this.manualClusteringCtrl0.Visible = true;
 
                 this.panelBottomRightAnalyzeChart.Size = this.panelBottomRight.Size;
                 this.QSAnalyzeChartsForm1.QSChartsMainPanel.Size = this.QSAnalyzeChartsForm1.Size =

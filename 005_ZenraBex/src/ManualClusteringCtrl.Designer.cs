@@ -26,6 +26,7 @@ namespace ZenraBex
             this.buttonPosNeg = new ZenraBex.TextBorderlessButton();
             this.buttonPosPos = new ZenraBex.TextBorderlessButton();
             this.buttonNegPos = new ZenraBex.TextBorderlessButton();
+            this.buttonAuto = new ZenraBex.BorderlessButton();
             this.buttonUndo = new ZenraBex.BorderlessButton();
             this.buttonRedo = new ZenraBex.BorderlessButton();
             this.flowLayoutPanel1.SuspendLayout();
@@ -35,7 +36,7 @@ namespace ZenraBex
             // 
             this.buttonThreshold.Margin = new System.Windows.Forms.Padding(1);
             this.buttonThreshold.Name = "buttonThreshold";
-            this.buttonThreshold.Size = new System.Drawing.Size(76, 30);
+            this.buttonThreshold.Size = new System.Drawing.Size(62, 18);
             this.buttonThreshold.TabIndex = 0;
             this.buttonThreshold.Text = "Threshold";
             this.toolTip1.SetToolTip(this.buttonThreshold, "Set thresholds by clicking on the chart");
@@ -45,7 +46,8 @@ namespace ZenraBex
             // 
             this.buttonLasso.Margin = new System.Windows.Forms.Padding(1);
             this.buttonLasso.Name = "buttonLasso";
-            this.buttonLasso.Size = new System.Drawing.Size(36, 30);
+            this.buttonLasso.Size = new System.Drawing.Size(42, 18);
+            this.buttonLasso.Text = "Lasso";
             this.buttonLasso.TabIndex = 1;
             this.buttonLasso.Image = global::ZenraBex.Properties.Resources.SelectionToolLasso;
             this.toolTip1.SetToolTip(this.buttonLasso, "Lasso: drag around the droplets");
@@ -55,7 +57,8 @@ namespace ZenraBex
             // 
             this.buttonPolygon.Margin = new System.Windows.Forms.Padding(1);
             this.buttonPolygon.Name = "buttonPolygon";
-            this.buttonPolygon.Size = new System.Drawing.Size(36, 30);
+            this.buttonPolygon.Size = new System.Drawing.Size(54, 18);
+            this.buttonPolygon.Text = "Polygon";
             this.buttonPolygon.TabIndex = 2;
             this.buttonPolygon.Image = global::ZenraBex.Properties.Resources.SelectionToolPolygon;
             this.toolTip1.SetToolTip(this.buttonPolygon, "Polygon: click the corners, double-click to close");
@@ -65,7 +68,8 @@ namespace ZenraBex
             // 
             this.buttonEllipse.Margin = new System.Windows.Forms.Padding(1);
             this.buttonEllipse.Name = "buttonEllipse";
-            this.buttonEllipse.Size = new System.Drawing.Size(36, 30);
+            this.buttonEllipse.Size = new System.Drawing.Size(50, 18);
+            this.buttonEllipse.Text = "Ellipse";
             this.buttonEllipse.TabIndex = 3;
             this.buttonEllipse.Image = global::ZenraBex.Properties.Resources.SelectionToolEllipse;
             this.toolTip1.SetToolTip(this.buttonEllipse, "Ellipse: drag across the droplets");
@@ -75,9 +79,9 @@ namespace ZenraBex
             // 
             this.buttonNegNeg.Margin = new System.Windows.Forms.Padding(1);
             this.buttonNegNeg.Name = "buttonNegNeg";
-            this.buttonNegNeg.Size = new System.Drawing.Size(76, 30);
+            this.buttonNegNeg.Size = new System.Drawing.Size(52, 18);
             this.buttonNegNeg.TabIndex = 4;
-            this.buttonNegNeg.Text = "Ch1- Ch2-";
+            this.buttonNegNeg.Text = "1- 2-";
             this.toolTip1.SetToolTip(this.buttonNegNeg, "Assign drawn droplets to Ch1-Ch2-");
             this.buttonNegNeg.CheckedChanged += new System.EventHandler(this.buttonDropletType_CheckedChanged);
             // 
@@ -85,9 +89,9 @@ namespace ZenraBex
             // 
             this.buttonPosNeg.Margin = new System.Windows.Forms.Padding(1);
             this.buttonPosNeg.Name = "buttonPosNeg";
-            this.buttonPosNeg.Size = new System.Drawing.Size(76, 30);
+            this.buttonPosNeg.Size = new System.Drawing.Size(52, 18);
             this.buttonPosNeg.TabIndex = 5;
-            this.buttonPosNeg.Text = "Ch1+ Ch2-";
+            this.buttonPosNeg.Text = "1+ 2-";
             this.toolTip1.SetToolTip(this.buttonPosNeg, "Assign drawn droplets to Ch1+Ch2-");
             this.buttonPosNeg.CheckedChanged += new System.EventHandler(this.buttonDropletType_CheckedChanged);
             // 
@@ -95,9 +99,9 @@ namespace ZenraBex
             // 
             this.buttonPosPos.Margin = new System.Windows.Forms.Padding(1);
             this.buttonPosPos.Name = "buttonPosPos";
-            this.buttonPosPos.Size = new System.Drawing.Size(76, 30);
+            this.buttonPosPos.Size = new System.Drawing.Size(52, 18);
             this.buttonPosPos.TabIndex = 6;
-            this.buttonPosPos.Text = "Ch1+ Ch2+";
+            this.buttonPosPos.Text = "1+ 2+";
             this.toolTip1.SetToolTip(this.buttonPosPos, "Assign drawn droplets to Ch1+Ch2+");
             this.buttonPosPos.CheckedChanged += new System.EventHandler(this.buttonDropletType_CheckedChanged);
             // 
@@ -105,20 +109,32 @@ namespace ZenraBex
             // 
             this.buttonNegPos.Margin = new System.Windows.Forms.Padding(1);
             this.buttonNegPos.Name = "buttonNegPos";
-            this.buttonNegPos.Size = new System.Drawing.Size(76, 30);
+            this.buttonNegPos.Size = new System.Drawing.Size(52, 18);
             this.buttonNegPos.TabIndex = 7;
-            this.buttonNegPos.Text = "Ch1- Ch2+";
+            this.buttonNegPos.Text = "1- 2+";
             this.toolTip1.SetToolTip(this.buttonNegPos, "Assign drawn droplets to Ch1-Ch2+");
             this.buttonNegPos.CheckedChanged += new System.EventHandler(this.buttonDropletType_CheckedChanged);
+            // 
+            // buttonAuto
+            // 
+            this.buttonAuto.Margin = new System.Windows.Forms.Padding(1);
+            this.buttonAuto.Name = "buttonAuto";
+            this.buttonAuto.Size = new System.Drawing.Size(34, 22);
+            this.buttonAuto.Style = ZenraBex.BorderlessButton.ButtonStyle.Bordered;
+            this.buttonAuto.BorderColor = System.Drawing.Color.FromArgb(180, 26, 59, 105);
+            this.buttonAuto.TabIndex = 8;
+            this.buttonAuto.Text = "Auto";
+            this.toolTip1.SetToolTip(this.buttonAuto, "Auto analyze the selected wells");
+            this.buttonAuto.Click += new System.EventHandler(this.buttonAuto_Click);
             // 
             // buttonUndo
             // 
             this.buttonUndo.Margin = new System.Windows.Forms.Padding(1);
             this.buttonUndo.Name = "buttonUndo";
-            this.buttonUndo.Size = new System.Drawing.Size(76, 26);
+            this.buttonUndo.Size = new System.Drawing.Size(34, 22);
             this.buttonUndo.Style = ZenraBex.BorderlessButton.ButtonStyle.Bordered;
             this.buttonUndo.BorderColor = System.Drawing.Color.FromArgb(180, 26, 59, 105);
-            this.buttonUndo.TabIndex = 8;
+            this.buttonUndo.TabIndex = 9;
             this.buttonUndo.Text = "Undo";
             this.buttonUndo.Click += new System.EventHandler(this.buttonUndo_Click);
             // 
@@ -126,10 +142,10 @@ namespace ZenraBex
             // 
             this.buttonRedo.Margin = new System.Windows.Forms.Padding(1);
             this.buttonRedo.Name = "buttonRedo";
-            this.buttonRedo.Size = new System.Drawing.Size(76, 26);
+            this.buttonRedo.Size = new System.Drawing.Size(34, 22);
             this.buttonRedo.Style = ZenraBex.BorderlessButton.ButtonStyle.Bordered;
             this.buttonRedo.BorderColor = System.Drawing.Color.FromArgb(180, 26, 59, 105);
-            this.buttonRedo.TabIndex = 9;
+            this.buttonRedo.TabIndex = 10;
             this.buttonRedo.Text = "Redo";
             this.buttonRedo.Click += new System.EventHandler(this.buttonRedo_Click);
             // 
@@ -144,6 +160,7 @@ namespace ZenraBex
             this.flowLayoutPanel1.Controls.Add(this.buttonPosNeg);
             this.flowLayoutPanel1.Controls.Add(this.buttonPosPos);
             this.flowLayoutPanel1.Controls.Add(this.buttonNegPos);
+            this.flowLayoutPanel1.Controls.Add(this.buttonAuto);
             this.flowLayoutPanel1.Controls.Add(this.buttonUndo);
             this.flowLayoutPanel1.Controls.Add(this.buttonRedo);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
@@ -151,11 +168,11 @@ namespace ZenraBex
             // 
             // ManualClusteringCtrl
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.Font = new System.Drawing.Font("Arial", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Controls.Add(this.flowLayoutPanel1);
             this.Name = "ManualClusteringCtrl";
-            this.Size = new System.Drawing.Size(160, 136);
+            this.Size = new System.Drawing.Size(108, 106);
             this.flowLayoutPanel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -170,6 +187,7 @@ namespace ZenraBex
         private TextBorderlessButton buttonPosNeg;
         private TextBorderlessButton buttonPosPos;
         private TextBorderlessButton buttonNegPos;
+        private BorderlessButton buttonAuto;
         private BorderlessButton buttonUndo;
         private BorderlessButton buttonRedo;
     }

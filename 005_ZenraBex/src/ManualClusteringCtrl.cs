@@ -256,6 +256,13 @@ namespace ZenraBex
             UpdateToolkitButtons();
         }
 
+        // The auto-analyze dialog applies its choice to the selected wells on OK.
+        private void buttonAuto_Click(object sender, EventArgs e)
+        {
+            MainForm.QSMainForm.AutoModeForm1.Initialize();
+            MainForm.QSMainForm.AutoModeForm1.Show(MainForm.QSMainForm);
+        }
+
         private void buttonUndo_Click(object sender, EventArgs e) { UndoRedo(true); }
         private void buttonRedo_Click(object sender, EventArgs e) { UndoRedo(false); }
     }
