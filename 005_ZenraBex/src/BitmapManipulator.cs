@@ -17,8 +17,10 @@ namespace ZenraBex
             Point origin = ctrl.PointToClient(r.Location);
             Control src = ctrl;
             // A hidden or transparent control has nothing of its own to draw: its parent (the chart)
-            // shows through, so the first visible ancestor is drawn instead.
-            while (src.Parent != null && (!src.Visible || src.BackColor.A == 0))
+            // shows through, so the first visible ancestor is drawn instead. A control hidden only with
+            // a hidden parent still draws itself: under Mono, PointToClient would make the hidden
+            // parents' windows before their own parents', and those stay parked off screen.
+            while (src.Parent != null && ((!src.Visible && src.Parent.Visible) || src.BackColor.A == 0))
             {
                 origin = src.Parent.PointToClient(r.Location);
                 src = src.Parent;

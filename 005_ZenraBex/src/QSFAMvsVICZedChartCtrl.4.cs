@@ -635,10 +635,6 @@ namespace ZenraBex
                 drawObjectCtrl.Visible = !DrawObjectCanvas.IsThreshold && DrawObjectCanvas.IsReactionMap;
             }
 
-            // Mono only: a panel whose window was made before this control's keeps Mono's parking
-            // window as parent and never shows; adding it again re-parents its window here.
-            if (panelMainFAMvsVIC.PointToScreen(System.Drawing.Point.Empty) != PointToScreen(System.Drawing.Point.Empty)) { Controls.Remove(panelMainFAMvsVIC); Controls.Add(panelMainFAMvsVIC); }
-
             // Visible was set to false when the panels were swapped above, so this always shows
             // the control again at the end.
             if (!Visible)
