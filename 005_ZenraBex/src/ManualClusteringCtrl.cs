@@ -206,6 +206,8 @@ namespace ZenraBex
         public static void RefreshChartsAfterClusterChange()
         {
             MainForm m = MainForm.QSMainForm;
+            // The charts keep their cluster maps once built; rebuilt here, as auto analyze does.
+            m.QSAnalyzeChartsForm1.ResetIntensityMapSeries();
             QSAnalyzeCharts.SkipReclustering = false;
             QSAnalyzeCharts.UpdateFAMvsVICSeriesDataAndTitlesFlag = true;
             m.QSAnalyzeTableCtrl1.ChartSelectedData(true, false, true);
