@@ -53,6 +53,43 @@ namespace ZenraBex.Tests
             Assert.Contains(lines, l => l.StartsWith("\"B01\"") && l.Contains(",Ch1Unknown,") && l.Contains(",50,150,"));
         }
 
+        // Loading raw data colour compensates it with the file's matrix in the order ColorCalibration builds it:
+        // the amplitudes as a row times the matrix, so Ch1' = m0 Ch1 + m2 Ch2 and Ch2' = m1 Ch1 + m3 Ch2.
+        [Fact]
+        public void RawDataIsColourCompensatedInTheOrderColourCalibrationUses()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "zb_matrix"), runFolder = Path.Combine(root, "Plate4_2026-12-18-13-00");
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            Directory.CreateDirectory(runFolder);
+            ushort[] data = PeakDataProcessorTests.Signal(200, d => d % 2 == 0);
+            int n = data.Length / 2;
+            var ch0 = new ushort[n]; var ch1 = new ushort[n];
+            Array.Copy(data, 0, ch0, 0, n); Array.Copy(data, n, ch1, 0, n);
+            TestData.WriteRaw(Path.Combine(runFolder, "Plate4_A01_RAW.qlb"), ch0, ch1, 100000, new float[] { 1f, -0.25f, 0f, 1f });
+            var setup = new ArrayList();
+            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
+            var w = (Well)setup[0];
+            w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
+            var writer = new ProcessedWriter(Path.Combine(runFolder, "Plate4.qlp"), "Ch1,Ch2", true);
+            Assert.True(writer.WriteSetupData(setup));
+            writer.Close();
+            string plate = Path.Combine(root, "Plate4.qlp");
+            string output = TestData.RunProgram("-r", runFolder, "-o", plate);
+            Assert.True(File.Exists(plate), output);
+            using (var reader = new QLBFileAccess(plate))
+            {
+                QLShared.ManagedQLEvent[] events = null;
+                reader.ReadPeakData(0, ref events);
+                Assert.Equal(200, events.Length);
+                // Channel 1 (9000 or 2500) is kept; channel 2 (3000) loses a quarter of channel 1.
+                for (int d = 0; d < 200; d++)
+                {
+                    Assert.InRange(events[d].Amplitude0, (d % 2 == 0 ? 9000 : 2500) - 5, (d % 2 == 0 ? 9000 : 2500) + 5);
+                    Assert.InRange(events[d].Amplitude1, (d % 2 == 0 ? 750 : 2375) - 5, (d % 2 == 0 ? 750 : 2375) + 5);
+                }
+            }
+        }
+
         [Fact]
         public void AMissingPlateEndsTheExportWithoutACrash()
         {

@@ -8,19 +8,19 @@ namespace ZenraBex.Tests
     {
         // A RAW .qlb as the instrument leaves it for one well: header, directory, acquisition parameters,
         // colour matrix, then the two channels' samples one after the other.
-        internal static void WriteRaw(string path, ushort[] ch0, ushort[] ch1, float rate)
+        internal static void WriteRaw(string path, ushort[] ch0, ushort[] ch1, float rate, float[] matrix = null)
         {
             var w = new BinaryWriter(File.Create(path));
             w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
-            uint entries = 4, acq = 8 + 2 + entries * 16 + 4, matrix = acq + 16, raw = matrix + 16;
+            uint entries = 4, acq = 8 + 2 + entries * 16 + 4, matrixAt = acq + 16, raw = matrixAt + 16;
             w.Write((ushort)entries);
             w.Write((uint)QLBFileTag.RawS16); w.Write(3u); w.Write((uint)(ch0.Length * 2)); w.Write(raw);
             w.Write((uint)QLBFileTag.PackedParameters); w.Write(7u); w.Write(12u); w.Write(acq);
-            w.Write((uint)QLBFileTag.MachineQaMatrix); w.Write(11u); w.Write(4u); w.Write(matrix);
+            w.Write((uint)QLBFileTag.MachineQaMatrix); w.Write(11u); w.Write(4u); w.Write(matrixAt);
             w.Write((uint)QLBFileTag.EquipmentDropletVolume); w.Write(11u); w.Write(1u); w.Write(BitConverter.ToUInt32(BitConverter.GetBytes(0.85f), 0));
             w.Write(0u);
             w.Write((byte)1); w.Write((byte)2); w.Write(rate); w.Write((byte)16); w.Write(1f); w.Write(-1f); w.Write((byte)0);
-            foreach (float f in ColorCompensationMatrix.IdentityMatrix) w.Write(f);
+            foreach (float f in matrix ?? ColorCompensationMatrix.IdentityMatrix) w.Write(f);
             foreach (var v in ch0) w.Write(v);
             foreach (var v in ch1) w.Write(v);
             w.Close();

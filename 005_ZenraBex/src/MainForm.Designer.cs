@@ -354,7 +354,7 @@ namespace ZenraBex
             this.ContactSupportButton.Text = "Contact Support";
             this.ContactSupportButton.TabIndex = 4;
             this.ContactSupportButton.Click += new System.EventHandler(this.ContactSupportButton_Click);
-            this.ViewLogButton.Location = new System.Drawing.Point(1, 447);
+            this.ViewLogButton.Location = new System.Drawing.Point(1, 407);
             this.ViewLogButton.Size = new System.Drawing.Size(108, 36);
             this.ViewLogButton.Name = "ViewLogButton";
             this.ViewLogButton.Text = "View Log";

@@ -215,7 +215,7 @@ namespace DravaRel
         public const int None = 0, Value = 1, ValueString = 2, Notification = 3;
         readonly byte* p;
         readonly object gate = new object();
-        string message; int type; bool answered, taken; double answerValue; string answerString;
+        string message; int type, takenBy; bool answered; double answerValue; string answerString;
         public UserInterface(void* ui) { p = (byte*)ui; }
 
         /// <summary>Called by a routine thread: posts the request and waits for the answer or for the run to stop.</summary>
@@ -227,7 +227,7 @@ namespace DravaRel
                 IntPtr old = *(IntPtr*)(p + Layout.UserInterfaceDefaultString);
                 if (old != IntPtr.Zero) Marshal.FreeHGlobal(old);
                 *(IntPtr*)(p + Layout.UserInterfaceDefaultString) = Marshal.StringToHGlobalAnsi(defaultString ?? "");
-                message = text; type = requestType; answered = taken = false;
+                message = text; type = requestType; answered = false; takenBy = 0;
                 Monitor.PulseAll(gate);
                 while (!answered && !stopped()) Monitor.Wait(gate, 100);
                 message = null; type = None;
@@ -240,9 +240,11 @@ namespace DravaRel
         {
             lock (gate)
             {
-                // a request goes to one waiting thread only, which answers it
-                if ((message == null || taken) && !(Monitor.Wait(gate, timeout) && message != null && !taken)) { *requestType = None; return 258; }
-                *requestType = type; taken = true;
+                // a request goes to one waiting thread only; it stays pending until answered, so that thread is handed it again
+                int me = Thread.CurrentThread.ManagedThreadId;
+                Func<bool> pending = () => message != null && (takenBy == 0 || takenBy == me);
+                if (!pending() && !(Monitor.Wait(gate, timeout) && pending())) { *requestType = None; return 258; }
+                *requestType = type; takenBy = me;
                 *text = (sbyte*)NativeMethods.@new((uint)message.Length + 1);
                 Native.Put(*text, 0, message, message.Length + 1);
                 return 0;

@@ -4,7 +4,7 @@
 //   each buffer, the noise its standard deviation; an event is a run of samples in which any channel is
 //   above baseline + sigmaMultiplier * noise + fixedOffset; per channel the amplitude is the peak height
 //   above baseline, the width the number of samples at or above half of it, the quality the symmetry of
-//   the rise and fall around the peak; amplitudes are then colour compensated (matrix * amplitudes);
+//   the rise and fall around the peak; amplitudes are then colour compensated as a row times the matrix (as ColorCalibration builds it);
 // - gating flags per channel: 1 min amplitude, 2 width, 4 quality, 8 vertical streak (runs of consecutive
 //   events whose width lies far from the median); auto gates (the smallest normal float) are estimated
 //   as median -/+ sigmaMultiplier * robust sigma, per amplitude bin for the adaptive width gates;
@@ -232,7 +232,7 @@ namespace DravaRel
             for (int c = 0; c < n; c++)
             {
                 double a = 0;
-                for (int k = 0; k < n; k++) a += Matrix[c * n + k] * raw[k];
+                for (int k = 0; k < n; k++) a += raw[k] * Matrix[k * n + c];
                 ev.Amplitude[c] = (float)a;
             }
             if (saturated >= n)

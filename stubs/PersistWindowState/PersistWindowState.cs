@@ -13,6 +13,7 @@ namespace ZenraBex
     {
         private Form parent;
         private string registryPath;
+        private bool restored;
         /// <summary>The saved state and normal (not maximized) size; the window's own values until RegistryPath is read.</summary>
         public FormWindowState m_windowState = FormWindowState.Normal;
         public int m_normalWidth;
@@ -30,7 +31,8 @@ namespace ZenraBex
                 m_normalWidth = parent.Width;
                 m_normalHeight = parent.Height;
                 parent.Load += (s, e) => { using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath)) LoadStateEvent?.Invoke(this, key); };
-                parent.Resize += (s, e) => { if (parent.WindowState == FormWindowState.Normal) { m_normalWidth = parent.Width; m_normalHeight = parent.Height; } };
+                // Once saved values are read, only the shown window's own resizes replace them.
+                parent.Resize += (s, e) => { if (parent.WindowState == FormWindowState.Normal && (!restored || parent.Visible)) { m_normalWidth = parent.Width; m_normalHeight = parent.Height; } };
                 parent.FormClosed += (s, e) => Save();
             }
         }
@@ -45,6 +47,7 @@ namespace ZenraBex
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(registryPath))
                 {
                     if (key == null) return;
+                    restored = true;
                     m_normalWidth = (int)key.GetValue("Width", m_normalWidth);
                     m_normalHeight = (int)key.GetValue("Height", m_normalHeight);
                     m_windowState = (FormWindowState)(int)key.GetValue("WindowState", (int)m_windowState);
