@@ -46,7 +46,7 @@ namespace ZenraBex
                 registryPath = value;
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(registryPath))
                 {
-                    if (key == null) return;
+                    if (key == null || key.GetValue("Width") == null) return;
                     restored = true;
                     m_normalWidth = (int)key.GetValue("Width", m_normalWidth);
                     m_normalHeight = (int)key.GetValue("Height", m_normalHeight);
