@@ -61,11 +61,7 @@ namespace ZenraBex.Tests
             string root = Path.Combine(Path.GetTempPath(), "zb_matrix"), runFolder = Path.Combine(root, "Plate4_2026-12-18-13-00");
             if (Directory.Exists(root)) Directory.Delete(root, true);
             Directory.CreateDirectory(runFolder);
-            ushort[] data = PeakDataProcessorTests.Signal(200, d => d % 2 == 0);
-            int n = data.Length / 2;
-            var ch0 = new ushort[n]; var ch1 = new ushort[n];
-            Array.Copy(data, 0, ch0, 0, n); Array.Copy(data, n, ch1, 0, n);
-            TestData.WriteRaw(Path.Combine(runFolder, "Plate4_A01_RAW.qlb"), ch0, ch1, 100000, new float[] { 1f, -0.25f, 0f, 1f });
+            TestData.WriteRawWell(Path.Combine(runFolder, "Plate4_A01_RAW.qlb"), 200, new float[] { 1f, -0.25f, 0f, 1f });
             var setup = new ArrayList();
             for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
             var w = (Well)setup[0];
@@ -84,8 +80,8 @@ namespace ZenraBex.Tests
                 // Channel 1 (9000 or 2500) is kept; channel 2 (3000) loses a quarter of channel 1.
                 for (int d = 0; d < 200; d++)
                 {
-                    Assert.InRange(events[d].Amplitude0, (d % 2 == 0 ? 9000 : 2500) - 5, (d % 2 == 0 ? 9000 : 2500) + 5);
-                    Assert.InRange(events[d].Amplitude1, (d % 2 == 0 ? 750 : 2375) - 5, (d % 2 == 0 ? 750 : 2375) + 5);
+                    Assert.InRange(events[d].Amplitude0, (d % 4 == 0 ? 9000 : 2500) - 5, (d % 4 == 0 ? 9000 : 2500) + 5);
+                    Assert.InRange(events[d].Amplitude1, (d % 4 == 0 ? 750 : 2375) - 5, (d % 4 == 0 ? 750 : 2375) + 5);
                 }
             }
         }

@@ -27,14 +27,14 @@ namespace ZenraBex.Tests
         }
 
         // A well's RAW file with droplets every 50 samples; every fourth droplet is bright in channel 1.
-        internal static void WriteRawWell(string path, int droplets)
+        internal static void WriteRawWell(string path, int droplets, float[] matrix = null)
         {
             ushort[] data = PeakDataProcessorTests.Signal(droplets, d => d % 4 == 0);
             int n = data.Length / 2;
             var ch0 = new ushort[n]; var ch1 = new ushort[n];
             Array.Copy(data, 0, ch0, 0, n);
             Array.Copy(data, n, ch1, 0, n);
-            WriteRaw(path, ch0, ch1, 100000);
+            WriteRaw(path, ch0, ch1, 100000, matrix);
         }
 
         // Runs ZenraBex.exe (beside the tests) with the given arguments, as a user would from a shell.
