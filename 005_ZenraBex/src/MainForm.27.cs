@@ -811,13 +811,13 @@ namespace ZenraBex
         {
             // Setting the flag ends WaitToCloseStartRunWaitDialog. Messages are pumped while
             // waiting for the dispose, so the dialog can close even when this runs on the UI
-            // thread.
+            // thread; on the run thread it only waits.
             _closeStartRunWaitDialog = true;
             if (_startRunWaitDialog != null)
             {
                 while (!_startRunWaitDialog.IsDisposed)
                 {
-                    Application.DoEvents();
+                    if (!InvokeRequired) Application.DoEvents();
                     Thread.Yield();
                 }
                 _startRunWaitDialog = null;
@@ -830,7 +830,7 @@ namespace ZenraBex
             // flag.
             while (!_closeStartRunWaitDialog)
             {
-                Application.DoEvents();
+                Thread.Sleep(10);
                 Thread.Yield();
             }
         }
