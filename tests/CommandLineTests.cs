@@ -21,16 +21,7 @@ namespace ZenraBex.Tests
             TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_A01_RAW.qlb"), 400);
             TestData.WriteRawWell(Path.Combine(runFolder, "Plate1_B01_RAW.qlb"), 200);
             // The run leaves the plate's setup in its folder, beside the RAW files.
-            var setup = new ArrayList();
-            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
-            foreach (string name in new[] { "A01", "B01" })
-            {
-                var w = (Well)setup[Well.ConvertToInt(name)];
-                w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
-            }
-            var writer = new ProcessedWriter(Path.Combine(runFolder, "Plate1.qlp"), "Ch1,Ch2", true);
-            Assert.True(writer.WriteSetupData(setup));
-            writer.Close();
+            Assert.True(TestData.WriteRunSetup(Path.Combine(runFolder, "Plate1.qlp"), "A01", "B01"));
             string plate = Path.Combine(root, "Plate1.qlp");
 
             string output = TestData.RunProgram("-r", runFolder, "-o", plate);
@@ -62,13 +53,7 @@ namespace ZenraBex.Tests
             if (Directory.Exists(root)) Directory.Delete(root, true);
             Directory.CreateDirectory(runFolder);
             TestData.WriteRawWell(Path.Combine(runFolder, "Plate4_A01_RAW.qlb"), 200, new float[] { 1f, -0.25f, 0f, 1f });
-            var setup = new ArrayList();
-            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
-            var w = (Well)setup[0];
-            w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
-            var writer = new ProcessedWriter(Path.Combine(runFolder, "Plate4.qlp"), "Ch1,Ch2", true);
-            Assert.True(writer.WriteSetupData(setup));
-            writer.Close();
+            Assert.True(TestData.WriteRunSetup(Path.Combine(runFolder, "Plate4.qlp"), "A01"));
             string plate = Path.Combine(root, "Plate4.qlp");
             string output = TestData.RunProgram("-r", runFolder, "-o", plate);
             Assert.True(File.Exists(plate), output);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 
@@ -35,6 +36,22 @@ namespace ZenraBex.Tests
             Array.Copy(data, 0, ch0, 0, n);
             Array.Copy(data, n, ch1, 0, n);
             WriteRaw(path, ch0, ch1, 100000, matrix);
+        }
+
+        // The plate setup a run leaves in its folder: the given wells hold sample S1, absolute quantification, Ch1 unknown.
+        internal static bool WriteRunSetup(string qlp, params string[] wells)
+        {
+            var setup = new ArrayList();
+            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)));
+            foreach (string name in wells)
+            {
+                var w = (Well)setup[Well.ConvertToInt(name)];
+                w.SampleName = "S1"; w.ExperimentType = "Absolute Quantification"; w.AssayType[0] = Well.Type_Unknown;
+            }
+            var writer = new ProcessedWriter(qlp, "Ch1,Ch2", true);
+            bool written = writer.WriteSetupData(setup);
+            writer.Close();
+            return written;
         }
 
         // Runs ZenraBex.exe (beside the tests) with the given arguments, as a user would from a shell.
