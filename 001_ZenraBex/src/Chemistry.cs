@@ -139,6 +139,7 @@ namespace ZenraBex
             {
                 var encryptStream = streamChainer == null ? stream : streamChainer(stream);
                 Save(encryptStream);
+                if (encryptStream != stream) encryptStream.Dispose();
             }
         }
     }
