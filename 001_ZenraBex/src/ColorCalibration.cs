@@ -128,7 +128,7 @@ namespace ZenraBex
 			var polarPoints = new List<Tuple<ManagedQLEvent,Polar2DPoint>>( events.Length );
 
             for ( int i = 0; i < events.Length; i++ ) {
-				if ( ( eventGatingFlags[ 0 ][ i ] | eventGatingFlags[ 0 ][ i ] ) == 0 ) { // Apply default gating
+				if ( ( eventGatingFlags[ 0 ][ i ] | eventGatingFlags[ 1 ][ i ] ) == 0 ) { // Apply default gating
 					polarPoints.Add( new Tuple<ManagedQLEvent,Polar2DPoint>(events[i],Cartesian2DPoint.ToPolar( events[ i ].Amplitude1, events[ i ].Amplitude0 )) );
                 }
             }
