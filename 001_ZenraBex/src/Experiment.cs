@@ -207,6 +207,7 @@ namespace ZenraBex {
             lgb.Dispose();
             bgSB.Dispose();
             sf.Dispose();
+            g.Dispose();
             return( b );
         }
       public Bitmap CreateExperimentBitmap()
@@ -238,10 +239,10 @@ namespace ZenraBex {
             if (w.ExperimentName == Name)
             {
                 int wellPosition = Well.ConvertToInt(w.FixedLabel);
-                if (w.AssayType[0] == Well.Type_NegativeControl || w.AssayType[0] == Well.Type_PositiveControl ||
-                    w.AssayType[0] == Well.Type_Reference || w.AssayType[0] == Well.Type_Unknown ||
-                    w.AssayType[1] == Well.Type_NegativeControl || w.AssayType[1] == Well.Type_PositiveControl ||
-                    w.AssayType[1] == Well.Type_Reference || w.AssayType[1] == Well.Type_Unknown)
+                if ((w.AssayType[0] == Well.Type_NegativeControl || w.AssayType[0] == Well.Type_PositiveControl ||
+                    w.AssayType[0] == Well.Type_Reference || w.AssayType[0] == Well.Type_Unknown) &&
+                    (w.AssayType[1] == Well.Type_NegativeControl || w.AssayType[1] == Well.Type_PositiveControl ||
+                    w.AssayType[1] == Well.Type_Reference || w.AssayType[1] == Well.Type_Unknown))
                 {
                     Wells.Add(w);
                     WellNamePositions.Add(w.FixedLabel);
