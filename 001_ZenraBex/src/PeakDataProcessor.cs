@@ -188,9 +188,11 @@ namespace ZenraBex
                     EventClusterCalls.IsValid(QLEventClusterCalls, NumberOfEvents))
                 {
                     // Re-allocate all the things:
+                    bool ownsDetection = false;
                     if (QLEventDetection == null)
                     {
                         QLEventDetection = new DravaRel.ManagedQLEventDetection(2);
+                        ownsDetection = true;
                     }
                     else
                     {
@@ -228,6 +230,11 @@ namespace ZenraBex
                                         out upperConfidenceC0Band95[ChannelIndex],
                                         dropletVnL);
                         }
+                    }
+
+                    if (ownsDetection)
+                    {
+                        QLEventDetection.Dispose();
                     }
                 }
             }
