@@ -14,7 +14,6 @@ namespace ZenraBex
 	{
 		private const string c_NullString = "null";
 		private const string c_QSApplicationSettingsXMLString = "QSApplicationSettings.xml";
-		private const string c_TempDirString = "C:\\DrariRel\\Temp";
 
 		private const string c_FileVersionString = "FileVersion";
 
@@ -101,13 +100,11 @@ namespace ZenraBex
 				ExeConfigurationFileMap configFileMap = new ExeConfigurationFileMap();
 
 				// the file that has to be decrypted is copied in Temp
-				string tempFilePath = Path.Combine(c_TempDirString, c_QSApplicationSettingsXMLString);
+				string tempFilePath = Path.GetTempFileName();
 
-				if (!Directory.Exists(c_TempDirString))
+				System.Configuration.Configuration config = null;
+				try
 				{
-					Directory.CreateDirectory(c_TempDirString);
-				}
-
 				string encrytedFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, c_QSApplicationSettingsXMLString);
 				if (FileCryptor.GetInstance.IsXmlFileEncryted(encrytedFilePath))
 				{
@@ -126,8 +123,10 @@ namespace ZenraBex
 				}
 
 				// sets the path of the configuration file to the file from the given path 
-				System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
-
+				config = ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);
+				}
+				finally
+				{
 				// delete the decrypted copy from Temp path
 				try
 				{
@@ -135,6 +134,7 @@ namespace ZenraBex
 				}
 				catch (Exception)
 				{ }
+				}
 
 				//Convert the Configuration into usable settings
 				AssignSettings(config);
