@@ -42,7 +42,7 @@ namespace ZenraBex
         {
             ulong bits = 0;
             int curpos = 0;
-            foreach (FieldInfo fi in t.GetType().GetFields())
+            foreach (FieldInfo fi in t.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static))
             {
                 object[] fieldattributes = fi.GetCustomAttributes(typeof(BitfieldLengthAttribute), false);
                 if (fieldattributes.Length == 1)
@@ -83,7 +83,7 @@ namespace ZenraBex
         {
             ulong fieldbits = 0;
             int curpos = 0;
-            foreach (FieldInfo fi in t.GetType().GetFields())
+            foreach (FieldInfo fi in t.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static))
             {
                 object[] fieldattributes = fi.GetCustomAttributes(typeof(BitfieldLengthAttribute), false);
                 if (fieldattributes.Length == 1)
