@@ -119,11 +119,11 @@ namespace ZenraBex
                     _settings = DropletReaderSimulatorSettings.Load(fs);
                 }
 
+                CopySettingsToFlashParams();
+
                 ApplyOverrideIfNotNull(_settings.DrFlashMatrixOverrideForFamVic, _flashFamVicMatrixOffset);
                 ApplyOverrideIfNotNull(_settings.DrFlashMatrixOverrideForFamHex, _flashFamHexMatrixOffset);
                 ApplyOverrideIfNotNull(_settings.DrFlashMatrixOverrideForEva, _flashEvaMatrixOffset);
-
-                CopySettingsToFlashParams();
             }
 
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)));
@@ -146,9 +146,9 @@ namespace ZenraBex
                 string colorCode = file[file.Length - 11].ToString().ToUpper();
                 using (QLBFileAccess qlbFileAccess = new QLBFileAccess(file))
                 {
-                    _qlbInfo.Add(file.Substring(file.Length - 11, 3).ToUpper(),
+                    _qlbInfo[file.Substring(file.Length - 11, 3).ToUpper()] =
                         new Tuple<string, float[], float>(file, qlbFileAccess.FileContent.ColorCompensationMatrix,
-                            qlbFileAccess.FileContent.EquipmentDropletVolume));
+                            qlbFileAccess.FileContent.EquipmentDropletVolume);
                 }
             }
 
