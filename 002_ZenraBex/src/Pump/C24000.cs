@@ -127,6 +127,7 @@ namespace ZenraBex.Pump
             if ((toDoList.Count > 0) && toDoList.Peek().UpdatePumpState(this, _stopwatch.Elapsed))
             {
                 toDoList.Dequeue();
+                _stopwatch.Restart();
             }
             if (toDoList.Count == 0)
             {
@@ -266,6 +267,10 @@ namespace ZenraBex.Pump
             UpdateState();
             string request = Encoding.ASCII.GetString(message);
             Match m = _regex.Match(request);
+            if (!m.Success)
+            {
+                return null;
+            }
 
             // If it's not for us, don't make a peep
             if (GetPumpId(m) != _pumpId) // Case-sensitive IDs
@@ -366,7 +371,7 @@ namespace ZenraBex.Pump
         {
             public InitAction(Command command)
             {
-                var param = command.Param.Value;
+                var param = command.Param;
                 switch (command.CommandChar)
                 {
                     case 'Z':
@@ -400,6 +405,10 @@ namespace ZenraBex.Pump
                 if (wasFinished)
                 {
                     OnFinished(pump);
+                }
+                else
+                {
+                    OnStart(pump);
                 }
                 return wasFinished;
             }
@@ -443,7 +452,14 @@ namespace ZenraBex.Pump
             public override bool UpdatePumpState(C24000 pump, TimeSpan et)
             {
                 bool wasFinished = et > FinishTime;
-                OnFinished(pump);
+                if (wasFinished)
+                {
+                    OnFinished(pump);
+                }
+                else
+                {
+                    OnStart(pump);
+                }
                 return wasFinished;
             }
 
@@ -485,6 +501,7 @@ namespace ZenraBex.Pump
 
             public override bool UpdatePumpState(C24000 pump, TimeSpan et)
             {
+                OnStart(pump);
                 return true;
             }
         }
