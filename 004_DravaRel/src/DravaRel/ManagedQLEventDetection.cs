@@ -35,6 +35,7 @@ namespace DravaRel
             if (m_QLEventDetection != null)
             {
                 QLEventDetection* qm = m_QLEventDetection;
+                m_QLEventDetection = null;
                 NativeMethods.QLEventDetection_Finalize(qm);
                 NativeMethods.delete(qm);
             }
