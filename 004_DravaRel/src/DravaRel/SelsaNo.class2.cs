@@ -504,12 +504,14 @@ namespace DravaRel
 			if (userInterface != null)
 			{
 				SoftwareUserInterface* toDelete = userInterface;
+				this.m_SoftwareUserInterface = null;
 				NativeMethods.SoftwareUserInterface_Destruct(toDelete);
 				NativeMethods.delete((void*)toDelete);
 			}
 			sbyte* message = this.m_szMessage;
 			if (message != null)
 			{
+				this.m_szMessage = null;
 				NativeMethods.delete((void*)message);
 			}
 		}
