@@ -276,14 +276,14 @@ namespace ZenraBex
 				DrawObjectCanvas.IsManual = false;
 
 				// Must come after the clear above, or the copied thresholds would be reset again.
-				if (MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell.WasThresholded == true)
+				if ((MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell != null) && (MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell.WasThresholded == true))
 				{
 					UpdateThresholdInformationForAllSelectedWells(MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell);
 				}
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetUseClusterAlgorithmForAllSelectedWells(!DrawObjectCanvas.IsThreshold);
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetUseManualSettingForAllSelectedWells(DrawObjectCanvas.IsManual, false, CurveSelectWellManager.FAM);
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetUseSingleWellForAllSelectedWells(!DrawObjectCanvas.IsMultiWell);
-				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetWasThresholdedForAllSelectedWells(MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell.WasThresholded);
+				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetWasThresholdedForAllSelectedWells((MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell != null) && MainForm.QSMainForm.QSAnalyzeChartsForm1.SelectedCombinedWell.WasThresholded);
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetIsManuallyClassifiedForAllSelectedWells(false, false, CurveSelectWellManager.FAM);
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetShowThresholdLineForAllSelectedWells(false, CurveSelectWellManager.FAM);
 				MainForm.QSMainForm.QSAnalyzeChartsForm1.SetShowThresholdLineForAllSelectedWells(false, CurveSelectWellManager.HEX);
