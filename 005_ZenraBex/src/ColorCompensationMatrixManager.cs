@@ -35,6 +35,10 @@ namespace ZenraBex
             ManagedQLBetaBox2InstrumentSettings persistentSettings = new ManagedQLBetaBox2InstrumentSettings();
             status = _mainForm.gener8BetaBox2Control.GetPersistentSettings(
                             out persistentSettings, (ManagedLoggerObject)_mainForm.RunRoutine.Logger);
+            if (status != 0)
+            {
+                throw new Exception();
+            }
             _mainForm.ValidateInstrumentPersistentSettings(persistentSettings, matrix.DyeSet.Name, true);
 
             switch (matrix.DyeSet.Mask)
