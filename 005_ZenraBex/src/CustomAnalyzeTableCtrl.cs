@@ -147,6 +147,7 @@ namespace ZenraBex
                     {
                         MainForm.QSMainForm.QSAnalyzeChartsForm1.nWellsWithGoodDroplets++;
                         isGOODTypeWell = true;
+                        isBWellIndex = true;
                     }
                 }
                 if (MainForm.QSMainForm.currentAnalyzeMiniWellCtrl.w.AssayType[0] != Well.Type_NotUsed)
@@ -167,7 +168,8 @@ namespace ZenraBex
                             MainForm.QSMainForm.QSAnalyzeChartsForm1.WellBoundaryNameList[0].Add(MainForm.QSMainForm.currentAnalyzeMiniWellCtrl.w.FixedLabel);
                             MainForm.QSMainForm.QSAnalyzeChartsForm1.WellBoundaryList[0].Add(wellEventCount);
                         }
-                        MainForm.QSMainForm.QSAnalyzeChartsForm1.nWellsWithGoodDroplets++;
+                        if (!isBWellIndex)
+                            MainForm.QSMainForm.QSAnalyzeChartsForm1.nWellsWithGoodDroplets++;
                         isGOODTypeWell = true;
                         isBWellIndex = true;
                     }
@@ -342,7 +344,7 @@ namespace ZenraBex
                 (double)wellInfo.Threshold[0], (double)wellInfo.MinWidthGate[0],
                 (double)wellInfo.MaxWidthGate[0], (double)wellInfo.MinQualityGate[0],
                 (double) wellInfo.Threshold[1], (double) wellInfo.MinWidthGate[1],
-                (double) wellInfo.MaxWidthGate[1], (double) wellInfo.MinQualityGate[1], currMiniWellCtrl.w.ProductionGatingMask,
+                (double) wellInfo.MaxWidthGate[1], (double) wellInfo.MinQualityGate[1], currMiniWellCtrl != null ? currMiniWellCtrl.w.ProductionGatingMask : wellInfo.ProductionGatingMask,
                 out pNumberOfDroplets, out int widthRejects, out int qualityRejects, out int minAmplitudeRejects, out int verticalStreakRejects,
                 out _, out _, out _, out _, out _, out _, out _, out _, out _,
                 out double famMean, out double famStdDev, out double vicMean, out double vicStdDev, out double famMeanAmplitude, out double vicMeanAmplitude,
