@@ -33,9 +33,9 @@ namespace ZenraBex
             // The background must be filled before the text, because DrawString paints only the
             // glyphs.
             if (isSelected)
-                e.Graphics.FillRectangle(new SolidBrush(Color.Blue), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.Blue, e.Bounds);
             else
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                e.Graphics.FillRectangle(Brushes.White, e.Bounds);
 			
 
 			//get the string
@@ -48,8 +48,9 @@ namespace ZenraBex
 			Color textColor = isSelected ? Color.White : Color.Black;
 			// Centres the text vertically with a 5-pixel left margin. A 20-pixel row with 14-pixel
 			// text puts it at Bounds.Y + 3.
-			e.Graphics.DrawString(itemText, this.Font, new SolidBrush(textColor), 
-				new PointF(5,e.Bounds.Y + (e.Bounds.Height-stringSize.Height)/2.0f));
+			using (SolidBrush textBrush = new SolidBrush(textColor))
+				e.Graphics.DrawString(itemText, this.Font, textBrush, 
+					new PointF(5,e.Bounds.Y + (e.Bounds.Height-stringSize.Height)/2.0f));
 		}//end of OnDrawItem method
 	}//end of CustomDrawListBox class
 }//end of this namespace
