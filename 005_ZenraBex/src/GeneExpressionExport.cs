@@ -190,7 +190,7 @@ namespace ZenraBex
                 if (bContentOnlyWellNotes)
                 {
                     content.Append(""); //Well Note
-                    content.Append(columnDelimeter, delimeterCount - 1);
+                    content.Append(columnDelimeter, delimeterCount - 3);
                     content.Append(Environment.NewLine);
                     continue;
                 }
