@@ -165,17 +165,24 @@ namespace ZenraBex
 	        if (string.IsNullOrWhiteSpace(filterParametersFileTextBox.Text))
             {
                 // With no path entered yet, the dialog starts in the entry assembly's folder.
-                openFileDialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().CodeBase);
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             }
  	        else
 	        {
-                var directory = Path.GetDirectoryName(filterParametersFileTextBox.Text);
+                string directory = null;
+                try
+                {
+                    directory = Path.GetDirectoryName(filterParametersFileTextBox.Text);
+                }
+                catch (ArgumentException)
+                {
+                }
                 // If the typed path's folder is missing, the dialog falls back to the entry
                 // assembly's folder.
                 if (Directory.Exists(directory))
                     openFileDialog.InitialDirectory = directory;
                 else
-                    openFileDialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().CodeBase);
+                    openFileDialog.InitialDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                     
 	        }
 	        
@@ -258,7 +265,7 @@ namespace ZenraBex
 	        // Enter would otherwise reach AcceptButton and close the dialog as OK. Each branch
 	        // commits the focused box and returns false, so the dialog stays open and the box
 	        // shows the stored value.
-	        if ((keyData & Keys.Return) == Keys.Return)
+	        if ((keyData & Keys.KeyCode) == Keys.Return)
 	        {
 		        if (filterParametersFileTextBox.ContainsFocus)
 		        {
