@@ -161,7 +161,7 @@ namespace ZenraBex
                     bool bSaveMessage = false;
                     // The comparison ignores case, so a difference in extension capitalisation
                     // alone does not bring up the save prompt.
-                    if (ext.Equals(QLPDefaultExtension, StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(ext, QLPDefaultExtension, StringComparison.CurrentCultureIgnoreCase))
                     {
                         bSaveMessage = false;
                     }
@@ -333,7 +333,7 @@ namespace ZenraBex
 
                         AnalyzedPeakDataSet[idx] = PeakDataSet[idx];
 
-                        idx = Well.ConvertToInt(((Well)AnalyzeList[i]).FixedLabel);
+                        idx = Well.ConvertToInt(((Well)AnalyzeList[AnalyzeList.Count - 1]).FixedLabel);
                         Point pt = ConvertToRowColumn(idx);
 
                         // This ends up pointing at the control of the last completed well. If the
