@@ -164,7 +164,7 @@ namespace ZenraBex
                     QSCalibrationMatrixForm f = new QSCalibrationMatrixForm(this, compensationMatrix, qlbs);
                     AdjustTextSizeForAllControls(f);
                     DialogResult result = f.ShowDialog(this);
-                    if (result != DialogResult.OK) return false;
+                    if (result != DialogResult.OK) { f.Dispose(); return false; }
                     // Hiding the dialog and repainting the main form happens before the long
                     // per-file loop starts.
                     f.Hide();
@@ -195,6 +195,7 @@ namespace ZenraBex
                             f.ManualEntryMatrix, false);
                         fileMatrixList = from q in QLBfiles select Tuple.Create(q, compensationMatrix);
                     }
+                    f.Dispose();
                 }
             }
 
