@@ -47,11 +47,14 @@ namespace ZenraBex
                     if (WellNum < 0)
                     {
                         // Guards the Substring at 60, which would throw
-                        // ArgumentOutOfRangeException on names shorter than 11 characters. On this
-                        // return, and on the returns at 67 and 92, the Close at 660 is not
-                        // reached.
+                        // ArgumentOutOfRangeException on names shorter than 11 characters. This
+                        // return and the one for an invalid well index close the file first; on
+                        // the return at 92, the Close at 660 is not reached.
                         if (RawDataFilename.Length < 11)
+                        {
+                            qlbFile.Close();
                             return;
+                        }
 
                         // The well name is read from a fixed position: the 4 characters that start
                         // 11 from the end. For a name ending "016_RAW.qlb" this gives "016_", and
@@ -63,7 +66,10 @@ namespace ZenraBex
                     }
 
                     if (WellNum < 0)
+                    {
+                        qlbFile.Close();
                         return;
+                    }
 
                     // Parameters needed from QLB file.
                     int num_channels = qlbFile.FileContent.DataAcquisitionParameters.NbChannels;
@@ -737,6 +743,10 @@ namespace ZenraBex
                         }
                     }
 
+                    if (qlEventDetection != null)
+                    {
+                        qlEventDetection.Dispose();
+                    }
                 }
 
                 qlbFile.Close();
