@@ -216,7 +216,7 @@ namespace ZenraBex
                         Ind = 0;
                         for (; Ind < EventCount; Ind++)
                         {
-                            if ((GatingFlagList[0] == null) || ((GatingFlagList[0][Ind] | IsGatedMask) == 0))
+                            if ((GatingFlagList[0] == null) || ((GatingFlagList[0][Ind] & IsGatedMask) == 0))
                             {
                                 if (GatingFlagList[1] != null)
                                 {
