@@ -57,6 +57,19 @@ namespace ZenraBex
 
         private string QLTDefaultExtension = ".QLT";
 
+        private Font _concentrationRegularFont;
+        private Font _concentrationBoldFont;
+
+        private Font GetConcentrationFont(bool bold)
+        {
+            float size = MainForm.scaleRatioY * 11;
+            if (_concentrationRegularFont == null || _concentrationRegularFont.Size != size)
+                _concentrationRegularFont = new Font("Arial Narrow", size, FontStyle.Regular);
+            if (_concentrationBoldFont == null || _concentrationBoldFont.Size != size)
+                _concentrationBoldFont = new Font("Arial Narrow", size, FontStyle.Bold);
+            return bold ? _concentrationBoldFont : _concentrationRegularFont;
+        }
+
         /// <summary>
         /// Files with peak detection version 0.200 or later, or any major version of 1 or more, are
         /// treated as the newer format. Anything older is treated as the older one. If the stored
@@ -312,20 +325,20 @@ namespace ZenraBex
             // size scales with scaleRatioY, so a ratio of 1.25 gives 13.75 pt.
             if ((GUIWell.LabelFAMConcentration.Text == "No Call") || (GUIWell.LabelFAMConcentration.Text == "Blank"))
             {
-                GUIWell.LabelFAMConcentration.Font = new Font("Arial Narrow", MainForm.scaleRatioY * 11, FontStyle.Regular);
+                GUIWell.LabelFAMConcentration.Font = GetConcentrationFont(false);
             }
             else
             {
-                GUIWell.LabelFAMConcentration.Font = new Font("Arial Narrow", MainForm.scaleRatioY * 11, FontStyle.Bold);
+                GUIWell.LabelFAMConcentration.Font = GetConcentrationFont(true);
             }
 
             if ((GUIWell.LabelVICConcentration.Text == "No Call") || (GUIWell.LabelVICConcentration.Text == "Blank"))
             {
-                GUIWell.LabelVICConcentration.Font = new Font("Arial Narrow", MainForm.scaleRatioY * 11, FontStyle.Regular);
+                GUIWell.LabelVICConcentration.Font = GetConcentrationFont(false);
             }
             else
             {
-                GUIWell.LabelVICConcentration.Font = new Font("Arial Narrow", MainForm.scaleRatioY * 11, FontStyle.Bold);
+                GUIWell.LabelVICConcentration.Font = GetConcentrationFont(true);
             }
 
             GUIWell.AdjustDisplayBasedOnSize();
