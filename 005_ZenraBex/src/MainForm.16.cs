@@ -295,6 +295,7 @@ namespace ZenraBex{
             if (!p.WriteSetupData(SetupList))
             {
                 MessageBox.Show(this, "Error Saving Setup Data " + PlateProjectFilename, "Error Saving Setup Data", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                p.Close();
                 return false;
             }
             else if (ShowGUI)
@@ -308,9 +309,9 @@ namespace ZenraBex{
                 WriteWellData(p, true);
             }
 
-            // Templates drop the pending audit entries, so they are not carried into a later plate
-            // save.
-            if (IsTemplate) // no need to save log information for the empty file, it will be discarded.
+            // Templates drop the pending audit entries, unless they are recorded below, so they are
+            // not carried into a later plate save.
+            if (IsTemplate && !((QSMode == AppMode.RUN) && Path.GetExtension(PlateProjectFilename).Equals(QLPDefaultExtension, StringComparison.CurrentCultureIgnoreCase))) // no need to save log information for the empty file, it will be discarded.
             {
                 m_p21CFR11FunctionalityMgr.ClearLogEntries();
             }
@@ -645,7 +646,7 @@ namespace ZenraBex{
                     QSToolTip.SetToolTip(this.richTextBoxPlateProjectName, PlateProjectFilename);
                 }
             }
-            QSWellEditorForm1.Visible = false;
+            if (QSWellEditorForm1 != null) { QSWellEditorForm1.Visible = false; }
             if (PlateProjectFilename == "")
             {
                 MessageBox.Show(this, "Please specify a QLB File for Saving Setup Data.", "QLB File Not Specified", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -691,7 +692,7 @@ namespace ZenraBex{
                     }
                 }
 
-                p = new ProcessedWriter(PlateProjectFilename, "Ch1,Ch2", !RowBasedInstrumentRun, "", QLBCreationDateTimeStamp(qlb, PlateProjectFilename), QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
+                p = new ProcessedWriter(PlateProjectFilename, "Ch1,Ch2", !RowBasedInstrumentRun, "", QLBCreationDateTimeStamp(qlb, backupFile), QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled);
             }
             else
             {
@@ -712,6 +713,8 @@ namespace ZenraBex{
             if (!p.WriteSetupData(SetupList))
             {
                 MessageBox.Show(this, "Error Saving Setup Data " + PlateProjectFilename, "Error Saving Setup Data", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                p.Close();
+                return;
             }
             // Here the well data always comes from SetupList, never from the analyze list, and
             // havePeakData is not refreshed first.
