@@ -410,6 +410,7 @@ namespace ZenraBex
 
 						LabSettingsForm labSettingsFrm = new LabSettingsForm(_labSettings);
 						DialogResult result = labSettingsFrm.ShowDialog(this);
+						labSettingsFrm.Dispose();
 
 						// Reprocessing runs when the dialog is accepted, and also after a cancel
 						// if lab settings were enabled before it opened.
@@ -517,20 +518,14 @@ namespace ZenraBex
 
 			if (this.QSMode == AppMode.SETUP)
 			{
-				flag = this.qsPlateCtrl1.HandlePlateCtrlMultiWellActions(keyData);
-				if (this.ActiveControl != null && this.ActiveControl.GetType() == typeof(QSWellInfoCtrl))
+				if (this.ActiveControl != null && this.ActiveControl.GetType() == typeof(BorderlessButtonDC))
 				{
-					flag = this.qsPlateCtrl1.HandlePlateCtrlMultiWellActions(keyData);
+					flag |= this.qsPlateCtrl1.HandlePlateCtrlSingleWellActions(keyData);
 				}
-				else if (this.ActiveControl != null && this.ActiveControl.GetType() == typeof(BorderlessButtonDC))
+				else
 				{
-					flag = this.qsPlateCtrl1.HandlePlateCtrlSingleWellActions(keyData);
-				}
-				else if (keyData == Keys.Return)
-				{
-					// In SETUP, Return is swallowed when neither a well control nor a well button
-					// has focus.
-					flag = true;
+					// In SETUP, Return is swallowed when no well button has focus.
+					flag |= this.qsPlateCtrl1.HandlePlateCtrlMultiWellActions(keyData);
 				}
 			}
 			else if (this.QSMode == AppMode.ANALYZE)
