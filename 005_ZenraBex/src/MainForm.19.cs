@@ -660,6 +660,9 @@ namespace ZenraBex
 
             float[] originalPMTGain = new float[2];
 
+            if (dyeSet == null)
+                dyeSet = DyeSet.DyeSets[0];
+
             ColorCalibration.InstrumentIndex colorCalibrationInstrumentIndex = instrumentSystemVersionSpecifics.ColorCalibrationInstrumentIndex;
             IDictionary<Dye, DyeCalibrationProperties> availableDyeCalibrationProperties = DyeCalibrationProperties.GetDyeCalibrationProperties(colorCalibrationInstrumentIndex);
             DyeCalibrationProperties[] dyeCalibrationProperties = new DyeCalibrationProperties[]
