@@ -437,8 +437,14 @@ namespace ZenraBex
 
                                     rslt = MessageBox.Show(message, "Export Amplitude Data", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
-                                // A file that cannot be opened stops the whole export, not just
-                                // this well. With no GUI the stop is silent.
+                                else
+                                {
+                                    // With no GUI, which shows no dialogs, only this well is
+                                    // skipped and the remaining wells are still exported.
+                                    continue;
+                                }
+                                // A file that cannot be opened stops the whole interactive
+                                // export, not just this well.
                                 break;
                             }
 
