@@ -79,7 +79,7 @@ namespace ZenraBex
             {
                 using (StreamReader sr = new StreamReader(fs))
                 {
-                    while (true)
+                    while (!sr.EndOfStream)
                     {
                         // The line is added before the end check, so a last line without a
                         // trailing newline is still read.
@@ -123,6 +123,13 @@ namespace ZenraBex
                     if (assayConfigDetails.Count() < 2)
                     {
                         continue;
+                    }
+
+                    if (assayConfigDetails.Length < 6)
+                    {
+                        string[] padded = Enumerable.Repeat(string.Empty, 6).ToArray();
+                        assayConfigDetails.CopyTo(padded, 0);
+                        assayConfigDetails = padded;
                     }
 
                     assayConfigFileName = assayConfigDetails[0].Replace("\"", "");
@@ -328,8 +335,10 @@ namespace ZenraBex
                     point = Well.ConvertToRowColumn(intWellNumber);
                     QSAnalyzeTableCtrl1.qsMiniPlateCtrl1.selectWell(point.Y, point.X);
                    
-                    Image image = QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.GetImage(imgWidth, imgHeight, imgResolution, fontSpec);
-                    SaveImage(image, outputFileName, ref totalImageFilesCreated, writer);
+                    using (Image image = QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.GetImage(imgWidth, imgHeight, imgResolution, fontSpec))
+                    {
+                        SaveImage(image, outputFileName, ref totalImageFilesCreated, writer);
+                    }
                 }
             }
             catch (Exception ex)
@@ -377,6 +386,9 @@ namespace ZenraBex
                 int imgHeight = 0;
                 float imgResolution = 0.0f;
                 string[] wellToProcess;
+                imageWidth = imageWidth.Replace("\"", "");
+                imageHeight = imageHeight.Replace("\"", "");
+                imageResolution = imageResolution.Replace("\"", "");
                 
                 if (!int.TryParse(imageWidth, out imgWidth))
                 {
@@ -435,8 +447,10 @@ namespace ZenraBex
                     return;
                 }
             
-                Bitmap image = QSMainForm.QSAnalyzeChartsForm1.qsCNVChartCtrl1.GetImage(imgWidth, imgHeight, imgResolution, titleFont, font, maxFontSize, autoSize);
-                SaveImage(image, outputFileNames, ref totalImageFilesCreated, writer);
+                using (Bitmap image = QSMainForm.QSAnalyzeChartsForm1.qsCNVChartCtrl1.GetImage(imgWidth, imgHeight, imgResolution, titleFont, font, maxFontSize, autoSize))
+                {
+                    SaveImage(image, outputFileNames, ref totalImageFilesCreated, writer);
+                }
             }
             catch (Exception ex)
             {
@@ -482,7 +496,7 @@ namespace ZenraBex
 
                 if (attributes.HasFlag(FileAttributes.Hidden))
                 {
-                    File.SetAttributes(outputFileName, attributes & ~FileAttributes.Hidden);
+                    File.SetAttributes(outputFileName, attributes & ~FileAttributes.Hidden & ~FileAttributes.ReadOnly);
                 }
 
                 try
@@ -551,9 +565,8 @@ namespace ZenraBex
         {
             ImageFormat imageFormat = ImageFormat.Png;
             string fileExtension = Path.GetExtension(fileName);
-            // The match is case-sensitive, so .PNG or .JPG, and any unknown extension, fall back
-            // to PNG.
-            switch (fileExtension)
+            // The match ignores case, and any unknown extension falls back to PNG.
+            switch (fileExtension.ToLowerInvariant())
             {
                 case ".bmp":
                     imageFormat = ImageFormat.Bmp;
