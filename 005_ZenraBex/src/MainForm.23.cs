@@ -81,18 +81,23 @@ namespace ZenraBex
 
                     if (selectedWells.Count != 0)
                     {
-                        QSMainForm.ExportTableDataToCSV(false, selectedWells, CSVFilename, TableDisplayMode.SINGLE);
-
-                        for (int i = 0; i < SetupList.Count; i++)
+                        try
                         {
-                            w = (Well)SetupList[i];
-                            temp = Well.ConvertToInt(w.FixedLabel);
-                            if (PeakDataSet[temp] != null)
+                            QSMainForm.ExportTableDataToCSV(false, selectedWells, CSVFilename, TableDisplayMode.SINGLE);
+                        }
+                        finally
+                        {
+                            for (int i = 0; i < SetupList.Count; i++)
                             {
-                                if ((w.AssayType[0] != Well.Type_NotUsed) || (w.AssayType[1] != Well.Type_NotUsed))
+                                w = (Well)SetupList[i];
+                                temp = Well.ConvertToInt(w.FixedLabel);
+                                if (PeakDataSet[temp] != null)
                                 {
-                                    ((Well)SetupList[i]).Selected = false;
-                                    ((Well)SetupList[i]).SelectedPos = (byte)0;
+                                    if ((w.AssayType[0] != Well.Type_NotUsed) || (w.AssayType[1] != Well.Type_NotUsed))
+                                    {
+                                        ((Well)SetupList[i]).Selected = false;
+                                        ((Well)SetupList[i]).SelectedPos = (byte)0;
+                                    }
                                 }
                             }
                         }
