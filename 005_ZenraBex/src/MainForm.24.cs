@@ -238,6 +238,7 @@ namespace ZenraBex
             {
                 string msg = string.Format("Failed to load config file \"{0}\".\n\nRe-Install ZenraBex", this.RoutinesManager.GetDravaRelConfigFile());
                 ShowMessageBox(msg, "Problem Running Plate", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                Cleanup();
                 return RunEngineResponse.FAIL;
             }
             else
@@ -683,6 +684,7 @@ namespace ZenraBex
                             // skipped and NVM position 2 is used.
                             if (File.Exists(@"C:\DrariRel\Startup\AutoRepeatRun"))
                             {
+                                runOptionsForm.Dispose();
                                 this.runOptionsSelectedColorCompensationNVMPosition = 2;
                                 dlgRes = DialogResult.OK;                                
                             }
@@ -702,6 +704,7 @@ namespace ZenraBex
                                     // truncated to 16 bits.
                                     this.runOptionsSelectedColorCompensationNVMPosition = (ushort)runOptionsForm.SelectedDyeSet.Mask;
                                 }
+                                runOptionsForm.Dispose();
                             }     
 
                         }));
@@ -1200,14 +1203,14 @@ namespace ZenraBex
                             switch (channel)
                             {
                                 case 0:
-                                    // Both channels take their user quality flags and score from
-                                    // index 0 of the well's arrays.
+                                    // Each channel takes its user quality flags and score from
+                                    // its own index of the well's arrays.
                                     userQualities[channel].Flags = wellrun.QualityFlags[0];
                                     userQualities[channel].Score = wellrun.QualityScore[0];
                                     break;
                                 case 1:
-                                    userQualities[channel].Flags = wellrun.QualityFlags[0];
-                                    userQualities[channel].Score = wellrun.QualityScore[0];
+                                    userQualities[channel].Flags = wellrun.QualityFlags[1];
+                                    userQualities[channel].Score = wellrun.QualityScore[1];
                                     break;
                             }
 
@@ -1468,6 +1471,7 @@ namespace ZenraBex
                                         return RunPostMain(PostMainHint.ErrorInPreMain, routineResponse);
                                     }
 
+                                    PostMainHint mainWellHint = postMainHint;
                                     postMainHint = PostMainHint.UserAbortedPreMain;
                                     if (ShowInstrumentErrorDialogIfErrorDetected(true, true))
                                     {
@@ -1487,6 +1491,7 @@ namespace ZenraBex
                                         this.RunRoutine.Abort();
                                         return RunPostMain(PostMainHint.ErrorInPreMain, routineResponse);
                                     }
+                                    postMainHint = mainWellHint;
                                 }
 
                                 routineResponse = MainWellSetup();
