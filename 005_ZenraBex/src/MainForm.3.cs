@@ -220,7 +220,7 @@ namespace ZenraBex
                 DummyParentForm.Size = new Size(1, 1);
                 DummyParentForm.StartPosition = FormStartPosition.Manual;
                 Rectangle screen = SystemInformation.VirtualScreen;
-                DummyParentForm.Location = new Point(screen.Bottom + 10, screen.Right + 10);
+                DummyParentForm.Location = new Point(screen.Right + 10, screen.Bottom + 10);
                 DummyParentForm.Show();
                 DummyParentForm.Focus();
                 DummyParentForm.BringToFront();
