@@ -311,7 +311,7 @@ namespace ZenraBex
             // Line breaks become semicolons because the finished text is split into rows at
             // Environment.NewLine. A tooltip holding a line break would otherwise cut its row in
             // two.
-            string StatusTooltip_WithCommasDeleted = FileStatus.Replace("\r\n", ";").Replace("\n", ";").Replace("\r", ";").Replace("\t", "");
+            string StatusTooltip_WithCommasDeleted = FileStatus.Replace("\r\n", ";").Replace("\n", ";").Replace("\r", ";").Replace("\t", "").Replace(",", "");
             string temp_channel = "";
             // The Threshold column always shows the current threshold of the exported channel,
             // replacing any manual value set above.
