@@ -85,7 +85,8 @@ namespace ZenraBex
                             return;
                         }
                     }
-                    fileStream.Close();
+                    if (fileStream != null)
+                        fileStream.Close();
                 }
 
                 QS21CFR11PDFPasswordForm passwordForm = new QS21CFR11PDFPasswordForm(QSMainForm);
@@ -332,7 +333,7 @@ namespace ZenraBex
             pageSetup.PageHeight = MigraDoc.DocumentObjectModel.Unit.FromPoint(rowHeight * rows.Count() + (2 * margins) + (2 * rowHeight));
             pageSetup.PageWidth = MigraDoc.DocumentObjectModel.Unit.FromPoint(pageWidth);
             pageSetup.LeftMargin = MigraDoc.DocumentObjectModel.Unit.FromPoint(margins);
-            pageSetup.LeftMargin = MigraDoc.DocumentObjectModel.Unit.FromPoint(margins);
+            pageSetup.RightMargin = MigraDoc.DocumentObjectModel.Unit.FromPoint(margins);
             pageSetup.TopMargin = MigraDoc.DocumentObjectModel.Unit.FromPoint(margins);
             pageSetup.BottomMargin = MigraDoc.DocumentObjectModel.Unit.FromPoint(margins);
             section.PageSetup = pageSetup;
@@ -433,8 +434,9 @@ namespace ZenraBex
             {
                 int numRowsInCurrPage = remainingRows < numRows ? remainingRows : numRows;
                 // The width budget is counted in characters. With the same default it is (842 -
-                // 100) / 7 = 106. rows.Length - remainingRows is the index of the first row of
-                // this block.
+                // 100) / 7 = 106. rows.Length - remainingRows is the index of the row just before
+                // this block's first data row.
+                pageMap.Clear();
                 GetColDistribution(rows, rows.Length - remainingRows, numRowsInCurrPage, (int)pageHeight / colWidthMultiplier, ref maxLenForCols, ref pageMap);
 
                 int start = 0;
@@ -534,7 +536,7 @@ namespace ZenraBex
                     }
                     start += pageMap[j];
                 }
-                remainingRows -= numRowsInCurrPage;
+                remainingRows -= numRowsInCurrPage < remainingRows ? numRowsInCurrPage - 1 : numRowsInCurrPage;
             }
         }
 
