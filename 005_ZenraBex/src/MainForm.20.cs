@@ -653,7 +653,7 @@ namespace ZenraBex
                             // Fields are wrapped in double quotes without escaping, so line breaks
                             // become '^' and quotes are removed. The importer turns '^' back into
                             // a line break.
-                            commentStr1 = commentStr.Replace("\n", "^");
+                            commentStr1 = commentStr.Replace("\r\n", "^").Replace("\n", "^").Replace("\r", "^");
                             commentStr1 = commentStr1.Replace("\"", "");
                             commentStr1 = commentStr1.Replace("'", "");
                         }

@@ -278,7 +278,7 @@ namespace ZenraBex
                         Description1 = this.ExperimentList[i].Comments;
                         // Newlines become ^ and both quote characters are removed so each comment
                         // stays on one line as the last column.
-                        csDescription1 = Description1.Replace("\n", "^");
+                        csDescription1 = Description1.Replace("\r\n", "^").Replace("\n", "^").Replace("\r", "^");
                         csDescription1 = csDescription1.Replace("\"", "");
                         csDescription1 = csDescription1.Replace("'", "");
                     }
