@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -88,6 +89,7 @@ namespace ZenraBex
                         while ((line = fp.ReadLine()) != null)
                         {
                             i = 0;
+                            blankLine = false;
                             string[] strings = line.Split(',');
                             int count = strings.Length;
                             // Every data row needs at least five fields (name, type, two colours,
@@ -317,6 +319,7 @@ namespace ZenraBex
                         while ((line = fp.ReadLine()) != null)
                         {
                             i = 0;
+                            blankLine = false;
                             string[] strings = line.Split(',');
                             int count = strings.Length;
                             if (strings.Length < 5)
@@ -444,12 +447,12 @@ namespace ZenraBex
                                             if (s1 != "")
                                             {
 
-                                                // float.TryParse without a culture argument follows
-                                                // the current culture. A comma decimal separator
+                                                // float.TryParse with the invariant culture reads a
+                                                // point as the decimal separator. A comma decimal separator
                                                 // cannot reach it, because commas have already split
                                                 // the fields. An empty cell keeps the per-row
                                                 // default of 2.
-                                                if (!float.TryParse(s1, out ReferenceCopyNumber))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out ReferenceCopyNumber))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - ReferenceCopyNumber for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -537,6 +540,7 @@ namespace ZenraBex
                         while ((line = fp.ReadLine()) != null)
                         {
                             i = 0;
+                            blankLine = false;
                             string[] strings = line.Split(',');
                             int count = strings.Length;
                             if (strings.Length < 5)
@@ -666,7 +670,7 @@ namespace ZenraBex
                                                 // copy number, 1 for the target copy number, both
                                                 // assay numbers and the dilution factor, and 0 (no
                                                 // volume) for the reaction volume.
-                                                if (!float.TryParse(s1, out ReferenceCopyNumber))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out ReferenceCopyNumber))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - ReferenceCopyNumber for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -681,7 +685,7 @@ namespace ZenraBex
                                             s1 = strings[stringIndex];
                                             if (s1 != "")
                                             {
-                                                if (!float.TryParse(s1, out TargetCopyNumber))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out TargetCopyNumber))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - TargetCopyNumber for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -696,7 +700,7 @@ namespace ZenraBex
                                             s1 = strings[stringIndex];
                                             if (s1 != "")
                                             {
-                                                if (!float.TryParse(s1, out ReferenceAssayNumber))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out ReferenceAssayNumber))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - ReferenceAssayNumber for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -711,7 +715,7 @@ namespace ZenraBex
                                             s1 = strings[stringIndex];
                                             if (s1 != "")
                                             {
-                                                if (!float.TryParse(s1, out TargetAssayNumber))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out TargetAssayNumber))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - TargetAssayNumber for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -727,7 +731,7 @@ namespace ZenraBex
                                             if (s1 != "")
                                             {
                                                 float tempReactionVolume;
-                                                if (!float.TryParse(s1, out tempReactionVolume))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempReactionVolume))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - reactionVolume for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
@@ -751,7 +755,7 @@ namespace ZenraBex
                                             s1 = strings[stringIndex];
                                             if (s1 != "")
                                             {
-                                                if (!float.TryParse(s1, out dilutionFactor))
+                                                if (!float.TryParse(s1, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dilutionFactor))
                                                 {
                                                     MessageBox.Show(this, "Experiment File not in the correct format - dilutionFactor for Experiment Name '" + experimentName + "'", ZenraBexError, MessageBoxButtons.OK);
 
