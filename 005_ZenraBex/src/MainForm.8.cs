@@ -333,8 +333,8 @@ namespace ZenraBex
 
             QSRunChartType = ChartType.FAM_VERSUS_VIC;
             QSRunChartsForm1.showChartDisplay(QSRunChartType);
-            if (!QSWellEditorForm1.Visible) QSWellEditorForm1.Visible = false;
-            if (!WellEditorVisible) WellEditorVisible = false;
+            if (QSWellEditorForm1.Visible) QSWellEditorForm1.Visible = false;
+            if (WellEditorVisible) WellEditorVisible = false;
 
             richTextBoxClogs.Visible = false;
             roundButtonRunStatus.Visible = true;
