@@ -740,10 +740,10 @@ namespace ZenraBex
 
                 if (w1.w.AssayType[0] != Well.Type_NotUsed || w1.w.AssayType[1] != Well.Type_NotUsed)
                 {
-                    WellSelected = true;
+                    WellSelected = false;
 
                     // is data for this wellIndex available?
-                    if ((this.PeakDataSet[wellIndex] != null) && (this.PeakDataSet[wellIndex].Length >= 0))
+                    if ((this.PeakDataSet[wellIndex] != null) && (this.PeakDataSet[wellIndex].Length > 0))
                     {
                         w1.w.SelectedPos = (byte)(100 + this.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count);
                         this.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Add(w1);
