@@ -156,7 +156,7 @@ namespace ZenraBex
                                     // = 7, "Mix05" becomes "Mix07", and "Mix" (length 0) becomes
                                     // "Mix" + "07". A number of 100 or more prints in full, e.g.
                                     // "123".
-                                    if (regEx.IsSampleWell2DigitNumberOnly(w))
+                                    if (regEx.IsSampleWell2DigitNumberOnly(w) || length == 1)
                                     {
                                         sampleText = str_non_wlabel_portion + MainForm.ConvertToInt(qswic.w.FixedLabel).ToString("D2");
                                         qswic.SampleName = sampleText;
@@ -303,7 +303,7 @@ namespace ZenraBex
                                     string str_non_wlabel_portion = famText.Substring(0, famText.Length - famLength);
                                     string w = famText.Substring(famText.Length - famLength, famLength);
                                     RegularExpression regEx = new RegularExpression();
-                                    if (regEx.IsSampleWell2DigitNumberOnly(w))
+                                    if (regEx.IsSampleWell2DigitNumberOnly(w) || famLength == 1)
                                     {
                                         famText = str_non_wlabel_portion + MainForm.ConvertToInt(qswic.w.FixedLabel).ToString("D2");
                                         // In number mode the target is written, and dirty set,
@@ -513,7 +513,7 @@ namespace ZenraBex
                                     string str_non_wlabel_portion = vicText.Substring(0, vicText.Length - vicLength);
                                     string w = vicText.Substring(vicText.Length - vicLength, vicLength);
                                     RegularExpression regEx = new RegularExpression();
-                                    if (regEx.IsSampleWell2DigitNumberOnly(w))
+                                    if (regEx.IsSampleWell2DigitNumberOnly(w) || vicLength == 1)
                                     {
                                         vicText = str_non_wlabel_portion + MainForm.ConvertToInt(qswic.w.FixedLabel).ToString("D2");
                                         if (qswic.w.AssayTarget[1] != vicText)

@@ -215,7 +215,7 @@ namespace ZenraBex
 										baseNameString = name.Substring(0, name.Length - targetNameLength);
 										targetNumberString = name.Substring(name.Length - targetNameLength, targetNameLength);
 										RegularExpression regex = new RegularExpression();
-										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString))
+										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString) || targetNameLength == 1)
 										{
 											// ToString("D2") pads to two digits: well 7 gives "07"
 											// and well 12 gives "12". Text "Mix05" whose suffix
@@ -481,7 +481,7 @@ namespace ZenraBex
 										baseNameString = name.Substring(0, name.Length - targetNameLength);
 										targetNumberString = name.Substring(name.Length - targetNameLength, targetNameLength);
 										RegularExpression regex = new RegularExpression();
-										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString))
+										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString) || targetNameLength == 1)
 										{
 											name = baseNameString + MainForm.ConvertToInt(MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel).ToString("D2");
 											if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[0] != name)
@@ -842,7 +842,7 @@ namespace ZenraBex
 										baseNameString = targetString.Substring(0, targetString.Length - targetNameLength);
 										targetNumberString = targetString.Substring(targetString.Length - targetNameLength, targetNameLength);
 										RegularExpression regex = new RegularExpression();
-										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString))
+										if (regex.IsSampleWell2DigitNumberOnly(targetNumberString) || targetNameLength == 1)
 										{
 											targetString = baseNameString + MainForm.ConvertToInt(MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel).ToString("D2");
 											if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[1] != targetString)
