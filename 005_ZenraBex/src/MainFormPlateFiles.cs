@@ -695,7 +695,7 @@ namespace ZenraBex
                                                     // where an older renamed copy exists. It is put back
                                                     // on PlateProjectFilename after the file is closed
                                                     // near the end of the method.
-                                                    fileModificationTime = File.GetCreationTime(PlateProjectFilename);
+                                                    fileModificationTime = File.GetCreationTime(PlateName);
                                                     doNotModifyModificationTime = true;
                                                     System.IO.File.Move(sNewName, sBackUpFilename);
                                                 }
@@ -713,6 +713,7 @@ namespace ZenraBex
                                                     String sErrorMessage2_13_23_150_error2 = "Unable to save plate " + sNewName + "\nCheck to see if file is in use and try again";
                                                         MessageBox.Show(this, sErrorMessage2_13_23_150_error2, "Save Plate", MessageBoxButtons.OK,
                                                             MessageBoxIcon.Exclamation);
+                                                        this.qlb.Close();
                                                         return false;
                                                     }
 
@@ -1020,7 +1021,7 @@ namespace ZenraBex
                                 sw.ExperimentBackgroundColor.A == 0)   // if white color is setup
                                 sw.ExperimentBackgroundColor = Experiment.ContrastingBackgroundColors[0];
 
-                            bDuplicate = true;
+                            bDuplicate = false;
                             if (zw.ExperimentType == "Rare Event Detection" &&
                                 sw.ExperimentType != "Rare Event Detection")
                                 bDuplicate = true;
