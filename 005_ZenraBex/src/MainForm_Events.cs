@@ -477,13 +477,16 @@ namespace ZenraBex
         {
             Graphics g = qsPlateCtrl1.tableLayoutPanelPlateLayoutData.CreateGraphics();
             Size Size = new Size(qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Size.Width, qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Size.Height);
+            if (memoryImage != null)
+                memoryImage.Dispose();
             memoryImage = new Bitmap(Size.Width, Size.Height, g);
+            g.Dispose();
             Graphics memoryGraphics = Graphics.FromImage(memoryImage);
-            // The source point is the sum of the form, panelBottomRight and table locations.
+            // The source point is the screen position of the table.
             // CopyFromScreen grabs whatever is on screen there, so the table must be visible and
             // uncovered when this runs. memoryImage is replaced on every print.
-            memoryGraphics.CopyFromScreen(Location.X + panelBottomRight.Location.X + qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Location.X,
-                                          Location.Y + panelBottomRight.Location.Y + qsPlateCtrl1.tableLayoutPanelPlateLayoutData.Location.Y, 0, 0, Size);
+            memoryGraphics.CopyFromScreen(qsPlateCtrl1.tableLayoutPanelPlateLayoutData.PointToScreen(Point.Empty), Point.Empty, Size);
+            memoryGraphics.Dispose();
             printDocument1.Print();
         }
 
@@ -684,7 +687,7 @@ namespace ZenraBex
                     panelTopSetup.Visible = false;
                     panelTopAnalyzeTable.Visible = false;
                     panelTopAnalyzeTreeListView.Visible = false;
-                    panelTopAnalyzeTable.Visible = false;
+                    panelTopAnalyzeChart.Visible = false;
                     panelTopRunChart.Visible = false;
                     panelTopRunTable.Visible = true;
                     panelTopRunTable.Update();
@@ -710,7 +713,7 @@ namespace ZenraBex
                     panelTopSetup.Visible = false;
                     panelTopAnalyzeTable.Visible = false;
                     panelTopAnalyzeTreeListView.Visible = false;
-                    panelTopAnalyzeTable.Visible = false;
+                    panelTopAnalyzeChart.Visible = false;
                     panelTopRunTable.Visible = false;
                     panelTopRunChart.Visible = true;
                     panelTopRunChart.Update();
