@@ -432,7 +432,7 @@ namespace ZenraBex
         //
         // detect if multi instance of ZenraBex is running by opening the mutex
         //
-        MainForm.MainFormMutex = new Mutex(true, mutexnameLocal, out createdNew);
+        Mutex probeMutex = new Mutex(true, mutexnameLocal, out createdNew);
         if (createdNew == false)
         {
           mutexName = mutexnameLocal;
