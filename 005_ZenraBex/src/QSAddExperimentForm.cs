@@ -88,7 +88,9 @@ namespace ZenraBex
             // Clips the borderless window to a rounded rectangle with 17-pixel corner ellipses, 3
             // pixels in from the right and bottom edges. The region is computed once from the size
             // at construction.
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width - 3, Height - 3, 17, 17));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width - 3, Height - 3, 17, 17);
+            this.Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
 
             // A button with a DialogResult sets the form's DialogResult before its Click handler
             // runs. When the OK handler resets it to None on bad input, a modally shown dialog
@@ -308,11 +310,9 @@ namespace ZenraBex
                     if (float.TryParse(richTextBoxDilutionFactor.Text, out value))
                     {
                         // we are only checking for numerical entry
-                        // the volume entered by the operator will not affect the reaction volume of the experiment
-                        // we are setting the value to 1 so the combobox values are the same in Analyze>CP or DQ, and Design>METHOD
                         if ((value >= 1) && (value <= 1000000))
                         {
-                            richTextBoxReactionVolume.Text = "1";
+                            // a valid dilution factor is kept as entered
                         }
                         else
                         {
@@ -395,11 +395,9 @@ namespace ZenraBex
                     if (float.TryParse(richTextBoxDilutionFactor.Text, out value))
                     {
                         // we are only checking for numerical entry
-                        // the volume entered by the operator will not affect the reaction volume of the experiment
-                        // we are setting the value to 1 so the combobox values are the same in Analyze>CP or DQ, and Design>METHOD
                         if ((value >= 1) && (value <= 1000000))
                         {
-                            richTextBoxReactionVolume.Text = "1";
+                            // a valid dilution factor is kept as entered
                         }
                         else
                         {
@@ -548,15 +546,21 @@ namespace ZenraBex
 			graphicsObj.SmoothingMode = SmoothingMode.HighQuality;
 			// The border is drawn 4 pixels narrower and 3 pixels shorter than the panel, with a
 			// 2-pixel pen and corner radius 10.
-			graphicsObj.DrawRoundedRectangle(
-                new Pen(Color.Black, 2), 0, 0, AddExperimentControlPanel.Width  - 4, AddExperimentControlPanel.Height - 3, 10);
+			using (Pen borderPen = new Pen(Color.Black, 2))
+			{
+				graphicsObj.DrawRoundedRectangle(
+                    borderPen, 0, 0, AddExperimentControlPanel.Width  - 4, AddExperimentControlPanel.Height - 3, 10);
+			}
 		}
 
 		private void QSAddExperimentForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Graphics graphicsObj = e.Graphics;
 			graphicsObj.SmoothingMode = SmoothingMode.HighQuality;
-            graphicsObj.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, Width, Height);
+            using (SolidBrush fillBrush = new SolidBrush(Color.Transparent))
+            {
+                graphicsObj.FillRectangle(fillBrush, 0, 0, Width, Height);
+            }
 		}
 
         #region Event Handling					 
