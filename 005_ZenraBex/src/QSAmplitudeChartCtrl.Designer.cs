@@ -475,7 +475,7 @@ namespace ZenraBex
             // 
             this.checkBoxAutoThreshold.AutoSize = true;
             this.checkBoxAutoThreshold.BackColor = System.Drawing.Color.Transparent;
-            this.checkBoxAutoThreshold.Checked = false;
+            this.checkBoxAutoThreshold.Checked = true;
             this.checkBoxAutoThreshold.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxAutoThreshold.Font = new System.Drawing.Font("Arial", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.checkBoxAutoThreshold.ForeColor = System.Drawing.SystemColors.Highlight;
