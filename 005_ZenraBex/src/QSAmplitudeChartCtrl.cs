@@ -1559,7 +1559,7 @@ namespace ZenraBex
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideIntensityMap(chartAmplitude, series, Channel, showIntensity);
                 else
                 {
-                    if (MainForm.QSMainForm.QSAnalyzeChartsForm1.CreateAllPointsIntensityMap(chartAmplitude, series, Channel, chartAmplitude.Series["Default"]))
+                    if (MainForm.QSMainForm.QSAnalyzeChartsForm1.CreateAllPointsIntensityMap(chartAmplitude, series, Channel, chartAmplitudeHistogram.Series["Default"]))
                         IntensityMapSeriesExist = true;
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideIntensityMap(chartAmplitude, series, Channel, showIntensity);
                 }
@@ -1832,7 +1832,7 @@ namespace ZenraBex
 
                             myThresholdSeries = "seriesThreshold" + boundaryLocation;
 
-                            if (!MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[j].w.UseClusterAlgorithm[channel])
+                            if (!MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[boundaryLocation].w.UseClusterAlgorithm[channel])
                             {
                                 if ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures((double)MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[boundaryLocation].w.Threshold[channel], 5), MidpointRounding.AwayFromZero))
                                 {
