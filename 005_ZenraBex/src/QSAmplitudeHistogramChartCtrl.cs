@@ -290,7 +290,7 @@ namespace ZenraBex
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel],5),MidpointRounding.AwayFromZero)).ToString("g7");
                 this.chartAmplitudeHistogram.Series["seriesThreshold"].Points[1].Font = new Font("Microsoft Sans Serif",  MainForm.scaleRatioY * 9.75F, FontStyle.Bold);
 
-                if (!MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.UseClusterAlgorithm[channel])
+                if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count == 0 || !MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[Math.Min(i, MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count - 1)].w.UseClusterAlgorithm[channel])
                 {
 
                     if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count > 1)
