@@ -363,14 +363,16 @@ namespace ZenraBex
             // points.
             QSAnalyzeCharts.checkAxisForNaN(chartAmplitudeHistogram);
 
-            int wellSelected = MainForm.QSMainForm.QSAnalyzeChartsForm1.singleSelectThresholdingWell[channel];
+            int wellSelected = Math.Min(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count - 1,
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.singleSelectThresholdingWell[channel]);
             bool showCombinedInfo = false;
 
-            // singleSelectThresholdingWell[channel] is used as an index here, so it must lie
-            // inside selectedAnalyzePlateWellList. Both threshold series are cleared and their
-            // text refreshed when lines are turned off globally, or when that well hides its line
-            // or does not use manual settings.
+            // singleSelectThresholdingWell[channel] is capped at the last selected well before it
+            // is used as an index here. Both threshold series are cleared and their
+            // text refreshed when lines are turned off globally, when the selection is empty, or
+            // when that well hides its line or does not use manual settings.
             if (MainForm.ShowThresholdLines == false ||
+                MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count == 0 ||
                 ((MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[wellSelected].w.ShowThresholdLine[channel] == false ||
                  MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[wellSelected].w.UseManualSetting[channel] == false)))
             {
@@ -737,7 +739,7 @@ namespace ZenraBex
 
                 if (MainForm.QSMainForm.QSAnalyzeChartsForm1.singleSelectThresholdingWell[channel] == 0)
                 {
-                    yMin = chartAmplitudeHistogram.GraphPane.YAxis.Scale.Min;
+                    yMin = chartAmplitudeHistogram.GraphPane.XAxis.Scale.Min;
                 }
                 else
                 {
@@ -748,7 +750,7 @@ namespace ZenraBex
                 if (MainForm.QSMainForm.QSAnalyzeChartsForm1.singleSelectThresholdingWell[channel] ==
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.WellBoundaryList[channel].Count)
                 {
-                    yMax = chartAmplitudeHistogram.GraphPane.YAxis.Scale.Max;
+                    yMax = chartAmplitudeHistogram.GraphPane.XAxis.Scale.Max;
                 }
                 else
                 {
@@ -758,8 +760,8 @@ namespace ZenraBex
             }
             else
             {
-                yMin = chartAmplitudeHistogram.GraphPane.YAxis.Scale.Min;
-                yMax = chartAmplitudeHistogram.GraphPane.YAxis.Scale.Max;
+                yMin = chartAmplitudeHistogram.GraphPane.XAxis.Scale.Min;
+                yMax = chartAmplitudeHistogram.GraphPane.XAxis.Scale.Max;
             }
         }
 
@@ -829,6 +831,7 @@ namespace ZenraBex
                     {
                         QSMouseDown = true;
                         ScrollbarSelected = false;
+                        MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = false;
                         string yValueSeriesName = "seriesThreshold";
                         chartAmplitude.DrawThresholdCursor(yValueSeriesName, yValueSeriesName, false, false);
                         chartAmplitudeHistogram.DrawThresholdCursor(yValueSeriesName, yValueSeriesName, false, false);
