@@ -231,7 +231,7 @@ namespace ZenraBex
                             false,
                             MainForm.DropletFillType);
                 }
-                int indexSeriesUnassigned = curveList.IndexOf("seriesUnassigned");
+                int indexSeriesUnassigned = curveList.IndexOf("seriesUnassignedAmplitude");
                 if (indexSeriesUnassigned == -1)
                 {
                     indexSeriesUnassigned =
@@ -477,7 +477,7 @@ namespace ZenraBex
             {
                 this.XAxis.Max = this.chartAmplitude.GraphPane.XAxis.Scale.Max;
                 this.XAxis.Min = this.chartAmplitude.GraphPane.XAxis.Scale.Min;
-                this.XAxis.Interval = this.chartAmplitude.GraphPane.YAxis.Scale.MajorStep;
+                this.XAxis.Interval = this.chartAmplitude.GraphPane.XAxis.Scale.MajorStep;
 
                 if (this.chartAmplitude.GraphPane.XAxis.Scale.IsLog)
                 {
@@ -1554,7 +1554,7 @@ namespace ZenraBex
                         }
                     }
 
-                    this.ResetIntensityMapSeries();
+                    this.ResetIntensityMapFlags();
                 }
 
                 if (updateIntensityMap)
@@ -1791,7 +1791,7 @@ namespace ZenraBex
                 else
                 {
                     if (QSMainForm.QSAnalyzeChartsForm1.CreateAllPointsIntensityMap(this.chartAmplitude, series, chart,
-                        this.chartAmplitude.Series("Default", false)))
+                        this.chartAmplitudeHistogram.Series("Default", false)))
                     {
                         this.IntensityMapSeriesExist = true;
                     }
@@ -2124,7 +2124,7 @@ namespace ZenraBex
                             ThresholdLabel = "seriesThreshold" + selectedWell.ToString();
 
                             // Service 81 - REQ-36
-                            thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[WellIndex].w.ShowThresholdLine[this.channel];
+                            thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.ShowThresholdLine[this.channel];
                             // A line shows only when manual lines are allowed and the well asks
                             // for its line. Otherwise the line is transparent and hidden, and the
                             // threshold box is emptied.
@@ -2980,7 +2980,7 @@ namespace ZenraBex
                         }
                     }
 
-                    this.ResetIntensityMapSeries();
+                    this.ResetIntensityMapFlags();
                 }
 
                 if (updateIntensityMap)
@@ -2992,6 +2992,22 @@ namespace ZenraBex
                         DrawObjectCanvas.IsReactionMap);
                 }
             }
+        }
+
+        /// <summary>
+        /// Clears the built map flags and counts without emptying the amplitude series.
+        /// </summary>
+        private void ResetIntensityMapFlags()
+        {
+            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesPos[this.channel] = 0;
+            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesNeg[this.channel] = 0;
+            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesUnassigned[this.channel] = 0;
+            QSAnalyzeCharts.OneChannelIntensityMaps = null;
+
+            this.IntensityMapSeriesExist = false;
+            this.IntensityMapSeriesPosExist = false;
+            this.IntensityMapSeriesNegExist = false;
+            this.IntensityMapSeriesUnassignedExist = false;
         }
 
         /// <summary>
