@@ -346,7 +346,7 @@ namespace ZenraBex
                 newWidthAdjusted = (int)(oldWidth / vRatio);
                 newHeightAdjusted = (int)(oldHeight / vRatio);
             }
-            BitmapManipulator.ResizeBitmap(newBitmap, newWidthAdjusted, newHeightAdjusted, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            newBitmap = BitmapManipulator.ResizeBitmap(newBitmap, newWidthAdjusted, newHeightAdjusted, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Clipboard.SetDataObject(newBitmap);
         }
 
