@@ -310,6 +310,11 @@ namespace ZenraBex
                 scaleXMin, scaleXMax, scaleYMin, scaleYMax,
                 ref minXValue, ref maxXValue, ref minYValue, ref maxYValue);
 
+            // Cells are drawn from the corner they are binned from: the axis minimum, or the data
+            // minimum for the two-channel types.
+            double cellXMin = scaleXMin;
+            double cellYMin = scaleYMin;
+
             // Two-channel types take their range from the selected wells' data instead of from the
             // axes.
             switch (seriesType)
@@ -326,6 +331,8 @@ namespace ZenraBex
                     minYValue = 10000000;
                     int selectedWellsMaxIntensity = 0;
                     CalculateMinMaxValuesForSelectedWells(ref maxYValue, ref minYValue, ref maxXValue, ref minXValue, ref selectedWellsMaxIntensity, false);
+                    cellXMin = minXValue;
+                    cellYMin = minYValue;
                     break;
             }
 
@@ -938,10 +945,10 @@ namespace ZenraBex
                             intensityIndex = Math.Max(0, (int)((intVal - minIntensity) / intervalFactor));
                         }
 
-                        // Each cell is drawn at its lower corner: the axis minimum plus a whole
+                        // Each cell is drawn at its lower corner: the binning minimum plus a whole
                         // number of cells.
-                        xAxisValue = scaleXMin + k * distanceX;
-                        yAxisValue = scaleYMin + j * distanceY;
+                        xAxisValue = cellXMin + k * distanceX;
+                        yAxisValue = cellYMin + j * distanceY;
 
                         // A logarithmic axis cannot show zero or negative values, so such cells
                         // are left out on log axes.

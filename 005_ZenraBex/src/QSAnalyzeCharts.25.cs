@@ -837,10 +837,9 @@ namespace ZenraBex
                                                     if (((autoScale == true) || (autoScale == false && (eventMapXValue >= eventMapXMinValue) && (eventMapXValue <= eventMapXMaxValue) &&
                                                          (eventMapYValue >= eventMapYMinValue) && (eventMapYValue <= eventMapYMaxValue))))
                                                     {
-                                                        // The origin here is minX/minY from the range
-                                                        // search, not the axis minimum used by the
-                                                        // one-channel paths.
-                                                        horizontalGridPosition = (eventMapXValue - minX) / xInterval; // Array position is within eventMap
+                                                        // The origin is the axis minimum, where the cells
+                                                        // are drawn, as in the one-channel paths.
+                                                        horizontalGridPosition = (eventMapXValue - eventMapXMinValue) / xInterval; // Array position is within eventMap
                                                         if (isXLogScale == false) horizontalGrid = (int)horizontalGridPosition;
                                                         else
                                                         {
@@ -848,7 +847,7 @@ namespace ZenraBex
                                                             if (horizontalGridPosition > 0) horizontalGrid = Math.Max(0, (int)(Math.Log10(horizontalGridPosition) * xLogScale));
                                                             else continue;
                                                         }
-                                                        verticalGridPosition = (eventMapYValue - minY) / yInterval;
+                                                        verticalGridPosition = (eventMapYValue - eventMapYMinValue) / yInterval;
                                                         if (isYLogScale == false) verticalGrid = (int)verticalGridPosition;
                                                         else
                                                         {
