@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,6 +11,22 @@ namespace ZenraBex
 {
     public partial class QSAnalyzeCharts : UserControl
     {
+        private static readonly HashSet<Font> createdTitleFonts = new HashSet<Font>();
+
+        private static Font ScaledTitleFont(Font current, float size)
+        {
+            if (current != null && current.Name == "Microsoft Sans Serif" && current.Size == size && current.Style == FontStyle.Bold && current.Unit == GraphicsUnit.Point)
+            {
+                return current;
+            }
+            Font font = new Font("Microsoft Sans Serif", size, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+            createdTitleFonts.Add(font);
+            if (current != null && createdTitleFonts.Remove(current))
+            {
+                current.Dispose();
+            }
+            return font;
+        }
         /// <summary>
         /// method that configures chart titles at launch and changes font size
         /// when window is resized.
@@ -24,45 +41,45 @@ namespace ZenraBex
                 // Hidden charts are skipped. Their sizes are not meaningful until they are shown.
                 if (chart.Visible)
                 {
-                    chart.ChartAreas["Default"].AxisX.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 12, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-                    chart.Titles[0].Font = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 12, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                    chart.ChartAreas["Default"].AxisX.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisX.TitleFont, MainForm.scaleRatioY * 12);
+                    chart.Titles[0].Font = ScaledTitleFont(chart.Titles[0].Font, MainForm.scaleRatioY * 12);
                     // The Y title shrinks with height: above 300 gives 12, above 230 gives 11,
                     // above 202 gives 10, otherwise 9. All sizes are multiplied by scaleRatioY.
                     // For example, height 250 at a ratio of 1.25 gives 11 × 1.25 = 13.75 pt.
                     if (chart.Size.Height > 300)
                     {
-                        chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 12, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisY.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisY.TitleFont, MainForm.scaleRatioY * 12);
                     }
                     else if (chart.Size.Height > 230)
                     {
-                        chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 11, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisY.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisY.TitleFont, MainForm.scaleRatioY * 11);
                     }
                     else if (chart.Size.Height > 202)
                     {
-                        chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 10, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisY.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisY.TitleFont, MainForm.scaleRatioY * 10);
                     }
                     else
                     {
-                        chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 9, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisY.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisY.TitleFont, MainForm.scaleRatioY * 9);
                     }
                     // The X title shrinks with width: above 450 gives 12, above 350 gives 10,
                     // above 300 gives 9, otherwise 8. This overrides the X font set at the top of
                     // the block.
                     if (chart.Size.Width > 450)
                     {
-                        chart.ChartAreas["Default"].AxisX.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 12, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisX.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisX.TitleFont, MainForm.scaleRatioY * 12);
                     }
                     else if (chart.Size.Width > 350)
                     {
-                        chart.ChartAreas["Default"].AxisX.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 10, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisX.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisX.TitleFont, MainForm.scaleRatioY * 10);
                     }
                     else if (chart.Size.Width > 300)
                     {
-                        chart.ChartAreas["Default"].AxisX.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 9, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisX.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisX.TitleFont, MainForm.scaleRatioY * 9);
                     }
                     else
                     {
-                        chart.ChartAreas["Default"].AxisX.TitleFont = new Font("Microsoft Sans Serif", MainForm.scaleRatioY * 8, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+                        chart.ChartAreas["Default"].AxisX.TitleFont = ScaledTitleFont(chart.ChartAreas["Default"].AxisX.TitleFont, MainForm.scaleRatioY * 8);
                     }
                 }
             }
@@ -85,9 +102,9 @@ namespace ZenraBex
             interval = 0;
             if (axis.IsLogarithmic)
             {
-                // Max is rounded to 5 significant figures and then to a whole number. For example,
-                // 1234.567 becomes 1234.6 and then 1235.
-                max = Math.Round(MathHelper.RoundToSignificantFigures(axis.Maximum, 5));
+                // Max is rounded to 5 significant figures and keeps its fraction, so a log
+                // maximum below 0.5 does not become 0.
+                max = MathHelper.RoundToSignificantFigures(axis.Maximum, 5);
             }
             else
             {
