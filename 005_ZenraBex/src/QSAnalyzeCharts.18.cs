@@ -61,7 +61,7 @@ namespace ZenraBex
 					chart.GraphPane.YAxis.Scale.MajorStep = this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.YAxis.Interval;
 					break;
 				case MainForm.ChartType.VIC:
-					if (this.qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.autoYScale.Equals(true))
+					if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.autoYScale.Equals(true))
 						return;
 					if (this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max == this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Min)
 						this.qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.YAxis.Max += 1;
