@@ -323,6 +323,7 @@ namespace ZenraBex
             pane.XAxis.CalcSpace(g, pane, 1, out p1);
             float p2;
             pane.XAxis.CalcSpace(g, pane, 1, out p2);
+            g.Dispose();
 
             PointF BL = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.AxisXYScale);
             PointF TR = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.AxisXYScale);
@@ -348,8 +349,8 @@ namespace ZenraBex
             position.X = System.Math.Min(position.X, TRx);
             position.X = System.Math.Max(position.X, BLx);
             
-            position.Y = System.Math.Min(position.Y, TRy);
-            position.Y = System.Math.Max(position.Y, BLy);
+            position.Y = System.Math.Max(position.Y, TRy);
+            position.Y = System.Math.Min(position.Y, BLy);
 
             PointF mousePosF = new PointF(position.X, position.Y);
 
