@@ -188,7 +188,7 @@ namespace ZenraBex
                 // 1. Afterwards the minimum is raised to 1, because a log axis cannot show 0 or
                 // negatives.
                 if (chart.Series(seriesName, false).Points.Count > 0 && (y_min_absolute >= 1 && y_max_absolute >= 1)) 
-                    chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, chart.CreateGraphics());
+                    using (var g = chart.CreateGraphics()) chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, g);
                 if (chart.GraphPane.YAxis.Scale.Min < 1)
                 {
                     chart.GraphPane.YAxis.Scale.Min = 1;
@@ -212,7 +212,7 @@ namespace ZenraBex
             else
             {
                 if (chart.Series(seriesName, false).Points.Count > 0 && (x_min_absolute >= 1 && x_max_absolute >= 1)) 
-                chart.GraphPane.XAxis.ResetAutoScale(chart.GraphPane, chart.CreateGraphics());
+                using (var g = chart.CreateGraphics()) chart.GraphPane.XAxis.ResetAutoScale(chart.GraphPane, g);
                 if (chart.GraphPane.XAxis.Scale.Min < 1)
                 {
                     chart.GraphPane.XAxis.Scale.Min = 1;
@@ -231,9 +231,9 @@ namespace ZenraBex
             // NaN limits are autoscaled first, because NaN passed through the arithmetic below
             // would end up in the axis.
             if (double.IsNaN(chart.GraphPane.XAxis.Scale.Min) || double.IsNaN(chart.GraphPane.XAxis.Scale.Max))
-                chart.GraphPane.XAxis.ResetAutoScale(chart.GraphPane, chart.CreateGraphics());
+                using (var g = chart.CreateGraphics()) chart.GraphPane.XAxis.ResetAutoScale(chart.GraphPane, g);
             if (double.IsNaN(chart.GraphPane.YAxis.Scale.Min) || double.IsNaN(chart.GraphPane.YAxis.Scale.Max))
-                chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, chart.CreateGraphics());
+                using (var g = chart.CreateGraphics()) chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, g);
             double min_X = chart.GraphPane.XAxis.Scale.Min;
             double max_X = chart.GraphPane.XAxis.Scale.Max;
             double min_Y = chart.GraphPane.YAxis.Scale.Min;
@@ -302,7 +302,7 @@ namespace ZenraBex
                     chart.GraphPane.YAxis.Scale.Max = Double.NaN;
                     chart.GraphPane.YAxis.Scale.Min = Double.NaN;
                     chart.GraphPane.YAxis.Scale.MajorStep = 1;
-                    chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, chart.CreateGraphics());
+                    using (var g = chart.CreateGraphics()) chart.GraphPane.YAxis.ResetAutoScale(chart.GraphPane, g);
                 }
                 catch
                 {
