@@ -137,7 +137,8 @@ namespace ZenraBex
 
         private static void SaveChart(QSZedChart chart)
         {
-            SaveFileDialog saveFileDg = new SaveFileDialog();
+            using (SaveFileDialog saveFileDg = new SaveFileDialog())
+            {
             saveFileDg.Filter =
                 "Bitmap (*.bmp)|*.bmp|JPEG (*.jpg)|*.jpg|EMF (*.emf)|*.emf|PNG (*.png)|*.png|SVG (*.svg)|*.svg|GIF (*.gif)|*.gif|TIFF (*.tif)|*.tif";
             // FilterIndex is 1-based, so JPEG is preselected.
@@ -150,6 +151,7 @@ namespace ZenraBex
             if (saveFileDg.ShowDialog(MainForm.QSMainForm) == DialogResult.OK)
             {
                 chart.SaveAs(saveFileDg.FileName);
+            }
             }
         }
 
