@@ -82,7 +82,7 @@ namespace ZenraBex
             // level.
             if (seriesType == MainForm.AnalyzeSeriesType.FAMvsVIC_UNASSIGNED)
             {
-                for (int i = 0; i < maxColorLevels; i++)
+                for (int i = 0; i < (int)maxColorLevels; i++)
                 {
                     colorGradients[i] = Color.Red;
                 }
@@ -132,7 +132,7 @@ namespace ZenraBex
                 case MainForm.AnalyzeSeriesType.FAM_NEG:
                 case MainForm.AnalyzeSeriesType.VIC_NEG:
                 case MainForm.AnalyzeSeriesType.FAM_NEG_VIC_NEG:
-                    for (var i = 0; i < maxColorLevels; i++)
+                    for (var i = 0; i < (int)maxColorLevels; i++)
                     {
                         // The colour is always computed from i and only its slot moves. High
                         // contrast therefore puts the brightest shade at the highest amplitude.
@@ -178,14 +178,14 @@ namespace ZenraBex
 
             for (int i = 0; i < maxColorLevels; i++)
             {
-                if (k >= maxColorLevels) break;
+                if (k >= (int)maxColorLevels) break;
                 // k runs on across all outer passes, so the array fills as repeated ramps of
                 // gradations entries each until k reaches maxColorLevels. With 100 levels and
                 // gradations 25 that gives four identical ramps. When gradations equals the level
                 // count there is a single ramp.
                 for (int j = 1; j <= gradations; j++, k++)
                 {
-                    if (k >= maxColorLevels) break;
+                    if (k >= (int)maxColorLevels) break;
 
                     // This val1 is overwritten for every series type the switch below lists, so it
                     // only reaches the colour for types outside those lists.
