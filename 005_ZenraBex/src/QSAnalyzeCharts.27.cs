@@ -130,7 +130,7 @@ namespace ZenraBex
                         // Dividing by 50 gives the smallest interval the test above accepts,
                         // exactly 50 steps. A span of 1000 gives 20.
                         qsCNVChartCtrl1.YAxisCNV.Interval = Math.Max(1e-10,
-                            Math.Round((qsCNVChartCtrl1.YAxisCNV.Max - qsCNVChartCtrl1.YAxisCNV.Min) / 50));
+                            Math.Round((qsCNVChartCtrl1.YAxisCNV.Max - qsCNVChartCtrl1.YAxisCNV.Min) / 50) > 0 ? Math.Round((qsCNVChartCtrl1.YAxisCNV.Max - qsCNVChartCtrl1.YAxisCNV.Min) / 50) : (qsCNVChartCtrl1.YAxisCNV.Max - qsCNVChartCtrl1.YAxisCNV.Min) / 50);
                         tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsCNVChartCtrl1.YAxisCNV.Interval, 5);
                         qsCNVChartCtrl1.textBoxYInterval.Text = tempDbInterval2.ToString("g7");
                     }
@@ -219,7 +219,7 @@ namespace ZenraBex
                             ((qsCNVChartCtrl1.XAxisCNV.Max - qsCNVChartCtrl1.XAxisCNV.Min) / qsCNVChartCtrl1.XAxisCNV.Interval < 1))
                         {
                             qsCNVChartCtrl1.XAxisCNV.Interval = Math.Max(1e-10,
-                                Math.Round((qsCNVChartCtrl1.XAxisCNV.Max - qsCNVChartCtrl1.XAxisCNV.Min) / 50));
+                                Math.Round((qsCNVChartCtrl1.XAxisCNV.Max - qsCNVChartCtrl1.XAxisCNV.Min) / 50) > 0 ? Math.Round((qsCNVChartCtrl1.XAxisCNV.Max - qsCNVChartCtrl1.XAxisCNV.Min) / 50) : (qsCNVChartCtrl1.XAxisCNV.Max - qsCNVChartCtrl1.XAxisCNV.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsCNVChartCtrl1.XAxisCNV.Interval, 5);
                             qsCNVChartCtrl1.textBoxXInterval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -380,12 +380,12 @@ namespace ZenraBex
                     tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsRatioChartCtrl1.YAxisRatio.Interval, 5);
                     qsRatioChartCtrl1.textBoxYInterval.Text = tempDbInterval2.ToString("g7");
                     // Same 1 to 50 step window. A span of 10 with interval 0.1 gives 100 steps and
-                    // is replaced by Math.Round(10 / 50) = 0, floored to 1e-10.
+                    // is replaced by 10 / 50 = 0.2, unrounded because it rounds to 0.
                     if (((qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / qsRatioChartCtrl1.YAxisRatio.Interval > 50) ||
                         ((qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / qsRatioChartCtrl1.YAxisRatio.Interval < 1))
                     {
                         qsRatioChartCtrl1.YAxisRatio.Interval = Math.Max(1e-10,
-                            Math.Round((qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / 50));
+                            Math.Round((qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / 50) > 0 ? Math.Round((qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / 50) : (qsRatioChartCtrl1.YAxisRatio.Max - qsRatioChartCtrl1.YAxisRatio.Min) / 50);
                         tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsRatioChartCtrl1.YAxisRatio.Interval, 5);
                         qsRatioChartCtrl1.textBoxYInterval.Text = tempDbInterval2.ToString("g7");
                     }
@@ -461,7 +461,7 @@ namespace ZenraBex
                             ((qsRatioChartCtrl1.XAxisRatio.Max - qsRatioChartCtrl1.XAxisRatio.Min) / qsRatioChartCtrl1.XAxisRatio.Interval < 1))
                         {
                             qsRatioChartCtrl1.XAxisRatio.Interval = Math.Max(1e-10,
-                                Math.Round((qsRatioChartCtrl1.XAxisRatio.Max - qsRatioChartCtrl1.XAxisRatio.Min) / 50));
+                                Math.Round((qsRatioChartCtrl1.XAxisRatio.Max - qsRatioChartCtrl1.XAxisRatio.Min) / 50) > 0 ? Math.Round((qsRatioChartCtrl1.XAxisRatio.Max - qsRatioChartCtrl1.XAxisRatio.Min) / 50) : (qsRatioChartCtrl1.XAxisRatio.Max - qsRatioChartCtrl1.XAxisRatio.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsRatioChartCtrl1.XAxisRatio.Interval, 5);
                             qsRatioChartCtrl1.textBoxXInterval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -609,7 +609,7 @@ namespace ZenraBex
                         ((qsRatio2ChartCtrl1.YAxisRatio.Max - qsRatio2ChartCtrl1.YAxisRatio.Min) / qsRatio2ChartCtrl1.YAxisRatio.Interval < 1))
                     {
                         qsRatio2ChartCtrl1.YAxisRatio.Interval = Math.Max(1e-10,
-                            Math.Round((qsRatio2ChartCtrl1.YAxisRatio.Max - qsRatio2ChartCtrl1.YAxisRatio.Min) / 50));
+                            Math.Round((qsRatio2ChartCtrl1.YAxisRatio.Max - qsRatio2ChartCtrl1.YAxisRatio.Min) / 50) > 0 ? Math.Round((qsRatio2ChartCtrl1.YAxisRatio.Max - qsRatio2ChartCtrl1.YAxisRatio.Min) / 50) : (qsRatio2ChartCtrl1.YAxisRatio.Max - qsRatio2ChartCtrl1.YAxisRatio.Min) / 50);
                         tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsRatio2ChartCtrl1.YAxisRatio.Interval, 5);
                         qsRatio2ChartCtrl1.textBoxYInterval.Text = tempDbInterval2.ToString("g7");
                     }
@@ -684,7 +684,7 @@ namespace ZenraBex
                             ((qsRatio2ChartCtrl1.XAxisRatio.Max - qsRatio2ChartCtrl1.XAxisRatio.Min) / qsRatio2ChartCtrl1.XAxisRatio.Interval < 1))
                         {
                             qsRatio2ChartCtrl1.XAxisRatio.Interval = Math.Max(1e-10,
-                                Math.Round((qsRatio2ChartCtrl1.XAxisRatio.Max - qsRatio2ChartCtrl1.XAxisRatio.Min) / 50));
+                                Math.Round((qsRatio2ChartCtrl1.XAxisRatio.Max - qsRatio2ChartCtrl1.XAxisRatio.Min) / 50) > 0 ? Math.Round((qsRatio2ChartCtrl1.XAxisRatio.Max - qsRatio2ChartCtrl1.XAxisRatio.Min) / 50) : (qsRatio2ChartCtrl1.XAxisRatio.Max - qsRatio2ChartCtrl1.XAxisRatio.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsRatio2ChartCtrl1.XAxisRatio.Interval, 5);
                             qsRatio2ChartCtrl1.textBoxXInterval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -831,7 +831,7 @@ namespace ZenraBex
                         ((qsEventsChartCtrl1.YAxisEvents.Max - qsEventsChartCtrl1.YAxisEvents.Min) / qsEventsChartCtrl1.YAxisEvents.Interval < 1))
                     {
                         qsEventsChartCtrl1.YAxisEvents.Interval = Math.Max(1e-10,
-                            Math.Round((qsEventsChartCtrl1.YAxisEvents.Max - qsEventsChartCtrl1.YAxisEvents.Min) / 50));
+                            Math.Round((qsEventsChartCtrl1.YAxisEvents.Max - qsEventsChartCtrl1.YAxisEvents.Min) / 50) > 0 ? Math.Round((qsEventsChartCtrl1.YAxisEvents.Max - qsEventsChartCtrl1.YAxisEvents.Min) / 50) : (qsEventsChartCtrl1.YAxisEvents.Max - qsEventsChartCtrl1.YAxisEvents.Min) / 50);
                         tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsEventsChartCtrl1.YAxisEvents.Interval, 5);
                         qsEventsChartCtrl1.textBoxYInterval.Text = tempDbInterval2.ToString("g7");
                     }
@@ -905,7 +905,7 @@ namespace ZenraBex
                             ((qsEventsChartCtrl1.XAxisEvents.Max - qsEventsChartCtrl1.XAxisEvents.Min) / qsEventsChartCtrl1.XAxisEvents.Interval < 1))
                         {
                             qsEventsChartCtrl1.XAxisEvents.Interval = Math.Max(1e-10,
-                                Math.Round((qsEventsChartCtrl1.XAxisEvents.Max - qsEventsChartCtrl1.XAxisEvents.Min) / 50));
+                                Math.Round((qsEventsChartCtrl1.XAxisEvents.Max - qsEventsChartCtrl1.XAxisEvents.Min) / 50) > 0 ? Math.Round((qsEventsChartCtrl1.XAxisEvents.Max - qsEventsChartCtrl1.XAxisEvents.Min) / 50) : (qsEventsChartCtrl1.XAxisEvents.Max - qsEventsChartCtrl1.XAxisEvents.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsEventsChartCtrl1.XAxisEvents.Interval, 5);
                             qsEventsChartCtrl1.textBoxXInterval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -1068,7 +1068,7 @@ namespace ZenraBex
                                     ((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / qsConcentrationChartCtrl1.Y2AxisCNV.Interval < 1))
                                 {
                                     qsConcentrationChartCtrl1.Y2AxisCNV.Interval = Math.Max(1e-10,
-                                        Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50));
+                                        Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50) > 0 ? Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50) : (qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50);
                                     tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsConcentrationChartCtrl1.Y2AxisCNV.Interval, 5);
                                     qsConcentrationChartCtrl1.textBoxY2Interval.Text = tempDbInterval2.ToString("g7");
                                 }
@@ -1176,7 +1176,7 @@ namespace ZenraBex
                                     ((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / qsConcentrationChartCtrl1.Y2AxisRatio.Interval < 1))
                                 {
                                     qsConcentrationChartCtrl1.Y2AxisRatio.Interval = Math.Max(1e-10,
-                                        Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50));
+                                        Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50) > 0 ? Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50) : (qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50);
                                     tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsConcentrationChartCtrl1.Y2AxisRatio.Interval, 5);
                                     qsConcentrationChartCtrl1.textBoxY2Interval.Text = tempDbInterval2.ToString("g7");
                                 }
@@ -1388,7 +1388,7 @@ namespace ZenraBex
                             ((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / qsConcentrationChartCtrl1.Y2AxisCNV.Interval < 1))
                         {
                             qsConcentrationChartCtrl1.Y2AxisCNV.Interval = Math.Max(1e-10,
-                                Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50));
+                                Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50) > 0 ? Math.Round((qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50) : (qsConcentrationChartCtrl1.Y2AxisCNV.Max - qsConcentrationChartCtrl1.Y2AxisCNV.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsConcentrationChartCtrl1.Y2AxisCNV.Interval, 5);
                             qsConcentrationChartCtrl1.textBoxY2Interval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -1491,7 +1491,7 @@ namespace ZenraBex
                             ((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / qsConcentrationChartCtrl1.Y2AxisRatio.Interval < 1))
                         {
                             qsConcentrationChartCtrl1.Y2AxisRatio.Interval = Math.Max(1e-10,
-                                Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50));
+                                Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50) > 0 ? Math.Round((qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50) : (qsConcentrationChartCtrl1.Y2AxisRatio.Max - qsConcentrationChartCtrl1.Y2AxisRatio.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsConcentrationChartCtrl1.Y2AxisRatio.Interval, 5);
                             qsConcentrationChartCtrl1.textBoxY2Interval.Text = tempDbInterval2.ToString("g7");
                         }
@@ -1643,7 +1643,7 @@ namespace ZenraBex
                             ((qsConcentrationChartCtrl1.XAxis.Max - qsConcentrationChartCtrl1.XAxis.Min) / qsConcentrationChartCtrl1.XAxis.Interval < 1))
                         {
                             qsConcentrationChartCtrl1.XAxis.Interval = Math.Max(1e-10,
-                                Math.Round((qsConcentrationChartCtrl1.XAxis.Max - qsConcentrationChartCtrl1.XAxis.Min) / 50));
+                                Math.Round((qsConcentrationChartCtrl1.XAxis.Max - qsConcentrationChartCtrl1.XAxis.Min) / 50) > 0 ? Math.Round((qsConcentrationChartCtrl1.XAxis.Max - qsConcentrationChartCtrl1.XAxis.Min) / 50) : (qsConcentrationChartCtrl1.XAxis.Max - qsConcentrationChartCtrl1.XAxis.Min) / 50);
                             tempDbInterval2 = MathHelper.RoundToSignificantFigures(qsConcentrationChartCtrl1.XAxis.Interval, 5);
                             qsConcentrationChartCtrl1.textBoxXInterval.Text = tempDbInterval2.ToString("g7");
                         }
