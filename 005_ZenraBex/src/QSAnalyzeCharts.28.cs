@@ -69,10 +69,11 @@ namespace ZenraBex
             min = 0;
             interval = 0;
 
-            // The maximum is cut to 5 significant figures and then rounded to a whole number. For
-            // example, 1234.5678 becomes 1234.6 and then 1235, and a maximum below 0.5 becomes 0.
+            // The maximum is cut to 5 significant figures. On a linear axis it is then rounded to a
+            // whole number. For example, 1234.5678 becomes 1234.6 and then 1235, and a maximum below
+            // 0.5 becomes 0. A log-axis maximum keeps its fraction.
             if (axis.Scale.IsLog)
-                max = Math.Round(MathHelper.RoundToSignificantFigures(axis.Scale.Max, 5));
+                max = MathHelper.RoundToSignificantFigures(axis.Scale.Max, 5);
             else
                 max = Math.Round(MathHelper.RoundToSignificantFigures(axis.Scale.Max, 5));
 
