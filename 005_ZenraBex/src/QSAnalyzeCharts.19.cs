@@ -942,8 +942,7 @@ namespace ZenraBex
                                 {
                                     return;
                                 }
-                                // This overload gets 1E+09 and no default taken from the control.
-                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxYInterval, 1E+09, out this.qsEventsChartCtrl1.YAxisEvents.Interval, true, -32768.0))
+                                if (!CheckScaleValue(this.qsEventsChartCtrl1.textBoxYInterval, -32768.0, 1E+09, EventsYIntervalDefault, out this.qsEventsChartCtrl1.YAxisEvents.Interval, false))
                                 {
                                     return;
                                 }

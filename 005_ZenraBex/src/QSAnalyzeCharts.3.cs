@@ -736,9 +736,9 @@ namespace ZenraBex
                                         EventsYMinDefault,
                                         out qsEventsChartCtrl1.YAxisEvents.Min, false))
                                         return;
-                                    if (!CheckScaleValue(qsEventsChartCtrl1.textBoxYInterval,
-                                        1e+09,
-                                        out qsEventsChartCtrl1.YAxisEvents.Interval, true, short.MinValue))
+                                    if (!CheckScaleValue(qsEventsChartCtrl1.textBoxYInterval, short.MinValue, 1e+09,
+                                        EventsYIntervalDefault,
+                                        out qsEventsChartCtrl1.YAxisEvents.Interval, false))
                                         return;
                                 }
                             }
