@@ -95,7 +95,7 @@ namespace ZenraBex {
                                             // true. A hidden threshold is still created, but it is
                                             // made transparent and invisible, so later removal by
                                             // series name still finds it.
-                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
+                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
                                             if (displayThreshold) {
                                                 // The threshold gets the auto colour only when it
                                                 // matches the well's stored Threshold[0]. Both
@@ -125,7 +125,7 @@ namespace ZenraBex {
                                         if (WellThresholdControlList[0].Count > i /* Check that the well actually has a threshold*/) {
                                             GetFAMThresholdAndConfidenceForSelectedWell(out famThreshold, out famThresholdConfidence, SelectedWell);
                                             CreateWellThreshold(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude, thresholdSeries, Convert.ToDouble(WellBoundaryList[0][i - 1]), boundaryPos, famThreshold);
-                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
+                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
                                             if (displayThreshold) {
                                                 if ((int)Math.Round(MathHelper.RoundToSignificantFigures(famThreshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.Threshold[0], 5), MidpointRounding.AwayFromZero)) {
                                                     qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(thresholdSeries, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
@@ -164,7 +164,7 @@ namespace ZenraBex {
                             if (WellThresholdControlList[0].Count > i /* Check that the well actually has a threshold*/) {
                                 GetFAMThresholdAndConfidenceForSelectedWell(out famThreshold, out famThresholdConfidence, SelectedWell);
                                 CreateWellThreshold(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude, thresholdSeries2, Convert.ToDouble(WellBoundaryList[0][i - 1]), qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - 0.0001, famThreshold);
-                                bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
+                                bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[0]; // [0] is used for the FAM dye
                                 if (displayThreshold) {
                                     if ((int)Math.Round(MathHelper.RoundToSignificantFigures(famThreshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.Threshold[0], 5), MidpointRounding.AwayFromZero)) {
                                         qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(thresholdSeries2, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
@@ -265,7 +265,7 @@ namespace ZenraBex {
                                             // from dye index 1.
                                             GetVICThresholdAndConfidenceForSelectedWell(out famThreshold, out famThresholdConfidence, SelectedWell);
                                             CreateWellThreshold(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude, thresholdSeries, qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Min, boundaryPos, famThreshold);
-                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
+                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
                                             if (displayThreshold) {
                                                 // The auto colour is used only when the VIC
                                                 // threshold and the stored Threshold[1] match after
@@ -291,7 +291,7 @@ namespace ZenraBex {
                                         if (WellThresholdControlList[1].Count > i /* Check that the well actually has a threshold*/) {
                                             GetVICThresholdAndConfidenceForSelectedWell(out famThreshold, out famThresholdConfidence, SelectedWell);
                                             CreateWellThreshold(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude, thresholdSeries, Convert.ToDouble(WellBoundaryList[1][i - 1]), boundaryPos, famThreshold);
-                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
+                                            bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
                                             if (displayThreshold) {
                                                 if ((int)Math.Round(MathHelper.RoundToSignificantFigures(famThreshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.Threshold[1], 5), MidpointRounding.AwayFromZero)) {
                                                     qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(thresholdSeries, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
@@ -323,7 +323,7 @@ namespace ZenraBex {
                             if (WellThresholdControlList[1].Count > i /* Check that the well actually has a threshold*/) {
                                 GetVICThresholdAndConfidenceForSelectedWell(out famThreshold, out famThresholdConfidence, SelectedWell);
                                 CreateWellThreshold(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude, thresholdSeries2, Convert.ToDouble(WellBoundaryList[1][i - 1]), qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - 0.0001, famThreshold);
-                                bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
+                                bool displayThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.ShowThresholdLine[1]; // [1] is used for the VIC dye
                                 if (displayThreshold) {
                                     if ((int)Math.Round(MathHelper.RoundToSignificantFigures(famThreshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[SelectedWell].w.Threshold[1], 5), MidpointRounding.AwayFromZero)) {
                                         qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(thresholdSeries2, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
