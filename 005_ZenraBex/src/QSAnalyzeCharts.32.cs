@@ -92,7 +92,7 @@ namespace ZenraBex
                     else
                     {
                         CurrentThreshold = ThresholdAuto[channel];
-                        ThresholdConfidence[channel] = ThresholdAutoConfidence[channel];
+                        CurrentThresholdConfidence = ThresholdAutoConfidence[channel];
                     }
                 }
                 else
