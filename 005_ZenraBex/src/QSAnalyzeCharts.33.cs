@@ -361,7 +361,7 @@ namespace ZenraBex
                 }
 
                 MainForm.QSMainForm.QSAnalyzeTableCtrl1.ChartSelectedData(false, true, false);
-                this.showChartDisplay(MainForm.QSMainForm.QSAnalyzeChartType, false, true);
+                this.showChartDisplay(MainForm.QSMainForm.QSAnalyzeChartType, false, false);
                 this.UpdateObjectList(MainForm.QSMainForm.PreviousChartType);
             }
         }
