@@ -135,7 +135,7 @@ namespace ZenraBex
 			threshold = 0;
 			thresholdConfidence = 0;
 
-			if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList != null)
+			if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList != null && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count > 0)
 			{
 				if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count == 1)
 				{
@@ -421,6 +421,10 @@ namespace ZenraBex
 						xmax = Math.Max(xMaxDisplay, currentXMax);
 						ymin = Math.Min(yMinDisplay, currentYMin);
 						ymax = Math.Max(yMaxDisplay, currentYMax);
+						xMinDisplay = xmin;
+						xMaxDisplay = xmax;
+						yMinDisplay = ymin;
+						yMaxDisplay = ymax;
 					}
 				}
 			}
