@@ -82,9 +82,9 @@ namespace ZenraBex
                 }
                 else
                 {
-                    // A failed double.TryParse leaves 0 in valueOutDouble, so the box shows "0"
-                    // while valueOut keeps valueDefault.
-                    textBox.Text = valueOutDouble.ToString();
+                    // A failed double.TryParse leaves 0 in valueOutDouble, so the box is rewritten
+                    // to valueDefault, which valueOut keeps.
+                    textBox.Text = ((int) Math.Round(MathHelper.RoundToSignificantFigures(valueDefault, 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     return false;
                 }
                 if (valueOutDouble < valueMin || valueOutDouble > valueMax)
@@ -178,8 +178,8 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Both branches act on the ZedGraph amplitude controls, so IsZedGraph does not change what
-        /// is resized. Each panel is sized from its button's current text; no text is reset here.
+        /// IsZedGraph chooses whether the ZedGraph or the standard chart amplitude controls are
+        /// resized. Each panel is sized from its button's current text; no text is reset here.
         /// </summary>
         public void ResetScaleOptionsPanels(bool IsZedGraph = true)
         {
@@ -191,9 +191,9 @@ namespace ZenraBex
             }
             else
             {
-                setChartOptionsPanel(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.panelAmplitudeScale, qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBorderlessButtonChartOptions, qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.textBorderlessButtonSetManualScale);
-                setChartOptionsPanel(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.panelAmplitudeScale, qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBorderlessButtonChartOptions, qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.textBorderlessButtonSetManualScale);
-                setChartOptionsPanel(qsFAMvsVICZedChartCtrl1.panelAmplitudeScale, qsFAMvsVICZedChartCtrl1.textBorderlessButtonChartFAMOptions, qsFAMvsVICZedChartCtrl1.textBorderlessButtonSetManualScale);
+                setChartOptionsPanel(qsFAM_VICChartsCtrl1.qsFAMChartCtrl1.panelAmplitudeScale, qsFAM_VICChartsCtrl1.qsFAMChartCtrl1.textBorderlessButtonChartOptions, qsFAM_VICChartsCtrl1.qsFAMChartCtrl1.textBorderlessButtonSetManualScale);
+                setChartOptionsPanel(qsFAM_VICChartsCtrl1.qsVICChartCtrl1.panelAmplitudeScale, qsFAM_VICChartsCtrl1.qsVICChartCtrl1.textBorderlessButtonChartOptions, qsFAM_VICChartsCtrl1.qsVICChartCtrl1.textBorderlessButtonSetManualScale);
+                setChartOptionsPanel(qsFAMvsVICChartCtrl1.panelAmplitudeScale, qsFAMvsVICChartCtrl1.textBorderlessButtonChartFAMOptions, qsFAMvsVICChartCtrl1.textBorderlessButtonSetManualScale);
             }
             setChartOptionsPanel(qsCNVChartCtrl1.panelScale, qsCNVChartCtrl1.textBorderlessButtonChartOptions, qsCNVChartCtrl1.textBorderlessButtonSetManualScale);
             setChartOptionsPanel(qsRatioChartCtrl1.panelScale, qsRatioChartCtrl1.textBorderlessButtonChartOptions, qsRatioChartCtrl1.textBorderlessButtonSetManualScale);
