@@ -77,10 +77,12 @@ namespace ZenraBex
                                 CloseClipboard();
                             }
                         }
+                        if (!bResult)
+                            DeleteEnhMetaFile(hEMF2);
                     }
                     // Runs whether or not the clipboard steps succeeded, because hEMF belongs to
-                    // this method after GetHenhmetafile. hEMF2 is not deleted, since on success
-                    // the clipboard owns it.
+                    // this method after GetHenhmetafile. hEMF2 is deleted only on failure, since
+                    // on success the clipboard owns it.
                     DeleteEnhMetaFile(hEMF);
                 }
                 return bResult;
@@ -434,7 +436,8 @@ namespace ZenraBex
                 {
                     // Text stays on one line, and anything too wide for the cell is cut with an
                     // ellipsis rather than wrapped.
-                    StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+                    using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+                    {
                     format.LineAlignment = StringAlignment.Center;
                     format.Trimming = StringTrimming.EllipsisCharacter;
                     format.Alignment = StringAlignment.Near;
@@ -457,6 +460,7 @@ namespace ZenraBex
                         {
                             g.DrawString(rowDataWellView.Conc, font, this.TextBrush, r, format);
                         }
+                    }
                     }
                 }
             }
