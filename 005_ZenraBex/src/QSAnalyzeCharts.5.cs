@@ -872,7 +872,8 @@ namespace ZenraBex
                     }
                     else if (!autoThresholding[1] && autoThresholding[0])
                     {
-                        GetChartThresholdValuesFromCursorPosition(qsFAMvsVICChartCtrl1.chartFAMvsVIC, "seriesFAMThreshold", ref Threshold[0], "seriesVICThreshold", ref Threshold[1], pos);
+                        double famKept = Threshold[0];
+                        GetChartThresholdValuesFromCursorPosition(qsFAMvsVICChartCtrl1.chartFAMvsVIC, "seriesFAMThreshold", ref famKept, "seriesVICThreshold", ref Threshold[1], pos);
                         if (Threshold[1] < 0)
                         {
                             Threshold[1] = 0;
@@ -882,7 +883,8 @@ namespace ZenraBex
                     }
                     else if (autoThresholding[1] && !autoThresholding[0])
                     {
-                        GetChartThresholdValuesFromCursorPosition(qsFAMvsVICChartCtrl1.chartFAMvsVIC, "seriesFAMThreshold", ref Threshold[0], "seriesVICThreshold", ref Threshold[1], pos);
+                        double vicKept = Threshold[1];
+                        GetChartThresholdValuesFromCursorPosition(qsFAMvsVICChartCtrl1.chartFAMvsVIC, "seriesFAMThreshold", ref Threshold[0], "seriesVICThreshold", ref vicKept, pos);
                         if (Threshold[0] < 0)
                         {
                             Threshold[0] = 0;
