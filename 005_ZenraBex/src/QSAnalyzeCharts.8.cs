@@ -141,6 +141,14 @@ namespace ZenraBex
             ClearPointsQuick(chart.Series["Series4"].Points);
             ClearPointsQuick(chart.Series["Series5"].Points);
             ClearPointsQuick(chart.Series["ErrorBar"].Points);
+            if (UseNonColumnLabels)
+            {
+                ClearPointsQuick(chart.Series["Series1_Label"].Points);
+                ClearPointsQuick(chart.Series["Series2_Label"].Points);
+                ClearPointsQuick(chart.Series["Series3_Label"].Points);
+                ClearPointsQuick(chart.Series["Series4_Label"].Points);
+                ClearPointsQuick(chart.Series["Series5_Label"].Points);
+            }
             chart.Series["ErrorBar"].Enabled = false;
 
             double Vic_pos = 0, Vic_neg = 0, Fam_pos = 0, Fam_neg = 0, event_total = 0;
@@ -1183,22 +1191,22 @@ namespace ZenraBex
                                 if(ShowVIC && qsEventsChartCtrl1.checkBoxEventsPos.Checked)
                                 {
                                     CalculateXAxisOffset(val, 2, label_count, out offset);
-                                    chart.Series["Series2_Label"].Points.AddXY(offset, Fam_pos);
+                                    chart.Series["Series2_Label"].Points.AddXY(offset, Vic_pos);
                                 }
                                 if (ShowFAM && qsEventsChartCtrl1.checkBoxEventsNeg.Checked)
                                 {
                                     CalculateXAxisOffset(val, 3, label_count, out offset);
-                                    chart.Series["Series3_Label"].Points.AddXY(offset, Fam_pos);                                   
+                                    chart.Series["Series3_Label"].Points.AddXY(offset, Fam_neg);
                                 }
                                 if (ShowVIC && qsEventsChartCtrl1.checkBoxEventsNeg.Checked)
                                 {
                                     CalculateXAxisOffset(val, 4, label_count, out offset);
-                                    chart.Series["Series4_Label"].Points.AddXY(offset, Fam_pos);
+                                    chart.Series["Series4_Label"].Points.AddXY(offset, Vic_neg);
                                 }
                                 if (qsEventsChartCtrl1.checkBoxEventsTotal.Checked)
                                 {
                                     CalculateXAxisOffset(val, 5, label_count, out offset);
-                                    chart.Series["Series5_Label"].Points.AddXY(offset, Fam_pos);
+                                    chart.Series["Series5_Label"].Points.AddXY(offset, event_total);
                                 }
                             }
 
@@ -1305,22 +1313,22 @@ namespace ZenraBex
                             if (ShowVIC && qsEventsChartCtrl1.checkBoxEventsPos.Checked)
                             {
                                 CalculateXAxisOffset(val, 2, label_count, out offset);
-                                chart.Series["Series2_Label"].Points.AddXY(offset, Fam_pos);
+                                chart.Series["Series2_Label"].Points.AddXY(offset, Vic_pos);
                             }
                             if (ShowFAM && qsEventsChartCtrl1.checkBoxEventsNeg.Checked)
                             {
                                 CalculateXAxisOffset(val, 3, label_count, out offset);
-                                chart.Series["Series3_Label"].Points.AddXY(offset, Fam_pos);
+                                chart.Series["Series3_Label"].Points.AddXY(offset, Fam_neg);
                             }
                             if (ShowVIC && qsEventsChartCtrl1.checkBoxEventsNeg.Checked)
                             {
                                 CalculateXAxisOffset(val, 4, label_count, out offset);
-                                chart.Series["Series4_Label"].Points.AddXY(offset, Fam_pos);
+                                chart.Series["Series4_Label"].Points.AddXY(offset, Vic_neg);
                             }
                             if (qsEventsChartCtrl1.checkBoxEventsTotal.Checked)
                             {
                                 CalculateXAxisOffset(val, 5, label_count, out offset);
-                                chart.Series["Series5_Label"].Points.AddXY(offset, Fam_pos);
+                                chart.Series["Series5_Label"].Points.AddXY(offset, event_total);
                             }
                         }
 
@@ -1393,30 +1401,45 @@ namespace ZenraBex
                         }
                         else
                         {
-                            chart.Series["Series1_Label"].Points[j].Label = "";
-                            chart.Series["Series1_Label"].Points[j].LabelForeColor = Color.Transparent;
-                            chart.Series["Series1_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series1_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series1_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series1_Label"].Points[j].Label = "";
+                                chart.Series["Series1_Label"].Points[j].LabelForeColor = Color.Transparent;
+                                chart.Series["Series1_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series1_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series2_Label"].Points[j].Label = "";
-                            chart.Series["Series2_Label"].Points[j].LabelForeColor = Color.Transparent;
-                            chart.Series["Series2_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series2_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series2_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series2_Label"].Points[j].Label = "";
+                                chart.Series["Series2_Label"].Points[j].LabelForeColor = Color.Transparent;
+                                chart.Series["Series2_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series2_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series3_Label"].Points[j].Label = "";
-                            chart.Series["Series3_Label"].Points[j].LabelForeColor = Color.Transparent;
-                            chart.Series["Series3_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series3_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series3_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series3_Label"].Points[j].Label = "";
+                                chart.Series["Series3_Label"].Points[j].LabelForeColor = Color.Transparent;
+                                chart.Series["Series3_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series3_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series4_Label"].Points[j].Label = "";
-                            chart.Series["Series4_Label"].Points[j].LabelForeColor = Color.Transparent;
-                            chart.Series["Series4_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series4_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series4_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series4_Label"].Points[j].Label = "";
+                                chart.Series["Series4_Label"].Points[j].LabelForeColor = Color.Transparent;
+                                chart.Series["Series4_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series4_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series5_Label"].Points[j].Label = "";
-                            chart.Series["Series5_Label"].Points[j].LabelForeColor = Color.Transparent;
-                            chart.Series["Series5_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series5_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series5_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series5_Label"].Points[j].Label = "";
+                                chart.Series["Series5_Label"].Points[j].LabelForeColor = Color.Transparent;
+                                chart.Series["Series5_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series5_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
                         }
                     }
                     else
@@ -1450,30 +1473,45 @@ namespace ZenraBex
                         }
                         else
                         {
-                            chart.Series["Series1_Label"].Points[j].Label = "";
-                            chart.Series["Series1_Label"].Points[j].LabelForeColor = Color.Black;
-                            chart.Series["Series1_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series1_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series1_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series1_Label"].Points[j].Label = "";
+                                chart.Series["Series1_Label"].Points[j].LabelForeColor = Color.Black;
+                                chart.Series["Series1_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series1_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series2_Label"].Points[j].Label = "";
-                            chart.Series["Series2_Label"].Points[j].LabelForeColor = Color.Black;
-                            chart.Series["Series2_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series2_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series2_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series2_Label"].Points[j].Label = "";
+                                chart.Series["Series2_Label"].Points[j].LabelForeColor = Color.Black;
+                                chart.Series["Series2_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series2_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series3_Label"].Points[j].Label = "";
-                            chart.Series["Series3_Label"].Points[j].LabelForeColor = Color.Black;
-                            chart.Series["Series3_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series3_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series3_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series3_Label"].Points[j].Label = "";
+                                chart.Series["Series3_Label"].Points[j].LabelForeColor = Color.Black;
+                                chart.Series["Series3_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series3_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series4_Label"].Points[j].Label = "";
-                            chart.Series["Series4_Label"].Points[j].LabelForeColor = Color.Black;
-                            chart.Series["Series4_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series4_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series4_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series4_Label"].Points[j].Label = "";
+                                chart.Series["Series4_Label"].Points[j].LabelForeColor = Color.Black;
+                                chart.Series["Series4_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series4_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
 
-                            chart.Series["Series5_Label"].Points[j].Label = "";
-                            chart.Series["Series5_Label"].Points[j].LabelForeColor = Color.Black;
-                            chart.Series["Series5_Label"].Points[j].LabelBackColor = Color.Transparent;
-                            chart.Series["Series5_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            if (chart.Series["Series5_Label"].Points.Count > j)
+                            {
+                                chart.Series["Series5_Label"].Points[j].Label = "";
+                                chart.Series["Series5_Label"].Points[j].LabelForeColor = Color.Black;
+                                chart.Series["Series5_Label"].Points[j].LabelBackColor = Color.Transparent;
+                                chart.Series["Series5_Label"].Points[j].IsValueShownAsLabel = showLabel;
+                            }
                         }
                     }
 
