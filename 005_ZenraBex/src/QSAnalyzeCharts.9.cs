@@ -182,6 +182,17 @@ namespace ZenraBex
                             min = Math.Max(0, Convert.ToDouble(cnvMinText));
                         }
 
+                        if (Double.IsNaN(y) || Double.IsNaN(max) || Double.IsNaN(min))
+                        {
+                            y = 0;
+                            max = 0;
+                            min = 0;
+
+                            SetEmptyValueMerged(i, chart, qsCNVChartCtrl1.checkBoxNameXLabel, qsCNVChartCtrl1.checkBoxWellXLabel, "Series", "SeriesMax", "SeriesMin", "ErrorBar", "RWErrorBar", ref MaxSampleNameLength, UseNonValueLabels);
+                            j += 1;
+                            continue;
+                        }
+
                         // The per-well Min and Max start at 0, so the Y range always includes 0.
                         // Example: y 2.1, bars 1.7 to 2.6 and a total interval of 1.4 to 2.9 give
                         // Min 0 and Max 2.9. maxAmplitudeY then becomes 3 after the ceiling below.
