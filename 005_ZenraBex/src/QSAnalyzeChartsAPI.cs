@@ -135,7 +135,7 @@ namespace ZenraBex
                 {
                     qsConcentrationChartCtrl1.textBorderlessButtonY2Max.Visible = qsConcentrationChartCtrl1.textBoxY2Max.Visible = qsConcentrationChartCtrl1.textBorderlessButtonY2Min.Visible = qsConcentrationChartCtrl1.textBoxY2Min.Visible = qsConcentrationChartCtrl1.textBorderlessButtonY2Interval.Visible = qsConcentrationChartCtrl1.textBoxY2Interval.Visible = false;
                 }
-                else if (!HasQBP_PERP_ratio && qsConcentrationChartCtrl1.radioButtonShowRatio.Checked)
+                else if (!HasQBP_PERP_ratio && qsConcentrationChartCtrl1.radioButtonShowRatio2.Checked)
                 {
                     qsConcentrationChartCtrl1.textBorderlessButtonY2Max.Visible = qsConcentrationChartCtrl1.textBoxY2Max.Visible = qsConcentrationChartCtrl1.textBorderlessButtonY2Min.Visible = qsConcentrationChartCtrl1.textBoxY2Min.Visible = qsConcentrationChartCtrl1.textBorderlessButtonY2Interval.Visible = qsConcentrationChartCtrl1.textBoxY2Interval.Visible = false;
                 }
