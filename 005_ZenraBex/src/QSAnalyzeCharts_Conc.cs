@@ -369,7 +369,7 @@ namespace ZenraBex
 
             if (!UseNonValueLabels)
             {
-                xAxisLabel = ExtractDecimalNumbers(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[k].w.SampleName);
+                xAxisLabel = ExtractDecimalNumbers(MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[k].w.SampleName);
                 if (xAxisLabel == "")
                     xAxisLabel = 0.ToString();
                 double xAxisValue = 0;
