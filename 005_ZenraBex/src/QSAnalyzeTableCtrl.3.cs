@@ -768,11 +768,13 @@ namespace ZenraBex
             }
 
             // Setup the Thresholds "strip lines"
-            this.chartFAM.Series["seriesThreshold"].Points.RemoveAt(1);
-            // Together with the RemoveAt(1) above, this moves the threshold line's right end to
-            // the current X maximum. The series must already hold at least two points, or RemoveAt
-            // throws ArgumentOutOfRangeException.
-            this.chartFAM.Series["seriesThreshold"].Points.AddXY(this.chartFAM.ChartAreas["Default"].AxisX.Maximum, Threshold[0]);
+            if (this.chartFAM.Series["seriesThreshold"].Points.Count > 1)
+            {
+                this.chartFAM.Series["seriesThreshold"].Points.RemoveAt(1);
+                // Together with the RemoveAt(1) above, this moves the threshold line's right end to
+                // the current X maximum. With fewer than two points the series is left as it is.
+                this.chartFAM.Series["seriesThreshold"].Points.AddXY(this.chartFAM.ChartAreas["Default"].AxisX.Maximum, Threshold[0]);
+            }
 
             if (this.chartFAMHistogram.Series["RawData"].Points.Count > pointCount)
             {
@@ -808,8 +810,11 @@ namespace ZenraBex
             }
 
             // Setup the Thresholds "strip lines"
-            this.chartVIC.Series["seriesThreshold"].Points.RemoveAt(1);
-            this.chartVIC.Series["seriesThreshold"].Points.AddXY(this.chartVIC.ChartAreas["Default"].AxisX.Maximum, Threshold[1]);
+            if (this.chartVIC.Series["seriesThreshold"].Points.Count > 1)
+            {
+                this.chartVIC.Series["seriesThreshold"].Points.RemoveAt(1);
+                this.chartVIC.Series["seriesThreshold"].Points.AddXY(this.chartVIC.ChartAreas["Default"].AxisX.Maximum, Threshold[1]);
+            }
 
             if (this.chartVICHistogram.Series["RawData"].Points.Count > pointCount)
             {
