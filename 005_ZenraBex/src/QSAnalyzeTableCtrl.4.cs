@@ -45,6 +45,7 @@ namespace ZenraBex
                 for (i = 0; i < MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count; i++)
                 {
                     Well w = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w;
+                    oneFAMtwoVIC = 0;
 
                     // Only a well whose channel 0 is unknown and whose channel 1 is reference or
                     // unknown sets the flag to 1.
