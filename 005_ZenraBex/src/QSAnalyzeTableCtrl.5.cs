@@ -910,7 +910,7 @@ namespace ZenraBex
                         {
 							// In ADVANCED mode this call runs on every pass through this path,
 							// with or without a reset, and passes SlowChartUpdateCheck through.
-							MainForm.QSMainForm.QSAnalyzeChartsForm1.LoadChartData(null, null, null, null, null, null, null, SlowChartUpdateCheck, true);
+							MainForm.QSMainForm.QSAnalyzeChartsForm1.LoadChartData(null, null, null, null, null, null, null, SlowChartUpdateCheck, IsZedGraph);
 						}
 					}
 				}
