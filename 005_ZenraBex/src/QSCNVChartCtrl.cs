@@ -178,6 +178,7 @@ namespace ZenraBex
                 switch (MainForm.QSMainForm.QSAnalyzeChartType)
                 {
                     case MainForm.ChartType.CNV:
+                        checkBoxShowErrorBars.Visible = checkBoxMerge.Checked;
                         checkBoxShowPoissonErrorBars.Visible = true;
                         bool skipCNVUpdate = MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipUpdate;
                         // SkipUpdate is forced on while the shared checkboxes are loaded from this
