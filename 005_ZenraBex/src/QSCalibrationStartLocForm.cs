@@ -50,9 +50,13 @@ namespace ZenraBex
         {
             Graphics border = e.Graphics;
             border.SmoothingMode = SmoothingMode.HighQuality;
-            border.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, this.Width, this.Height);
-            // Width and height are reduced by 2 so the 2-pixel pen stays inside the form.
-            border.DrawRoundedRectangle(new Pen(Color.Black, 2), 0, 0, this.Width - 2, this.Height - 2, 10);
+            using (SolidBrush brush = new SolidBrush(Color.Transparent))
+            using (Pen pen = new Pen(Color.Black, 2))
+            {
+                border.FillRectangle(brush, 0, 0, this.Width, this.Height);
+                // Width and height are reduced by 2 so the 2-pixel pen stays inside the form.
+                border.DrawRoundedRectangle(pen, 0, 0, this.Width - 2, this.Height - 2, 10);
+            }
         }
         #endregion
 
