@@ -2691,7 +2691,7 @@ namespace ZenraBex
                     XAxis.Min = chart.ChartAreas["Default"].AxisX.Minimum;
                     XAxis.Interval = chart.ChartAreas["Default"].AxisX.Interval;
 
-                    if (chart.ChartAreas["Default"].AxisY.IsLogarithmic )
+                    if (chart.ChartAreas["Default"].AxisX.IsLogarithmic )
                     {
                         XAxis.MaxLog = chart.ChartAreas["Default"].AxisX.Maximum;
                         XAxis.MinLog = chart.ChartAreas["Default"].AxisX.Minimum;
