@@ -190,6 +190,7 @@ namespace ZenraBex {
                 }
 
                 else {
+                    checkBoxShowY2Axis.Enabled = false;
                     chart.ChartAreas["Default"].AxisY.MinorGrid.Enabled = false;
                     chart.ChartAreas["Default"].AxisY.MinorTickMark.Enabled = false;
 
