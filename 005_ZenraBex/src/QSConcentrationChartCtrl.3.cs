@@ -119,8 +119,6 @@ namespace ZenraBex
                     if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[n].w.Concentration[0] != null && MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[n].w.Concentration[0] != 0 && MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[n].w.Concentration[1] != null && MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[n].w.Concentration[1] != 0 && MainForm.QSMainForm.QSAnalyzeTableCtrl1.MergedSelectedList[n].w.Ratio != null)
                     {
 
-                        if (!double.IsNaN(val) && !double.IsNaN(errMax) && !double.IsNaN(errMin))
-                        {
                             string NumberFAM = "";
                             string strErrFAMP68, strErrVICP68;
                             string strPoissonP;
@@ -142,6 +140,8 @@ namespace ZenraBex
 						        errMin = Math.Max(0, Convert.ToDouble(strPoissonL));
 						    }
 
+                        if (!double.IsNaN(val) && !double.IsNaN(errMax) && !double.IsNaN(errMin))
+                        {
                             // Total-error bounds exist only when both RWRatioMax and RWRatioMin
                             // are set. When present they also widen the Y range, so a wide total
                             // interval fits inside the axis.
@@ -895,7 +895,7 @@ namespace ZenraBex
                                 // siblings, are added to the total-interval tooltip.
                                 MainForm.QSMainForm.QSAnalyzeChartsForm1.FindMergedWellParentAndSiblings(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[n].w.FixedLabel, out id, out ParentName, out SiblingName);
                                 chart.Series["RWErrorBar"].Points[j].ToolTip = strWellSample
-                                + "Total " + errstrRatioP68 + "," + strCopyNumberFAM + "," + errstrRatioL68 + "\n" + ParentName + ":" + SiblingName;
+                                + "Total " + errstrRatioL68 + "," + strCopyNumberFAM + "," + errstrRatioP68 + "\n" + ParentName + ":" + SiblingName;
                             }
                             else
                             {
