@@ -78,7 +78,7 @@ namespace ZenraBex
 
             Color series1Color = Color.Blue;
 
-            double ratio2 = 0, errorUp = 0, errorDown = 0, errorUp68 = 0, errorDown68 = 0;
+            double ratio2 = 0, errorUp = 0, errorDown = 0, errorUp68 = 0, errorDown68 = 0, errorUpFull = 0, errorDownFull = 0;
             double? errorUpRW = null, errorDownRW = null;
             string TextBoxString, errorUpRWString, errorDownRWString, errorUpRW2String, errorDownRW2String;
 
@@ -718,6 +718,8 @@ namespace ZenraBex
                             MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.
                                 TargetAssayNumber,
                             0);
+                        errorUpFull = errorUp;
+                        errorDownFull = errorDown;
                     }
                     else if (
                         MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.AssayType[0] ==
@@ -738,8 +740,10 @@ namespace ZenraBex
                                 MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.
                                     TargetAssayNumber,
                                 1);
-                            // errorUp and errorDown at this point feed the stored Ratio2Min and
-                            // Ratio2Max. The bar bounds are read again from the string getters
+                            errorUpFull = errorUp;
+                            errorDownFull = errorDown;
+                            // The full bounds are kept for the stored Ratio2Min and Ratio2Max.
+                            // The bar bounds are read again from the string getters
                             // further down.
                             if (checkBoxShow68Percent.Checked)
                             {
@@ -801,8 +805,8 @@ namespace ZenraBex
                     MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2 = (float)ratio2;
                     // The lower bound goes to Ratio2Min and the upper bound to Ratio2Max. The 68%
                     // bounds are stored whichever interval the chart shows.
-                    MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Min = (float)errorDown;
-                    MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Max = (float)errorUp;
+                    MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Min = (float)errorDownFull;
+                    MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Max = (float)errorUpFull;
                     MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Min68 = (float)errorDown68;
                     MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i].w.Ratio2Max68 = (float)errorUp68;
                     
