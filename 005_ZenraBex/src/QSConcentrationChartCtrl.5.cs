@@ -839,8 +839,8 @@ namespace ZenraBex
                                 // match the series axis assignment made before the loops, or an
                                 // axis would be scaled for data it does not show.
                                 if (MainForm.QSMainForm.QSAnalyzeChartType == MainForm.ChartType.FAM_VIC_CONCENTRATION &&
-                                    checkBoxShowY2Axis.Checked == true && radioButtonShowCNV.Checked == false &&
-                                    radioButtonShowRatio.Checked == false && radioButtonShowRatio2.Checked == false)
+                                    checkBoxShowY2Axis.Checked == true && (radioButtonShowCNV.Checked == false || !HasCNV) &&
+                                    (radioButtonShowRatio.Checked == false || !HasRatio) && (radioButtonShowRatio2.Checked == false || !HasRatio2))
                                 {
                                     minOverallVIC1 = Math.Min(minOverallVIC1, xValueVICs[idxgoodPointsVICConcs]);
                                     minOverallVIC1 = Math.Min(minOverallVIC1, yValueMinConcs[idxgoodPointsVICConcs]);
@@ -1501,8 +1501,8 @@ namespace ZenraBex
                                 yValueMinConcs[idxgoodPointsVICConcs] = LowerScale;
 
                                 if (MainForm.QSMainForm.QSAnalyzeChartType == MainForm.ChartType.FAM_VIC_CONCENTRATION &&
-                                    checkBoxShowY2Axis.Checked == true && radioButtonShowCNV.Checked == false &&
-                                    radioButtonShowRatio.Checked == false && radioButtonShowRatio2.Checked == false)
+                                    checkBoxShowY2Axis.Checked == true && (radioButtonShowCNV.Checked == false || !HasCNV) &&
+                                    (radioButtonShowRatio.Checked == false || !HasRatio) && (radioButtonShowRatio2.Checked == false || !HasRatio2))
                                 {
                                     minOverallVIC1 = Math.Min(minOverallVIC1, xValueVICs[idxgoodPointsVICConcs]);
                                     minOverallVIC1 = Math.Min(minOverallVIC1, yValueMinConcs[idxgoodPointsVICConcs]);
@@ -2102,7 +2102,7 @@ namespace ZenraBex
                     XAxis.Max = chart.ChartAreas["Default"].AxisX.Maximum;
                     XAxis.Min = chart.ChartAreas["Default"].AxisX.Minimum;
                     XAxis.Interval = chart.ChartAreas["Default"].AxisX.Interval;
-                    if (chart.ChartAreas["Default"].AxisY.IsLogarithmic)
+                    if (chart.ChartAreas["Default"].AxisX.IsLogarithmic)
                     {
                         XAxis.MaxLog = chart.ChartAreas["Default"].AxisX.Maximum;
                         XAxis.MinLog = chart.ChartAreas["Default"].AxisX.Minimum;
