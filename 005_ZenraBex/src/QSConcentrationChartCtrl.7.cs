@@ -468,10 +468,11 @@ namespace ZenraBex
                                     if (Y2AxisCNV.Interval <= 0)
                                     {
                                         // Unlike the Y axis, the CNV interval is rounded to a
-                                        // whole number before the floor is applied. Max 1000, Min
+                                        // whole number, unless that gives 0, before the floor is
+                                        // applied. Max 1000, Min
                                         // 0 gives 200. Max 12.5, Min 0 gives 2.5, which Math.Round
                                         // takes to 2 because midpoints go to the even neighbour.
-                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5));
+                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5) > 0 ? Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5) : (Y2AxisCNV.Max - Y2AxisCNV.Min) / 5);
                                     }
 
                                     // The rounded value is both shown in the box and, at the end
@@ -485,7 +486,7 @@ namespace ZenraBex
                                     {
                                         // The fifty-step fallback is rounded the same way, e.g.
                                         // Max 1000, Min 0 gives 20.
-                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50));
+                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50) > 0 ? Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50) : (Y2AxisCNV.Max - Y2AxisCNV.Min) / 50);
                                         TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisCNV.Interval, 5);
                                         textBoxY2Interval.Text = TempInterval.ToString("g7");
                                     }
@@ -780,8 +781,8 @@ namespace ZenraBex
                                     if (Y2AxisRatio.Interval <= 0)
                                     {
                                         // Ratio intervals are rounded to whole numbers like CNV,
-                                        // e.g. Max 500, Min 0 gives 100.
-                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5));
+                                        // unless that gives 0, e.g. Max 500, Min 0 gives 100.
+                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5) > 0 ? Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5) : (Y2AxisRatio.Max - Y2AxisRatio.Min) / 5);
                                     }
 
                                     double TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisRatio.Interval, 5);
@@ -791,7 +792,7 @@ namespace ZenraBex
                                     {
                                         // The fifty-step fallback is rounded as well, e.g. Max
                                         // 500, Min 0 gives 10.
-                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50));
+                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50) > 0 ? Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50) : (Y2AxisRatio.Max - Y2AxisRatio.Min) / 50);
                                         TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisRatio.Interval, 5);
                                         textBoxY2Interval.Text = TempInterval.ToString("g7");
                                     }
@@ -1378,10 +1379,10 @@ namespace ZenraBex
                                     if (Y2AxisCNV.Interval <= 0)
                                     {
                                         // As on the secondary axis for FAM_VIC_CONCENTRATION
-                                        // charts, CNV intervals are whole numbers. Max 1000, Min 0
-                                        // gives 200, and Max 12.5, Min 0 gives 2 under
-                                        // midpoint-to-even rounding.
-                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5));
+                                        // charts, CNV intervals are whole numbers unless that gives
+                                        // 0. Max 1000, Min 0 gives 200, and Max 12.5, Min 0 gives 2
+                                        // under midpoint-to-even rounding.
+                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5) > 0 ? Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 5) : (Y2AxisCNV.Max - Y2AxisCNV.Min) / 5);
                                     }
 
                                     double TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisCNV.Interval, 5);
@@ -1391,7 +1392,7 @@ namespace ZenraBex
                                     {
                                         // The fallback for more than 50 or fewer than 1 steps is
                                         // rounded too, e.g. Max 1000, Min 0 gives 20.
-                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50));
+                                        Y2AxisCNV.Interval = Math.Max(1e-10, Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50) > 0 ? Math.Round((Y2AxisCNV.Max - Y2AxisCNV.Min) / 50) : (Y2AxisCNV.Max - Y2AxisCNV.Min) / 50);
                                         TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisCNV.Interval, 5);
                                         textBoxY2Interval.Text = TempInterval.ToString("g7");
                                     }
@@ -1676,7 +1677,7 @@ namespace ZenraBex
                                     {
                                         // The Ratio interval here follows the same whole-number
                                         // rounding as above, e.g. Max 500, Min 0 gives 100.
-                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5));
+                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5) > 0 ? Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 5) : (Y2AxisRatio.Max - Y2AxisRatio.Min) / 5);
                                     }
 
                                     double TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisRatio.Interval, 5);
@@ -1686,7 +1687,7 @@ namespace ZenraBex
                                     {
                                         // The fallback uses the same rounding, e.g. Max 500, Min 0
                                         // gives 10.
-                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50));
+                                        Y2AxisRatio.Interval = Math.Max(1e-10, Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50) > 0 ? Math.Round((Y2AxisRatio.Max - Y2AxisRatio.Min) / 50) : (Y2AxisRatio.Max - Y2AxisRatio.Min) / 50);
                                         TempInterval = MathHelper.RoundToSignificantFigures(Y2AxisRatio.Interval, 5);
                                         textBoxY2Interval.Text = TempInterval.ToString("g7");
                                     }
@@ -1975,9 +1976,9 @@ namespace ZenraBex
                     {
                         if (XAxis.Interval <= 0)
                         {
-                            // X intervals are whole numbers like CNV and Ratio, e.g. Max 1000, Min
-                            // 0 gives 200.
-                            XAxis.Interval = Math.Max(1e-10, Math.Round((XAxis.Max - XAxis.Min) / 5));
+                            // X intervals are whole numbers like CNV and Ratio, unless that gives
+                            // 0, e.g. Max 1000, Min 0 gives 200.
+                            XAxis.Interval = Math.Max(1e-10, Math.Round((XAxis.Max - XAxis.Min) / 5) > 0 ? Math.Round((XAxis.Max - XAxis.Min) / 5) : (XAxis.Max - XAxis.Min) / 5);
                         }
 
                         // The rounded value is shown here and stored at the end of the block, so
@@ -1991,7 +1992,7 @@ namespace ZenraBex
                         {
                             // The fifty-step fallback for X is rounded as well, e.g. Max 1000, Min
                             // 0 gives 20.
-                            XAxis.Interval = Math.Max(1e-10, Math.Round((XAxis.Max - XAxis.Min) / 50));
+                            XAxis.Interval = Math.Max(1e-10, Math.Round((XAxis.Max - XAxis.Min) / 50) > 0 ? Math.Round((XAxis.Max - XAxis.Min) / 50) : (XAxis.Max - XAxis.Min) / 50);
                             TempInterval = MathHelper.RoundToSignificantFigures(XAxis.Interval, 5);
                             textBoxXInterval.Text = TempInterval.ToString("g7");
                         }
