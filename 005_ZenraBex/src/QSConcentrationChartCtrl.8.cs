@@ -346,11 +346,14 @@ namespace ZenraBex
                 {
                     if (radioButtonShowVIC.Checked)
                     {
+                        // Channel 2 is shown on Y2 and channel 1 on Y, so each axis starts from
+                        // the channel it shows.
+                        float? ShownMinConc = (axis == chart.ChartAreas["Default"].AxisY2) ? Ch2MinConc : Ch1MinConc;
                         //
                         // If the search for the minimum concentration in an axis is unsuccessful, proceed with the default
                         // values.
                         //
-                        if (Ch1MinConc == null || (Ch1MinConc >= 0.01))
+                        if (ShownMinConc == null || (ShownMinConc >= 0.01))
                         {
                             axis.Minimum = 0.01;
                         }
@@ -360,13 +363,13 @@ namespace ZenraBex
                             // If the search for the minimum concentration in an axis is successful, proceed with the default
                             // values, any non-zero value searched.
                             //
-                            if (Ch1MinConc == 0)
+                            if (ShownMinConc == 0)
                             {
                                 axis.Minimum = 1E-10;
                             }
                             else
                             {
-                                axis.Minimum = Math.Pow(10, Math.Floor(Math.Log10((float)(Ch1MinConc))));
+                                axis.Minimum = Math.Pow(10, Math.Floor(Math.Log10((float)(ShownMinConc))));
                             }
 
                         }
@@ -677,8 +680,8 @@ namespace ZenraBex
                     chart.ChartAreas["Default"].AxisX
                 );
 
-                // Log X: a minimum of 0 or 0.01 becomes 0.01. Any other value, including a
-                // positive one such as 5, becomes 1E-10.
+                // Log X: a minimum of 0 or 0.01 becomes 0.01. A negative minimum becomes 1E-10,
+                // and any other positive minimum, such as 5, is kept.
                 if ((chart.ChartAreas["Default"].AxisX.Minimum == 0.0) ||
                     (chart.ChartAreas["Default"].AxisX.Minimum == 0.01))
                 {
@@ -687,10 +690,10 @@ namespace ZenraBex
                     //
                     chart.ChartAreas["Default"].AxisX.Minimum = 0.01;
                 }
-                else
+                else if (chart.ChartAreas["Default"].AxisX.Minimum < 0.0)
                 {
                     //
-                    // Any other minimum is replaced by 1E-10
+                    // A negative minimum is replaced by 1E-10
                     //
                     chart.ChartAreas["Default"].AxisX.Minimum = 1E-10;
 
