@@ -163,7 +163,7 @@ namespace ZenraBex
                         textBoxY2Interval.Visible = true;
                         textBorderlessButtonY2Interval.Visible = true;
                     }
-                    textBorderlessButtonY2Max.Visible = textBoxY2Max.Visible = textBorderlessButtonY2Min.Visible = textBoxY2Min.Visible = textBorderlessButtonY2Interval.Visible = textBoxY2Interval.Visible = true;
+                    textBorderlessButtonY2Max.Visible = textBoxY2Max.Visible = textBorderlessButtonY2Min.Visible = textBoxY2Min.Visible = true;
                 }
                 chart.ChartAreas["Default"].AxisY2.Enabled = AxisEnabled.True;
                 // The Y2 range fields stay editable only while automatic scaling is off. The same
@@ -339,12 +339,17 @@ namespace ZenraBex
             }
             radioButtonShowRatio.Enabled = hasRatio;
             radioButtonShowRatio2.Enabled = hasRatio2;
-            // If the selected series has lost its data, VIC is selected and the method returns at
-            // once, so axis defaults and field visibility are not refreshed on this pass.
+            // If the selected series has lost its data, VIC is selected when it is enabled and the
+            // method returns at once, so axis defaults and field visibility are not refreshed on
+            // this pass. Otherwise None is selected and the pass continues.
             if ((hasCNV == false && radioButtonShowCNV.Checked == true) || (hasRatio == false && radioButtonShowRatio.Checked == true) || (hasRatio2 == false && radioButtonShowRatio2.Checked == true))
             {
-                radioButtonShowVIC.Checked = true;
-                return;
+                if (radioButtonShowVIC.Enabled)
+                {
+                    radioButtonShowVIC.Checked = true;
+                    return;
+                }
+                radioButtonShowNone.Checked = true;
             }
             // The Y2 checkbox is usable only when both FAM and VIC data are present.
             if (hasFAM == true && hasVIC == true)
@@ -434,7 +439,7 @@ namespace ZenraBex
                         textBorderlessButtonY2Max.Visible = textBoxY2Max.Visible = textBorderlessButtonY2Min.Visible = textBoxY2Min.Visible = textBorderlessButtonY2Interval.Visible = textBoxY2Interval.Visible = true;
                     }
                 }
-                else if (hasRatio == true && radioButtonShowCNV.Checked == true)
+                else if (hasRatio == true && radioButtonShowRatio.Checked == true)
                 {
                     if (MainForm.QSMainForm.QSAnalyzeChartType == MainForm.ChartType.FAM_VIC_CONCENTRATION)
                     {
