@@ -143,9 +143,8 @@ namespace ZenraBex
             {
                 // Erroneous values extracted from pixels - ignore
                 this.QSMouseDown = false;
-                // A press outside valid chart values pauses chart redraws. Only a MouseUp that
-                // ends a valid press clears this flag again; the MouseUp branch for an ignored
-                // press leaves it set.
+                // A press outside valid chart values pauses chart redraws. The following MouseUp
+                // clears this flag again, for an ignored press as well as a valid one.
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = true;
                 return;
             }
@@ -173,12 +172,13 @@ namespace ZenraBex
 
         private void chartConcentration_MouseUp(object sender, MouseEventArgs e)
         {
-            // A press that never started a drag still hides the cursor and brings back the
-            // zoom-out buttons, but it returns before touching SkipChartUpdate.
+            // A press that never started a drag still hides the cursor, brings back the
+            // zoom-out buttons and resumes chart redraws.
             if (!this.QSMouseDown)
             {
                 QSAnalyzeCharts.HideCursor(chart);
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideZoomOutButtons(true);
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = false;
                 return;
             }
 

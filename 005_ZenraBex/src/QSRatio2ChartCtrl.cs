@@ -841,8 +841,8 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Every release hides the cursor and refreshes the zoom-out buttons. SkipChartUpdate is
-        /// cleared only when the press began inside the plot area.
+        /// Every release hides the cursor, refreshes the zoom-out buttons and clears
+        /// SkipChartUpdate.
         /// </summary>
         private void chartRatio_MouseUp(object sender, MouseEventArgs e)
         {
@@ -850,6 +850,7 @@ namespace ZenraBex
             {
                 QSAnalyzeCharts.HideCursor(chart);
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideZoomOutButtons();
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = false;
                 return;
             }
 

@@ -846,8 +846,8 @@ namespace ZenraBex
             }
         }
         /// <summary>
-        /// Both paths hide the cursor and show the zoom-out buttons. Only a tracked press clears
-        /// QSMouseDown and SkipChartUpdate.
+        /// Both paths hide the cursor, show the zoom-out buttons and clear SkipChartUpdate. Only a
+        /// tracked press clears QSMouseDown.
         /// </summary>
         private void chartRatio_MouseUp(object sender, MouseEventArgs e)
         {
@@ -855,6 +855,7 @@ namespace ZenraBex
             {
                 QSAnalyzeCharts.HideCursor(chart);
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideZoomOutButtons(true);
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = false;
                 return;
             }
             QSMouseDown = false;
