@@ -607,9 +607,11 @@ namespace ZenraBex
                 if (this.checkBoxEventsXLogScale.Checked)
                 {
                     this.checkBoxEventsXLogScale.Checked = false;
-                    if (this.checkBoxNameXLabel.Checked) this.checkBoxNameXLabel.Checked = false;
-                    if (this.checkBoxWellXLabel.Checked) this.checkBoxWellXLabel.Checked = false;
                 }
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipUpdate = true;
+                if (this.checkBoxNameXLabel.Checked) this.checkBoxNameXLabel.Checked = false;
+                if (this.checkBoxWellXLabel.Checked) this.checkBoxWellXLabel.Checked = false;
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipUpdate = false;
             }
             else
             {
@@ -763,12 +765,12 @@ namespace ZenraBex
 
         private void chartEvents_MouseUp(object sender, MouseEventArgs e)
         {
-            // Both paths hide the cursor and restore the zoom buttons; only a valid press clears
-            // SkipChartUpdate.
+            // Both paths hide the cursor, restore the zoom buttons and clear SkipChartUpdate.
             if (this.QSMouseDown == false)
             {
                 QSAnalyzeCharts.HideCursor(this.chart);
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideZoomOutButtons(true);
+                MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate = false;
                 return;
             }
             else
@@ -1283,12 +1285,12 @@ namespace ZenraBex
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.ShowHideZoomOutButtons(true);
                     QSAnalyzeCharts.HideCursor(this.chart);
 
-                    // Manual mode: the auto checkbox is synced through its handler, which ignores
-                    // its sender and arguments, and then the manual scale is applied without
-                    // capturing fixed values.
+                    // Manual mode: the auto checkbox is synced from the field, which raises its
+                    // handler, and then the manual scale is applied without capturing fixed
+                    // values.
                     if (!this.autoEventsYScale)
                     {
-                        if (this.checkBoxAutoYScale.Checked != this.autoEventsYScale) checkBoxEventsAutoYScale_CheckedChanged(null, null);
+                        if (this.checkBoxAutoYScale.Checked != this.autoEventsYScale) this.checkBoxAutoYScale.Checked = this.autoEventsYScale;
                         this.textBorderlessButtonEventsSetManualScale_CheckedChanged(false);
                     }
 
