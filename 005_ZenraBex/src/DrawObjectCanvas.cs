@@ -81,7 +81,7 @@ namespace ZenraBex
             BackgroundImage = null;
         }
 
-        // Events forwarded by the chart carry no usable position, so the pointer is read instead.
+        // Events forwarded by the chart are placed by the pointer, the same point as their translated position.
         private PointF Position(object sender, MouseEventArgs e)
         {
             return sender == this ? new PointF(e.X, e.Y) : (PointF)PointToClient(Control.MousePosition);

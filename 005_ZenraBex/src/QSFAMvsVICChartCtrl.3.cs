@@ -428,7 +428,7 @@ namespace ZenraBex
                         drawObjectCtrl.Visible = (drawObjectCtrl.drawObjectCanvas.Visible = true);
                         drawObjectCtrl.drawObjectCanvas.Update();
                     }
-                    MouseEventArgs args = new MouseEventArgs(e.Button, e.Clicks, drawObjectCtrl.drawObjectCanvas.Location.X - chartFAMvsVIC.Location.X, drawObjectCtrl.drawObjectCanvas.Location.Y - chartFAMvsVIC.Location.Y, e.Delta);
+                    MouseEventArgs args = new MouseEventArgs(e.Button, e.Clicks, e.X - drawObjectCtrl.Left - drawObjectCtrl.drawObjectCanvas.Left, e.Y - drawObjectCtrl.Top - drawObjectCtrl.drawObjectCanvas.Top, e.Delta);
                     if (!drawObjectCtrl.Visible)
                     {
                         drawObjectCtrl.Visible = (drawObjectCtrl.drawObjectCanvas.Visible = true);
