@@ -83,9 +83,9 @@ namespace ZenraBex
                             drawObjectCtrl.drawObjectCanvas.Update();
                         }
 
-                        // The forwarded event carries the canvas origin relative to the chart as
-                        // its position, not the pointer's e.X and e.Y.
-                        MouseEventArgs mouseArgs = new MouseEventArgs(e.Button, e.Clicks, drawObjectCtrl.drawObjectCanvas.Location.X - chartFAMvsVIC.Location.X, drawObjectCtrl.drawObjectCanvas.Location.Y - chartFAMvsVIC.Location.Y, e.Delta);
+                        // The forwarded event carries the pointer position translated into
+                        // canvas coordinates.
+                        MouseEventArgs mouseArgs = new MouseEventArgs(e.Button, e.Clicks, e.X - drawObjectCtrl.Left - drawObjectCtrl.drawObjectCanvas.Left, e.Y - drawObjectCtrl.Top - drawObjectCtrl.drawObjectCanvas.Top, e.Delta);
 
                         if (drawObjectCtrl.Visible == false)
                         {
@@ -245,7 +245,7 @@ namespace ZenraBex
                             "Ch1+Ch2+" + "\t\t" +
                             "Ch1+Ch2-" + "\t\t" +
                             "Ch1-Ch2+" + "\t\t" +
-                            "Ch1-Ch2-" + "\t" +
+                            "Ch1-Ch2-" + "\t\t" +
                             "BScore" + "\t\n";
                         }
 
