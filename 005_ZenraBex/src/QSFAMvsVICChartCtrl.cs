@@ -354,12 +354,14 @@ namespace ZenraBex
                     double num2 = MathHelper.RoundToSignificantFigures(this.YAxis.Interval, 5);
                     this.textBoxYInterval.Text = num2.ToString("g7");
                     // A span of more than 50 or fewer than 1 intervals is replaced by span/50,
-                    // rounded to a whole number. Example: 0 to 25000 with interval 100 gives 250
-                    // intervals, so the interval becomes 500.
+                    // rounded to a whole number unless that would be zero. Example: 0 to 25000
+                    // with interval 100 gives 250 intervals, so the interval becomes 500.
                     if ((this.YAxis.Max - this.YAxis.Min) / this.YAxis.Interval > 50.0 || (this.YAxis.Max - this.YAxis.Min) / this.YAxis.Interval < 1.0)
                     {
                         this.YAxis.Interval = Math.Max(1E-10, (this.YAxis.Max - this.YAxis.Min) / 50.0);
                         num2 = (int)Math.Round(MathHelper.RoundToSignificantFigures(this.YAxis.Interval, 5), MidpointRounding.AwayFromZero);
+                        if (num2 == 0.0)
+                            num2 = MathHelper.RoundToSignificantFigures(this.YAxis.Interval, 5);
                         this.textBoxYInterval.Text = num2.ToString("g7");
                     }
                     this.YAxis.Interval = num2;
@@ -397,13 +399,15 @@ namespace ZenraBex
                         {
                             this.XAxis.Interval = Math.Max(1E-10, (this.XAxis.Max - this.XAxis.Min) / 50.0);
                             num2 = (int)Math.Round(MathHelper.RoundToSignificantFigures(this.XAxis.Interval, 5), MidpointRounding.AwayFromZero);
+                            if (num2 == 0.0)
+                                num2 = MathHelper.RoundToSignificantFigures(this.XAxis.Interval, 5);
                             this.textBoxXInterval.Text = num2.ToString("g7");
                         }
                         this.XAxis.Interval = num2;
-                        MainForm.QSMainForm.QSAnalyzeChartsForm1.CheckManualAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, true, false, false, false, false);
-                        MainForm.QSMainForm.QSAnalyzeChartsForm1.RecalculateAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, false, false, false, false, false, false);
+                        MainForm.QSMainForm.QSAnalyzeChartsForm1.CheckManualAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, false, false, false, true, false);
+                        MainForm.QSMainForm.QSAnalyzeChartsForm1.RecalculateAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, false, false, false, true, false, false);
                         if (UpdateFixedValues)
-                            QSAxis.SetFixedValues(this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisY.IsLogarithmic, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, ref this.XAxis.FixedMax, ref this.XAxis.FixedMin, ref this.XAxis.FixedInterval, ref this.XAxis.FixedMaxLog, ref this.XAxis.FixedMinLog);
+                            QSAxis.SetFixedValues(this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisX.IsLogarithmic, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, ref this.XAxis.FixedMax, ref this.XAxis.FixedMin, ref this.XAxis.FixedInterval, ref this.XAxis.FixedMaxLog, ref this.XAxis.FixedMinLog);
                         if (this.chartFAMvsVIC.ChartAreas["Default"].AxisX.IsLogarithmic)
                         {
                             QSAxis.SetAxisScaleInfoLog(this.checkBoxAutoScale.Checked, this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisX, this.XAxis.MaxLog, this.XAxis.MinLog, ref this.XAxis.FixedMaxLog, ref this.XAxis.FixedMinLog, out this.XAxis.MaxLog, out this.XAxis.MinLog);
@@ -413,7 +417,7 @@ namespace ZenraBex
                         else
                             QSAxis.SetAxisScaleInfoLinear(this.checkBoxAutoScale.Checked, this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisX, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, ref this.XAxis.FixedMax, ref this.XAxis.FixedMin, ref this.XAxis.FixedInterval, out this.XAxis.Max, out this.XAxis.Min, out this.XAxis.Interval);
                         QSAxis.SetTextBoxAxisScaleInfo(this.chartFAMvsVIC.ChartAreas["Default"].AxisX.IsLogarithmic, this.textBoxXMax, this.textBoxXMin, this.textBoxXInterval, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, this.XAxis.MaxLog, this.XAxis.MinLog);
-                        QSAxis.SetFixedAxisScaleInfo(UpdateFixedValues, this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisY.IsLogarithmic, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, this.XAxis.FixedMax, this.XAxis.FixedMin, this.XAxis.FixedInterval, this.XAxis.FixedMaxLog, this.XAxis.FixedMinLog, out this.XAxis.FixedMax, out this.XAxis.FixedMin, out this.XAxis.FixedInterval, out this.XAxis.FixedMaxLog, out this.XAxis.FixedMinLog);
+                        QSAxis.SetFixedAxisScaleInfo(UpdateFixedValues, this.checkBoxFixedScale.Checked, this.chartFAMvsVIC.ChartAreas["Default"].AxisX.IsLogarithmic, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, this.XAxis.FixedMax, this.XAxis.FixedMin, this.XAxis.FixedInterval, this.XAxis.FixedMaxLog, this.XAxis.FixedMinLog, out this.XAxis.FixedMax, out this.XAxis.FixedMin, out this.XAxis.FixedInterval, out this.XAxis.FixedMaxLog, out this.XAxis.FixedMinLog);
                         QSAxis.UpdateAxis(this.chartFAMvsVIC.ChartAreas["Default"].AxisX, this.XAxis.Max, this.XAxis.Min, this.XAxis.Interval, this.XAxis.MaxLog, this.XAxis.MinLog);
                         // The steps below run only after both axes are set. Strips are rebuilt for
                         // the new scale, then removed from log axes, so
