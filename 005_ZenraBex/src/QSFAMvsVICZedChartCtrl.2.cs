@@ -225,12 +225,13 @@ namespace ZenraBex
             double y = MathHelper.RoundToSignificantFigures(YAxis.Interval, 5);//5 can be adjusted for # of sig figures to the major step
             textBoxYInterval.Text = y.ToString("g7");
             // A step giving more than 50 divisions, or fewer than 1, is replaced by a fiftieth of
-            // the range rounded to a whole number. For example, 0..1000 with step 5 gives 200
-            // divisions, so the step becomes 20.
+            // the range rounded to a whole number, or kept unrounded if that whole number is 0.
+            // For example, 0..1000 with step 5 gives 200 divisions, so the step becomes 20.
             if ((YAxis.Max - YAxis.Min) / YAxis.Interval > 50 || (YAxis.Max - YAxis.Min) / YAxis.Interval < 1)
             {
                 YAxis.Interval = Math.Max(1E-10, (YAxis.Max - YAxis.Min) / 50);
                 y = (int)Math.Round(MathHelper.RoundToSignificantFigures(YAxis.Interval, 5), MidpointRounding.AwayFromZero); //5 can be adjusted
+                if (y <= 0) y = MathHelper.RoundToSignificantFigures(YAxis.Interval, 5);
                 textBoxYInterval.Text = y.ToString("g7");
             }
             // The stored step is the rounded value shown in the text box, so the chart and the
@@ -322,6 +323,7 @@ namespace ZenraBex
             {
                 XAxis.Interval = Math.Max(1E-10, (XAxis.Max - XAxis.Min) / 50);
                 y = (int)Math.Round(MathHelper.RoundToSignificantFigures(XAxis.Interval, 5), MidpointRounding.AwayFromZero); //5 can be adjusted
+                if (y <= 0) y = MathHelper.RoundToSignificantFigures(XAxis.Interval, 5);
                 textBoxXInterval.Text = y.ToString("g7");
             }
             XAxis.Interval = y;
