@@ -252,7 +252,7 @@ namespace ZenraBex
                 chartFAMvsVIC.Series(name, false).AddPoint(chartFAMvsVIC.GraphPane.XAxis.Scale.Max - 0.0001, MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel]);
                 if (MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel] == chartFAMvsVIC.GraphPane.YAxis.Scale.Min || MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel] == chartFAMvsVIC.GraphPane.YAxis.Scale.Max)
                 {
-                    chartFAMvsVIC.Series(name, false).Line.Width = 3;
+                    chartFAMvsVIC.Series(name, false).Line.Width = 5;
                 }
                 else
                 {
