@@ -49,12 +49,12 @@ namespace ZenraBex
           else
           {
             ShowDrawObjectCanvas(true);
-            // The forwarded position is the offset of the canvas from the chart, not the click
-            // point.
+            // The forwarded position is the click point, translated from chart coordinates into
+            // canvas coordinates.
             MouseEventArgs eMoved = new MouseEventArgs(e.Button
                                                             , e.Clicks
-                                                            , drawObjectCtrl.drawObjectCanvas.Location.X - this.chartFAMvsVIC.Location.X
-                                                            , drawObjectCtrl.drawObjectCanvas.Location.Y - this.chartFAMvsVIC.Location.Y
+                                                            , e.X - drawObjectCtrl.Left - drawObjectCtrl.drawObjectCanvas.Left
+                                                            , e.Y - drawObjectCtrl.Top - drawObjectCtrl.drawObjectCanvas.Top
                                                             , e.Delta);
 
             // The canvas must be visible before it receives the press, so it is shown and
