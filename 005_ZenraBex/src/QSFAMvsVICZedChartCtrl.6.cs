@@ -189,8 +189,8 @@ namespace ZenraBex
                         }
                         MouseEventArgs MouseEventArgs_DrawObj = new MouseEventArgs
                             (e.Button, e.Clicks,
-                            drawObjectCtrl.drawObjectCanvas.Location.X-chartFAMvsVIC.Location.X,
-                            drawObjectCtrl.drawObjectCanvas.Location.Y-chartFAMvsVIC.Location.Y,
+                            e.X - drawObjectCtrl.Left - drawObjectCtrl.drawObjectCanvas.Left,
+                            e.Y - drawObjectCtrl.Top - drawObjectCtrl.drawObjectCanvas.Top,
                             e.Delta);
 
                         // define a new MouseEventArgs which has a Location relative to drawObjectCanvas
@@ -327,7 +327,7 @@ namespace ZenraBex
                         {
                             tempString = "FAM+" + "\t" + "FAM-" + "\t" + "FAM Thr" + "\t" + "VIC+" + "\t" + "VIC-" + "\t" + "VIC Thr" + "\t"
                                          + "XMin" + "\t" + "XMax" + "\t" + "YMin" + "\t" + "YMax" + "\t"
-                                         + "Ch1+Ch2+" + "\t" + "\t" + "Ch1+Ch2-" + "\t" + "\t" + "Ch1-Ch2+" + "\t" + "\t" + "Ch1-Ch2-" + "\t"
+                                         + "Ch1+Ch2+" + "\t" + "\t" + "Ch1+Ch2-" + "\t" + "\t" + "Ch1-Ch2+" + "\t" + "\t" + "Ch1-Ch2-" + "\t" + "\t"
                                          + "BScore" + "\t" + "\n";
                         }
 
