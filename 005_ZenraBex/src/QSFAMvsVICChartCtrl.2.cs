@@ -297,6 +297,8 @@ namespace ZenraBex
             {
                 YAxis.Interval = Math.Max(1e-10, (YAxis.Max - YAxis.Min) / 50);
                 YInt = (int)Math.Round(MathHelper.RoundToSignificantFigures(YAxis.Interval, 5), MidpointRounding.AwayFromZero);
+                if (YInt <= 0)
+                    YInt = MathHelper.RoundToSignificantFigures(YAxis.Interval, 5);
                 textBoxYInterval.Text = YInt.ToString("g7");
             }
             // The interval written back is the rounded value shown in the box, so the axis and the

@@ -409,6 +409,8 @@ namespace ZenraBex
             {
                 YAxis.Interval = Math.Max(.0000000001, (YAxis.Max - YAxis.Min) / 50);
                 interval = (int)Math.Round((MathHelper.RoundToSignificantFigures(YAxis.Interval, 5)), MidpointRounding.AwayFromZero);
+                if (interval <= 0)
+                    interval = MathHelper.RoundToSignificantFigures(YAxis.Interval, 5);
                 this.textBoxYInterval.Text = interval.ToString("g7");
             }
             YAxis.Interval = interval;
@@ -465,14 +467,16 @@ namespace ZenraBex
             {
                 XAxis.Interval = Math.Max(.0000000001, (XAxis.Max - XAxis.Min) / 50);
                 interval = (int)Math.Round((MathHelper.RoundToSignificantFigures(XAxis.Interval, 5)), MidpointRounding.AwayFromZero);
+                if (interval <= 0)
+                    interval = MathHelper.RoundToSignificantFigures(XAxis.Interval, 5);
                 this.textBoxXInterval.Text = interval.ToString("g7");
             }
 
-            MainForm.QSMainForm.QSAnalyzeChartsForm1.CheckManualAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, XAxis.Max, XAxis.Min, XAxis.Interval, true, false, false, false, false);
-            MainForm.QSMainForm.QSAnalyzeChartsForm1.RecalculateAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, false, false, false, false, false, false);
+            MainForm.QSMainForm.QSAnalyzeChartsForm1.CheckManualAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, XAxis.Max, XAxis.Min, XAxis.Interval, false, false, false, true, false);
+            MainForm.QSMainForm.QSAnalyzeChartsForm1.RecalculateAxesScale(MainForm.ChartType.FAM_VERSUS_VIC, this.chartFAMvsVIC, false, false, false, true, false, false);
 
             if( UpdateFixedValues ) 
-                QSAxis.SetFixedValues( this.checkBoxFixedScale.Checked, ((Axis)this.chartFAMvsVIC.GraphPane.YAxis).Scale.IsLog,
+                QSAxis.SetFixedValues( this.checkBoxFixedScale.Checked, ((Axis)this.chartFAMvsVIC.GraphPane.XAxis).Scale.IsLog,
                     XAxis.Max, XAxis.Min, XAxis.Interval, ref XAxis.FixedMax, ref XAxis.FixedMin, ref XAxis.FixedInterval, ref XAxis.FixedMaxLog, ref XAxis.FixedMinLog );
 
             if( ((Axis)this.chartFAMvsVIC.GraphPane.XAxis).Scale.IsLog ) 
@@ -489,7 +493,7 @@ namespace ZenraBex
             }
 
             QSAxis.SetTextBoxAxisScaleInfo( ((Axis)this.chartFAMvsVIC.GraphPane.XAxis).Scale.IsLog, this.textBoxXMax, this.textBoxXMin, this.textBoxXInterval, XAxis.Max, XAxis.Min, XAxis.Interval, XAxis.MaxLog, XAxis.MinLog );
-            QSAxis.SetFixedAxisScaleInfo( UpdateFixedValues, this.checkBoxFixedScale.Checked, ((Axis)this.chartFAMvsVIC.GraphPane.YAxis).Scale.IsLog, XAxis.Max, XAxis.Min, XAxis.Interval,
+            QSAxis.SetFixedAxisScaleInfo( UpdateFixedValues, this.checkBoxFixedScale.Checked, ((Axis)this.chartFAMvsVIC.GraphPane.XAxis).Scale.IsLog, XAxis.Max, XAxis.Min, XAxis.Interval,
                 XAxis.FixedMax, XAxis.FixedMin, XAxis.FixedInterval, XAxis.FixedMaxLog, XAxis.FixedMinLog, 
                 out XAxis.FixedMax, out XAxis.FixedMin, out XAxis.FixedInterval, out XAxis.FixedMaxLog, out XAxis.FixedMinLog );
             QSAxis.UpdateAxis( ((Axis)this.chartFAMvsVIC.GraphPane.XAxis), XAxis.Max, XAxis.Min, XAxis.Interval, XAxis.MaxLog, XAxis.MinLog );
