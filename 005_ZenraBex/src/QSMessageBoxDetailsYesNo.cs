@@ -9,10 +9,10 @@ namespace ZenraBex
     public class QSMessageBoxDetailsYesNo : Form
     {
         /// <summary>
-        /// Stays Yes unless a button handler sets it, and it is not reset between calls, so a
+        /// Stays Cancel unless a button handler sets it, and it is not reset between calls, so a
         /// reused instance returns whatever was last chosen.
         /// </summary>
-        private DialogResult result = DialogResult.Yes;
+        private DialogResult result = DialogResult.Cancel;
 
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(
@@ -53,9 +53,8 @@ namespace ZenraBex
             int extraHeightDetailsTextBox = 40;
 
             System.Drawing.Size sizeDetails = new System.Drawing.Size(richTextBoxQuestion.Width, int.MaxValue);
-            // No size limit is passed, so only explicit line breaks add height; long lines are not
-            // wrapped when measuring.
-            sizeDetails = TextRenderer.MeasureText(richTextBoxQuestion.Text, richTextBoxQuestion.Font);
+            // The box width is passed as the limit, so long lines are wrapped when measuring.
+            sizeDetails = TextRenderer.MeasureText(richTextBoxQuestion.Text, richTextBoxQuestion.Font, sizeDetails, TextFormatFlags.WordBreak);
             // Measured height plus 40 px; for example, 48 px of text gives an 88 px box.
             richTextBoxQuestion.Height = sizeDetails.Height + extraHeightDetailsTextBox;
             // The form grows by the measured height minus 40 (−80 + 40). A 48 px text adds 8 px,
@@ -110,7 +109,7 @@ namespace ZenraBex
             int extraHeightDetailsTextBoxWithoutButtonHeight = 40;
 
             System.Drawing.Size sizeDetails = new System.Drawing.Size(richTextBoxDetails.Width, int.MaxValue);
-            sizeDetails = TextRenderer.MeasureText(richTextBoxDetails.Text, richTextBoxDetails.Font);
+            sizeDetails = TextRenderer.MeasureText(richTextBoxDetails.Text, richTextBoxDetails.Font, sizeDetails, TextFormatFlags.WordBreak);
             // Reset to the measured height on every click, so the ±40 below is applied from the
             // measurement, not from the current height.
             richTextBoxDetails.Height = sizeDetails.Height;
