@@ -372,9 +372,8 @@ namespace ZenraBex
                             wic.select();
                         }
                     }
-                    // This guard uses the row and column the handler passed, while the lookups use
-                    // the cell from GetCellPosition.
-                    if (row != 0 && column != 0)
+                    // This guard and the lookups both use the cell from GetCellPosition.
+                    if (currentRow != 0 && currentColumn != 0)
                     {
                         ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
                         selectedPlateWellList.Add((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn));
@@ -998,8 +997,7 @@ namespace ZenraBex
 
         /// <summary>
         /// MouseMove handlers pass sender and take the EventArgs overload. The cell it acts on
-        /// comes from GetCellPosition, so the (0, 0) passed here only feeds the header-or-well
-        /// guard.
+        /// comes from GetCellPosition, so the (0, 0) passed here does not pick the cell.
         /// </summary>
         private void buttonPlateSelectAll_MouseMove(object sender, EventArgs e)
         {
