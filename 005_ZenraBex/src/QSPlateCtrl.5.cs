@@ -91,7 +91,7 @@ namespace ZenraBex
 
                     thisWell.FAMConcentrationValue = "";
 
-                    thisWell.FAMConcentrationValue = "";
+                    thisWell.VICConcentrationValue = "";
 
                     thisWell.ExperimentName = "";
 
@@ -149,7 +149,7 @@ namespace ZenraBex
                     thisMiniWell.FAMSampleName = "";
                     thisMiniWell.VICSampleName = "";
                     thisMiniWell.FAMConcentrationValue = "";
-                    thisMiniWell.FAMConcentrationValue = "";
+                    thisMiniWell.VICConcentrationValue = "";
                     thisMiniWell.ExperimentName = "";
                     thisMiniWell.w.ExperimentType = "Absolute Quantification";
                     thisMiniWell.w.ExperimentForegroundColor = Color.Empty;
@@ -678,6 +678,7 @@ namespace ZenraBex
                     GetNameReturnString(ctrl, name, "", mode, 3, out TextString, ParentWidthOffset);
                 }
             }
+            g?.Dispose();
             return TextString;
         }
 
