@@ -322,7 +322,7 @@ namespace ZenraBex
                 else
                 {
                     bool inlist = false;
-                    expindex = 0;
+                    expindex = -1;
                     // first check if it is just a name change
                     for (int i = 0; i < MainForm.QSMainForm.ExperimentNameList.Count; i++)
                     {
