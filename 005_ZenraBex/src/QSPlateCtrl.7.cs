@@ -368,7 +368,7 @@ namespace ZenraBex
                     QSWellInfoCtrl wellCtrl = selectedPlateWellList[i];
                     if (!wellCtrl.w.IsSetupDataBlank() || wellCtrl.FAMConcentrationValue != string.Empty || wellCtrl.VICConcentrationValue != string.Empty)
                     {
-                        if (i == 0)
+                        if (info == "")
                         {
                             if (selectedPlateWellList.Count > 1)
                                 info = String.Format("Wells - {0}", wellCtrl.w.FixedLabel);
