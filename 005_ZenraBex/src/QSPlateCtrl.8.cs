@@ -432,6 +432,8 @@ namespace ZenraBex
                         lastSelected.X = 12;
                         if ((lastSelected.Y - 1) == 0)
                             lastSelected.Y = 8;
+                        else
+                            lastSelected.Y = lastSelected.Y - 1;
                     }
                     else
                         lastSelected.X = lastSelected.X - 1;
@@ -450,6 +452,8 @@ namespace ZenraBex
                         {
                             lastSelected.Y = 1;
                         }
+                        else
+                            lastSelected.Y = lastSelected.Y + 1;
                     }
                     else
                         lastSelected.X = lastSelected.X + 1;
@@ -462,7 +466,10 @@ namespace ZenraBex
                 if (lastSelectedControl != null)
                 {
                     if ((lastSelected.Y - 1) == 0)
+                    {
                         lastSelected.Y = 8;
+                        lastSelected.X = (lastSelected.X == 1) ? 12 : lastSelected.X - 1;
+                    }
                     else
                         lastSelected.Y = lastSelected.Y - 1;
                     lastSelectedControl = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(lastSelected.X, lastSelected.Y);
@@ -474,7 +481,10 @@ namespace ZenraBex
                 if (lastSelectedControl != null)
                 {
                     if ((lastSelected.Y + 1) == 9)
+                    {
                         lastSelected.Y = 1;
+                        lastSelected.X = (lastSelected.X == 12) ? 1 : lastSelected.X + 1;
+                    }
                     else
                         lastSelected.Y = lastSelected.Y + 1;
                     lastSelectedControl = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(lastSelected.X, lastSelected.Y);
@@ -701,10 +711,18 @@ namespace ZenraBex
                             return functionalKey;
                         }
                     }
-                    QSWellInfoCtrl control = selectedPlateWellList[0];
-                    if (!control.w.IsSetupDataBlank() ||
-                        (control.FAMConcentrationValue != String.Empty) ||
-                        (control.VICConcentrationValue != String.Empty))
+                    bool blankWell = true;
+                    foreach (QSWellInfoCtrl control in selectedPlateWellList)
+                    {
+                        if (!control.w.IsSetupDataBlank() ||
+                            (control.FAMConcentrationValue != String.Empty) ||
+                            (control.VICConcentrationValue != String.Empty))
+                        {
+                            blankWell = false;
+                            break;
+                        }
+                    }
+                    if (!blankWell)
                     {
                         DialogResult dialogResult = MessageBox.Show(this, "Are you sure you want to clear the contents of the selected wells?", 
                             "Delete Well Contents", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
