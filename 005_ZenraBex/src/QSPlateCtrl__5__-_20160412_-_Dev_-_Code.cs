@@ -166,7 +166,15 @@ namespace ZenraBex
 
             // Each call replaces the ToolTip. SetToolTipText must come after this line, because it
             // writes into QSToolTip.
-            QSToolTip = new ToolTip();
+            if (QSToolTip != null)
+            {
+                QSToolTip.Dispose();
+            }
+            if (components == null)
+            {
+                components = new Container();
+            }
+            QSToolTip = new ToolTip(components);
 
             SetToolTipText();
 
