@@ -103,7 +103,7 @@ namespace ZenraBex
             MainForm.ShowThresholdLines = checkBoxShowThresholdLines.Checked;
             Settings.Default.ShowThresholdLines = checkBoxShowThresholdLines.Checked;
 
-            MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor = colorPickerManualThresholdColor.Value;
+            MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor = colorPickerAutoThresholdColor.Value;
             MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor = colorPickerManualThresholdColor.Value;
 
             String aColor;
@@ -147,10 +147,16 @@ namespace ZenraBex
             graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
             // set the surface transparent
-            graph.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, Width, Height);
+            using (SolidBrush brush = new SolidBrush(Color.Transparent))
+            {
+                graph.FillRectangle(brush, 0, 0, Width, Height);
+            }
 
             // draw your own form border
-            graph.DrawRoundedRectangle(new Pen(Color.Black, 2f), 0, 0, Width - 2, Height - 2, 10);
+            using (Pen pen = new Pen(Color.Black, 2f))
+            {
+                graph.DrawRoundedRectangle(pen, 0, 0, Width - 2, Height - 2, 10);
+            }
         }
 
         #endregion Event Handlers
