@@ -436,9 +436,9 @@ namespace ZenraBex
             double MinimumStandard = 0;
             double minorStep = 0;
 
-            // Only the RATIO chart type rebuilds YAxisRatio here. For other types the axis is
+            // Only the RATIO_2 chart type rebuilds YAxisRatio here. For other types the axis is
             // toggled with the values already stored.
-            if (MainForm.QSMainForm.QSAnalyzeChartType == MainForm.ChartType.RATIO)
+            if (MainForm.QSMainForm.QSAnalyzeChartType == MainForm.ChartType.RATIO_2)
             {
                 RatioYLog = checkBoxLogScale.Checked;
 
@@ -1336,7 +1336,7 @@ namespace ZenraBex
                             chart.ChartAreas["Default"].AxisX.LabelStyle.Interval = 1;
                             chart.ChartAreas["Default"].AxisX.LabelStyle.IntervalOffset = 1;
                             chart.ChartAreas["Default"].AxisX.Title = "Sample";
-                            if (checkBoxNameXLabel.Checked || checkBoxNameXLabel.Checked)
+                            if (checkBoxWellXLabel.Checked || checkBoxNameXLabel.Checked)
                             {
                                 float height = (float)77 - (float)num;
 
