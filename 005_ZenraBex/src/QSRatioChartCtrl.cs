@@ -1432,9 +1432,9 @@ namespace ZenraBex
                         chart.ChartAreas["Default"].AxisX.LabelStyle.Interval = 1;
                         chart.ChartAreas["Default"].AxisX.LabelStyle.IntervalOffset = 1;
                         chart.ChartAreas["Default"].AxisX.Title = "Sample";
-                        if (checkBoxNameXLabel.Checked || checkBoxNameXLabel.Checked)
+                        if (checkBoxWellXLabel.Checked || checkBoxNameXLabel.Checked)
                         {
-                            // With name labels on, the plot height shrinks by the tallest label.
+                            // With well or name labels on, the plot height shrinks by the tallest label.
                             // maxLabelHeight 12 gives 77 - 12 = 65.
                             float innerPlotWidth = 77 - maxLabelHeight;
                             chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotWidth;
