@@ -98,10 +98,10 @@ namespace ZenraBex
             graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
             // set the surface transparent
-            graph.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, Width, Height);
+            using (var brush = new SolidBrush(Color.Transparent)) graph.FillRectangle(brush, 0, 0, Width, Height);
 
             // draw your own form border
-            graph.DrawRoundedRectangle(new Pen(Color.Black, 2f), 0, 0, Width - 2, Height - 2, 10);
+            using (var pen = new Pen(Color.Black, 2f)) graph.DrawRoundedRectangle(pen, 0, 0, Width - 2, Height - 2, 10);
         }
 
         #endregion Event Handlers
