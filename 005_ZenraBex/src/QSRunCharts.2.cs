@@ -91,10 +91,10 @@ namespace ZenraBex
                     int prev = 0;
                     if (existingPoints > 0)
                     {
-                        // Resumes one increment past the last plotted index. With increment 1 and
-                        // 5 plotted points, the loop starts at event 5.
+                        // Plotted points do not map to event indices once events are gated or
+                        // skipped, so the series is rebuilt from the first event.
                         curr = existingPoints - 1;
-                        prev = curr + increment;
+                        this.chartFAM.Series["seriesAmplitude"].Points.Clear();
                     }
 
                     int point_count = 0;
@@ -289,7 +289,7 @@ namespace ZenraBex
                     if (existingPoints > 0)
                     {
                         curr = existingPoints - 1;
-                        prev = curr + increment;
+                        this.chartVIC.Series["seriesAmplitude"].Points.Clear();
                     }
 
                     int point_count = 0;
@@ -313,7 +313,7 @@ namespace ZenraBex
             else
             {
                 int increment = 1;
-                increment = MainForm.QSMainForm.RunChartsIncrement;
+                increment = 2;
 
                 chartVIC.ChartAreas["Default"].AxisX.LabelAutoFitStyle = LabelAutoFitStyles.IncreaseFont |
                                                                         LabelAutoFitStyles.DecreaseFont |
@@ -321,17 +321,15 @@ namespace ZenraBex
 
                 for (int i = existingPoints; i < pointCount; i++)
                 {
-                    // RunChartsIncrement must be nonzero, since i % 0 throws
-                    // DivideByZeroException.
+                    // Every second index is taken, as in the FAM plot.
                     if (i % increment == 0)
                     {
-                        // X is i / 2 + 1 and the sample is Data[i / 2 + 1]. With increment 1, both
-                        // i = 0 and i = 1 plot Data[1] at X 1. Data needs at least (pointCount +
-                        // 1) / 2 + 1 entries, so pointCount 5 reads up to Data[3].
+                        // X is i / 2 + 1 and the sample is Data[i / 2], as in the FAM plot. Data
+                        // needs at least (pointCount + 1) / 2 entries.
                         event_id = i / 2 + 1;
                         min = Math.Min(min, event_id);
                         max = Math.Max(max, event_id);
-                        amplitude = Data[i / 2 + 1];
+                        amplitude = Data[i / 2];
                         this.chartVIC.Series["seriesAmplitude"].Points.AddXY(event_id, amplitude);
                     }
                 }
@@ -457,11 +455,11 @@ namespace ZenraBex
                 // Fill with randomized information
                 Random random = new Random();
                 // Adds pointCount random amplitudes from 0 to 7999 at X 1 to pointCount, after any
-                // points already present. min and max stay 0 here, so the axis below is sized as
-                // for an empty range.
+                // points already present. max follows the last X, so the axis below spans them.
                 for (int i = 0; i < pointCount; i++)
                 {
                     event_id = i + 1;
+                    max = Math.Max(max, event_id);
                     amplitude = random.Next(0, 8000);
                     this.chartVIC.Series["seriesAmplitude"].Points.AddXY(event_id, amplitude);
                 }
@@ -573,7 +571,8 @@ namespace ZenraBex
             }
 
             // Update threshold series
-            this.chartFAM.Series["seriesThreshold"].Points.RemoveAt(1);
+            if (this.chartFAM.Series["seriesThreshold"].Points.Count > 1)
+                this.chartFAM.Series["seriesThreshold"].Points.RemoveAt(1);
             this.chartFAM.Series["seriesThreshold"].Points.AddXY(this.chartFAM.ChartAreas["Default"].AxisX.Maximum, FAMThreshold);
 
 
@@ -593,8 +592,7 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// VIC counterpart of the FAM removal, with the same two-point and matching-count
-        /// assumptions.
+        /// VIC counterpart of the FAM removal, with the same matching-count assumption.
         /// </summary>
         private void RemovePointsVICScatterPlot(int pointCount)
         {
@@ -612,7 +610,8 @@ namespace ZenraBex
             }
 
             // Update threshold series
-            this.chartVIC.Series["seriesThreshold"].Points.RemoveAt(1);
+            if (this.chartVIC.Series["seriesThreshold"].Points.Count > 1)
+                this.chartVIC.Series["seriesThreshold"].Points.RemoveAt(1);
             this.chartVIC.Series["seriesThreshold"].Points.AddXY(this.chartVIC.ChartAreas["Default"].AxisX.Maximum, VICThreshold);
 
 
