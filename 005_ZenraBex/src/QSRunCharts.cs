@@ -78,7 +78,7 @@ namespace ZenraBex
 				}
 				else
 				{
-					textBox.Text = f.ToString(); ;
+					textBox.Text = ((int)Math.Round(MathHelper.RoundToSignificantFigures(valueDefault, 5), MidpointRounding.AwayFromZero)).ToString("g7");
 					return false;
 				}
 				valueOut = f; //cannot make below condition due NaN result for (f==NaN)
@@ -151,7 +151,7 @@ namespace ZenraBex
 				}
 				else
 				{
-					textBox.Text = f.ToString(); ;
+					textBox.Text = ((int)Math.Round(MathHelper.RoundToSignificantFigures(valueDefault, 5), MidpointRounding.AwayFromZero)).ToString("g7");
 					return false;
 				}
 				valueOut = f; //cannot make below condition due NaN result for (f==NaN)
@@ -688,12 +688,12 @@ namespace ZenraBex
 					UpdateFAMChartSettings();
 					VerifyHistogramLogScales(chartFAMHistogram);
 					UpdateFAMHistogramFilterChartSettings();
-					ResetAxesScale(chartFAMHistogram, "Default", step2);
+					ResetAxesScale(chartFAMHistogram, "Default");
 
 					UpdateVICChartSettings();
 					VerifyHistogramLogScales(chartVICHistogram);
 					UpdateVICHistogramFilterChartSettings();
-					ResetAxesScale(chartVICHistogram, "Default", step2);
+					ResetAxesScale(chartVICHistogram, "Default");
 			
 
 					string chartLabel = Path.GetFileNameWithoutExtension(MainForm.QSMainForm.PlateProjectFilename);
