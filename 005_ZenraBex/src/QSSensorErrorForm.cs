@@ -73,11 +73,11 @@ namespace ZenraBex
 
             // The result returned here is not used; the value comes from whichever button's Click
             // handler ran last.
+            Result = DefaultDialogResult;
             base.ShowDialog( owner );
 
             // Enter and Escape go through AcceptButton and CancelButton, which click a button, so
-            // Result is set. If no button is clicked, Result keeps its current value, which is
-            // Cancel on the first showing.
+            // Result is set. If no button is clicked, Result keeps the default Cancel value.
             return Result;
         }
 
