@@ -16,6 +16,9 @@ namespace ZenraBex
         /// </summary>
         public bool SkipTableSort = false;
 
+        // The image list most recently built by SetExperimentImages.
+        private ImageList experimentImageList = null;
+
         /// <summary>
         /// Resolves to 100, the designer width of the Experiment, Sample and Conc columns.
         /// FIELD_WIDTHS_TARGET matches the designer width of Target.
@@ -206,6 +209,10 @@ namespace ZenraBex
 
             // Replacing SmallImageList switches every row to the new keys at once.
             this.objectListViewSelectedWells.SmallImageList = exImageList;
+            ImageList previousImageList = this.experimentImageList;
+            this.experimentImageList = exImageList;
+            if (previousImageList != null)
+                previousImageList.Dispose();
         }
 
         /// <summary>
@@ -1279,8 +1286,8 @@ namespace ZenraBex
                     return tempWellView.AmplitudeMin;
                 case "VerticalStreaks":
                     return tempWellView.VerticalStreaks;
-                // An unmatched aspect returns "". All rows then land in the text bucket as "",
-                // "1", "11", and so on, and keep their loaded order in either direction.
+                // An unmatched aspect returns "". All rows then land in the text bucket under
+                // the same key and keep their loaded order in either direction.
                 default:
                     return Value;
             }
@@ -1296,7 +1303,7 @@ namespace ZenraBex
             // concatenated. One orders by the scaled number, the other by the default string
             // comparer.
             SortedDictionary<long, WellView> htIntegers = new SortedDictionary<long, WellView>();
-            SortedDictionary<string, WellView> htStrings = new SortedDictionary<string, WellView>();
+            SortedDictionary<string, List<WellView>> htStrings = new SortedDictionary<string, List<WellView>>();
 
             // Reloading first rebuilds the shared WellView lists and clears the old sort column
             // and indicators, so the sort starts from the rows in getter order.
@@ -1308,11 +1315,13 @@ namespace ZenraBex
             List<WellView> tobeList = null;
 
             // Picks the rows to sort by display mode: merged rows, single-well rows, or both.
-            if (MainForm.QSMainForm.tableDisplayMode == MainForm.TableDisplayMode.MERGED)
+            if (MainForm.QSMainForm.tableDisplayMode == MainForm.TableDisplayMode.MERGED
+                && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count > 1)
             {
                 tobeList = WellView.GetMergedFAMVICSelectedWells(MainForm.QSMainForm.AlternatingFAMVICWells);
             }
-            else if (MainForm.QSMainForm.tableDisplayMode == MainForm.TableDisplayMode.SINGLE)
+            else if (MainForm.QSMainForm.tableDisplayMode == MainForm.TableDisplayMode.SINGLE
+                || MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count <= 1)
             {
                 tobeList = WellView.GetFAMVICSelectedWells(MainForm.QSMainForm.AlternatingFAMVICWells);
             }
@@ -1371,11 +1380,10 @@ namespace ZenraBex
                     }
                     else
                     {
-                        while (htStrings.ContainsKey(key)) key += "1";
-                        // Equal text gets "1" appended until the key is unique. Two "Pos" rows are
-                        // keyed "Pos" and "Pos1" and keep the order they were visited in. An empty
-                        // value repeated across rows becomes "", "1", "11", and so on.
-                        htStrings.Add(key, w);
+                        if (!htStrings.ContainsKey(key)) htStrings.Add(key, new List<WellView>());
+                        // Rows with equal text share one key and keep the order they were visited
+                        // in.
+                        htStrings[key].Add(w);
                     }
                 }
 
@@ -1390,8 +1398,7 @@ namespace ZenraBex
 
                 foreach (string o in htStrings.Keys)
                 {
-                    w = (WellView)htStrings[o];
-                    list.Add(w);
+                    list.AddRange(htStrings[o]);
                 }
             }
                     
@@ -1420,18 +1427,17 @@ namespace ZenraBex
                     }
                     else
                     {
-                        while (htStrings.ContainsKey(key)) key += "1";
-                        htStrings.Add(key, w);
+                        if (!htStrings.ContainsKey(key)) htStrings.Add(key, new List<WellView>());
+                        htStrings[key].Add(w);
                     }
                 }
 
 
                 // In descending order text rows come first and numeric rows last, which mirrors
                 // the ascending output.
-                foreach (KeyValuePair<string, WellView> pair in htStrings.Reverse())
+                foreach (KeyValuePair<string, List<WellView>> pair in htStrings.Reverse())
                 {
-                    w = pair.Value;
-                    list.Add(w);
+                    list.AddRange(Enumerable.Reverse(pair.Value));
                 }
                 
                 foreach (KeyValuePair<long, WellView> pair in htIntegers.Reverse())
