@@ -377,11 +377,17 @@ namespace ZenraBex
         {
             Graphics graphics = e.Graphics;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
-            graphics.FillRectangle(new SolidBrush(System.Drawing.Color.Transparent), 0, 0, this.Width, this.Height);
+            using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Transparent))
+            {
+                graphics.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            }
             // The outline is drawn 2 pixels short of the form size so the 2-pixel pen stays inside
             // the client area. With the 137 x 413 client size the rectangle spans 135 x 411 with
             // corner radius 10.
-            GraphicsExtension.DrawRoundedRectangle(graphics, new Pen(Color.Black, 2), 0, 0, this.Width - 2, this.Height - 2, 10);
+            using (Pen pen = new Pen(Color.Black, 2))
+            {
+                GraphicsExtension.DrawRoundedRectangle(graphics, pen, 0, 0, this.Width - 2, this.Height - 2, 10);
+            }
         }
 
         private void QSUnchartedWellsMessageForm_Activated(object sender, EventArgs e)
