@@ -310,8 +310,10 @@ namespace ZenraBex
             G.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             // Filling with Color.Transparent leaves the existing pixels as they are under the
             // default compositing mode.
-            G.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, this.Width, this.Height);
-            System.Drawing.Drawing2D.GraphicsExtension.DrawRoundedRectangle(G, new System.Drawing.Pen(System.Drawing.Color.Black, 2), 0, 0, this.Width - 2, this.Height - 2, 10);                                     
+            using (SolidBrush brush = new SolidBrush(Color.Transparent))
+                G.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black, 2))
+                System.Drawing.Drawing2D.GraphicsExtension.DrawRoundedRectangle(G, pen, 0, 0, this.Width - 2, this.Height - 2, 10);
         }
 
         /// <summary>
