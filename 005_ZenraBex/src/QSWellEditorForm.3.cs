@@ -204,10 +204,9 @@ namespace ZenraBex
 										}
 									}
 
-									// name is reloaded from the text box, but targetNameLength was
-									// measured on the placeholder-filtered copy, which is empty
-									// while the placeholder is shown. This gives 0.
-									name = TextBoxSampleName.Text;
+									// name keeps the placeholder-filtered copy that targetNameLength
+									// was measured on, which is empty while the placeholder is
+									// shown. This gives 0.
 									if (name.Length >= targetNameLength)
 									{
 										// targetNameLength is 0, 1 or 2 here. With 0 the suffix is
@@ -222,8 +221,10 @@ namespace ZenraBex
 											// passes the check therefore becomes "Mix07" on well
 											// 7.
 											name = baseNameString + MainForm.ConvertToInt(MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel).ToString("D2");
-											// This branch writes and logs every selected well
-											// without first comparing against the stored name.
+											// A well whose stored name already equals the result
+											// is left untouched and not logged.
+											if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.SampleName == name)
+												continue;
 											MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].SampleName = name;
 											if (QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
 											{
@@ -243,7 +244,11 @@ namespace ZenraBex
 										else
 										{
 											// No recognised number: the well number is appended,
-											// so "Mix" on well 7 becomes "Mix07".
+											// so "Mix" on well 7 becomes "Mix07". A well whose
+											// stored name already equals the result is left
+											// untouched and not logged.
+											if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.SampleName == name + MainForm.ConvertToInt(MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel).ToString("D2"))
+												continue;
 											MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].SampleName = name + MainForm.ConvertToInt(MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel).ToString("D2");
 											if (QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
 											{
@@ -393,10 +398,10 @@ namespace ZenraBex
 									}
 									else
 									{
-										// Here the stored value is compared with the typed text
-										// alone, while the value written still has FixedLabel
-										// appended.
-										if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[0] != editTargetString)
+										// The stored value is compared with the typed text
+										// followed by FixedLabel, the same value that is
+										// written.
+										if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[0] != editTargetString + MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel)
 										{
 											MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].FAMSampleName = editTargetString + MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel;
 											if (QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
@@ -475,7 +480,6 @@ namespace ZenraBex
 										}
 									}
 
-									name = TextBoxFAM.Text;
 									if (name.Length >= targetNameLength)
 									{
 										baseNameString = name.Substring(0, name.Length - targetNameLength);
@@ -757,7 +761,7 @@ namespace ZenraBex
 									}
 									else
 									{
-										if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[1] != editTargetString)
+										if (MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.AssayTarget[1] != editTargetString + MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel)
 										{
 											MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].VICSampleName = editTargetString + MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.FixedLabel;
 											if (QS21CFR11FunctionalityManager.Is21CFR11FunctionalityEnabled)
@@ -780,8 +784,8 @@ namespace ZenraBex
 							}
 							else
 							{
-								// Same numbered rule as channel 1. The reloaded text is kept in
-								// targetString.
+								// Same numbered rule as channel 1. The placeholder-filtered text
+								// is kept in targetString.
 								for (i = 0; i < MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList.Count; i++)
 								{
 									string targetString;
@@ -836,7 +840,6 @@ namespace ZenraBex
 										}
 									}
 
-									targetString = TextBoxVIC.Text;
 									if (targetString.Length >= targetNameLength)
 									{
 										baseNameString = targetString.Substring(0, targetString.Length - targetNameLength);
