@@ -512,7 +512,7 @@ namespace ZenraBex
         /// <param name="e">Event argument.</param>
         private void comboBoxIncVIC_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.checkBoxIncVIC.Checked == false && SkipUpdate == false)
+            if (this.checkBoxIncVIC.Checked == true && SkipUpdate == false)
             {
                 fillInWellInfoForControl();
             }
