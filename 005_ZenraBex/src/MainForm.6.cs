@@ -769,9 +769,10 @@ namespace ZenraBex
             item.Mark = false;
             item.Tag = null;
             item.Text = text;
-            // The image is replaced in place and the key set again in both lists, so later
-            // IndexOfKey lookups by this name find it.
+            // The image is replaced and the key set again in both lists, so later IndexOfKey
+            // lookups by this name find it.
             imageList.Images[addIndex] = image;
+            ExperimentImageList.Images[addIndex] = image;
             imageList.Images.SetKeyName(addIndex, text);
             ExperimentImageList.Images.SetKeyName(addIndex, text);
             return addIndex;

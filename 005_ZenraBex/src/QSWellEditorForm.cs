@@ -796,6 +796,10 @@ namespace ZenraBex
 
             comboBoxExperiments.imageList.Images.IndexOfKey(text);
 
+            MainForm.QSMainForm.ExperimentImageList.Images[index] = image;
+            if (index > 1) { MainForm.QSMainForm.ExperimentList[index - 1].Image = image; }
+            else { MainForm.QSMainForm.ExperimentList[index].Image = image; }
+
             MainForm.QSMainForm.ExperimentImageList.Images.SetKeyName(index, text);
 
 
