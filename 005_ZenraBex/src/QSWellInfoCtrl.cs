@@ -276,6 +276,8 @@ namespace ZenraBex
                 }
 
             }
+            if (graphics != null)
+                graphics.Dispose();
             return name;
         }
 
