@@ -108,12 +108,12 @@ namespace ZenraBex
 
 		private void comboBoxDyeSetForProbes_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.EnableOkButton();
+			this.buttonOk.Enabled = this.EnableOkButton();
 		}
 
 		private void comboBoxDyeSetForEva_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.EnableOkButton();
+			this.buttonOk.Enabled = this.EnableOkButton();
 		}
 
 		protected override void Dispose(bool disposing)
