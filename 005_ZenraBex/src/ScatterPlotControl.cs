@@ -80,7 +80,7 @@ namespace ZenraBex
 			// draw a background
 			using (var backgroundBrush = new SolidBrush(_backgroundColor))
 			{
-				g.FillRectangle(backgroundBrush, 0, 0, 599, 600);
+				g.FillRectangle(backgroundBrush, 0, 0, 600, 600);
 			}
 
 			// draw θ and arcs for r1 r2 if appropriate
@@ -188,6 +188,8 @@ namespace ZenraBex
 
 			// draw the result
 			e.Graphics.DrawImage(temp, 0, 0);
+			g.Dispose();
+			temp.Dispose();
 		}
 
 		protected override void Dispose( bool disposing )
