@@ -79,6 +79,8 @@ namespace ZenraBex
             AllVICThresholdsMatch = true;
             double FirstWellFAMThreshold = 0;
             double FirstWellVICThreshold = 0;
+            // Callers reset the other counts before each call; the accepted total restarts here.
+            AcceptedEventsValues = 0;
 
             // Each well is compared with the first one by exact double equality. Any difference,
             // however small, clears the flag, and a single well always matches.
@@ -244,8 +246,8 @@ namespace ZenraBex
                     {
                         VICMeanAmplitudeValues = (float)MeanAmplitudeVIC;
                     }
-                    // Holds only the last processed well's accepted count, not a total over wells.
-                    AcceptedEventsValues = AcceptedEvents;
+                    // Holds the accepted count totalled over the processed wells.
+                    AcceptedEventsValues += AcceptedEvents;
                 }
             }
         }
