@@ -115,7 +115,8 @@ namespace ZenraBex.Tests
 
             // The list the program reads from its startup folder (a Windows path, one file name under Mono).
             string list = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"C:\DrariRel\Startup\BatchAnalysis_2DAmplitude.csv");
-            File.WriteAllText(list, "\"" + plate + "\",800,600,96,\"A02\",\"" + image + "\"\n");
+            // A line cut short before the well's line is passed over; the batch goes on.
+            File.WriteAllText(list, "\"" + plate + "\",800\n\"" + plate + "\",800,600,96,\"A02\",\"" + image + "\"\n");
             try { output = TestData.RunProgram("-batchanalysis"); }
             finally { File.Delete(list); }
             Assert.True(File.Exists(image), output);

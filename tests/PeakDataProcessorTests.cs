@@ -50,5 +50,15 @@ namespace ZenraBex.Tests
             Assert.Equal(droplets / 4, w.Positives[0]);
             Assert.Equal(droplets - droplets / 4, w.Negatives[0]);
         }
+
+        // Colour calibration clusters only droplets that the gating passed on both channels.
+        [Fact]
+        public void CalibrationLeavesOutADropletGatedOnEitherChannel()
+        {
+            var events = new QLShared.ManagedQLEvent[3];
+            for (int i = 0; i < 3; i++) { events[i].Amplitude0 = 1000 * (i + 1); events[i].Amplitude1 = 500; }
+            var kept = ColorCalibration.ConvertToPolar(events, new[] { new uint[] { 1, 0, 0 }, new uint[] { 0, 4, 0 } });
+            Assert.Equal(3000f, Assert.Single(kept).Item1.Amplitude0);
+        }
     }
 }

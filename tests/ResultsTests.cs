@@ -73,6 +73,17 @@ namespace ZenraBex.Tests
             Near(100 * unknown / (unknown + reference), w.Ratio2.Value);
         }
 
+        // The gene-expression export: a well with a channel not used keeps the table's columns, as the others do.
+        [Fact]
+        public void GeneExpressionRowsKeepTheTablesColumns()
+        {
+            Well used = CountedWell("A01", 3000, 9000, 1500, 10500), unused = CountedWell("A02", 3000, 9000, 0, 0, Well.Type_Unknown, "Not Used");
+            string file = Path.Combine(Path.GetTempPath(), "zb_gene.csv");
+            Assert.True(GeneExpressionExport.ExportGeneExpressionFile(file, "P", new ArrayList { used, unused }));
+            string[] lines = File.ReadAllLines(file);
+            Assert.All(lines, l => Assert.Equal(22, l.Count(c => c == ',')));
+        }
+
         // A merged well pools its wells' droplets; its real-world bounds are mean -/+ t(0.975, n-1) * SD / sqrt(n) of
         // the wells' own concentrations (t = 4.303 for three wells).
         [Fact]

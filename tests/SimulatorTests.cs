@@ -38,6 +38,8 @@ namespace ZenraBex.Tests
             var ch0 = new ushort[n]; var ch1 = new ushort[n];
             for (int i = 0; i < n; i++) { ch0[i] = (ushort)(i % 1000); ch1[i] = (ushort)(2000 + i % 7); }
             TestData.WriteRaw(Path.Combine(@"C:\DrariRel\Data", "Sim_B03_RAW.qlb"), ch0, ch1, 0);
+            // A second run's file of the same well in the folder does not stop the simulator from loading.
+            TestData.WriteRaw(Path.Combine(@"C:\DrariRel\Data", "Old_B03_RAW.qlb"), ch0, ch1, 0);
             proxy = new DeviceIoControlProxy();
             Command(new byte[] { 0xC0, 2, 7, 0xE2, 5, 2, MotionBoard.WellPositionParam, 1, 2, 0 }, 16); // move to B03
             Command(new byte[] { 0xC0, 3, 8, 0xE2 }, 64);
