@@ -1607,17 +1607,7 @@ namespace ZenraBex
             seriesNegAmplitude.Clear();
             seriesUnassignedAmplitude.Clear();
 
-            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesPos[this.channel] = 0;
-            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesNeg[this.channel] = 0;
-            QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesUnassigned[this.channel] = 0;
-            // OneChannelIntensityMaps is static on QSAnalyzeCharts, so this clears it for every
-            // chart control, not only this channel.
-            QSAnalyzeCharts.OneChannelIntensityMaps = null;
-
-            this.IntensityMapSeriesExist = false;
-            this.IntensityMapSeriesPosExist = false;
-            this.IntensityMapSeriesNegExist = false;
-            this.IntensityMapSeriesUnassignedExist = false;
+            this.ResetIntensityMapFlags();
 
             if (RemoveIntensitySeries)
             {
@@ -3002,6 +2992,8 @@ namespace ZenraBex
             QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesPos[this.channel] = 0;
             QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesNeg[this.channel] = 0;
             QSMainForm.QSAnalyzeChartsForm1.IntensityMapSeriesUnassigned[this.channel] = 0;
+            // OneChannelIntensityMaps is static on QSAnalyzeCharts, so this clears it for every
+            // chart control, not only this channel.
             QSAnalyzeCharts.OneChannelIntensityMaps = null;
 
             this.IntensityMapSeriesExist = false;
