@@ -34,6 +34,7 @@ namespace ZenraBex
             this.pictureBoxEllipse = new System.Windows.Forms.PictureBox();
             this.pictureBoxLasso = new System.Windows.Forms.PictureBox();
             this.pictureBoxPolygon = new System.Windows.Forms.PictureBox();
+            this.pictureBoxSpiderLines_Tool = new System.Windows.Forms.PictureBox();
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxTransform_Tool)).BeginInit();
@@ -41,6 +42,7 @@ namespace ZenraBex
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEllipse)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLasso)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPolygon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxSpiderLines_Tool)).BeginInit();
             this.SuspendLayout();
             // 
             // panelMain
@@ -50,6 +52,7 @@ namespace ZenraBex
             this.panelMain.Controls.Add(this.pictureBoxEllipse);
             this.panelMain.Controls.Add(this.pictureBoxLasso);
             this.panelMain.Controls.Add(this.pictureBoxPolygon);
+            this.panelMain.Controls.Add(this.pictureBoxSpiderLines_Tool);
             this.panelMain.Controls.Add(this.labelTitle);
             this.panelMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelMain.Location = new System.Drawing.Point(0, 0);
@@ -107,6 +110,15 @@ namespace ZenraBex
             this.pictureBoxPolygon.TabStop = false;
             this.pictureBoxPolygon.Click += new System.EventHandler(this.pictureBoxPolygon_Click);
             // 
+            // pictureBoxSpiderLines_Tool
+            // 
+            this.pictureBoxSpiderLines_Tool.Location = new System.Drawing.Point(4, 16);
+            this.pictureBoxSpiderLines_Tool.Name = "pictureBoxSpiderLines_Tool";
+            this.pictureBoxSpiderLines_Tool.Size = new System.Drawing.Size(30, 30);
+            this.pictureBoxSpiderLines_Tool.TabIndex = 2;
+            this.pictureBoxSpiderLines_Tool.TabStop = false;
+            this.pictureBoxSpiderLines_Tool.Click += new System.EventHandler(this.pictureBoxSpiderLines_Tool_Click);
+            // 
             // labelTitle
             // 
             this.labelTitle.AutoSize = true;
@@ -132,6 +144,7 @@ namespace ZenraBex
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxEllipse)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLasso)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPolygon)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxSpiderLines_Tool)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -146,5 +159,6 @@ namespace ZenraBex
         private System.Windows.Forms.PictureBox pictureBoxLasso;
         private System.Windows.Forms.PictureBox pictureBoxDelete;
         private System.Windows.Forms.PictureBox pictureBoxTransform_Tool;
+        private System.Windows.Forms.PictureBox pictureBoxSpiderLines_Tool;
     }
 }

@@ -26,6 +26,7 @@ namespace ZenraBex
         public void Initialize()
         {
             PictureBoxSelectionList = new List<PictureBox>();
+            PictureBoxSelectionList.Add( pictureBoxSpiderLines_Tool    );
             PictureBoxSelectionList.Add( pictureBoxPolygon             );
             PictureBoxSelectionList.Add( pictureBoxLasso               );
             PictureBoxSelectionList.Add( pictureBoxEllipse             );
@@ -48,8 +49,8 @@ namespace ZenraBex
             // Clearing every box first leaves only the chosen one gray.
             DeselectAllPictureBoxSelectionItems();
 
-            // The enum value is used directly as the list index, so it must stay within 0..4 for
-            // the five boxes, or an ArgumentOutOfRangeException is thrown.
+            // The enum value is used directly as the list index, so it must stay within 0..5 for
+            // the six boxes, or an ArgumentOutOfRangeException is thrown.
             PictureBoxSelectionList[ (int)selectionType ].BackColor = Color.Gray;
             currentSelectionTypeBeingUsed                           = selectionType;
         }
