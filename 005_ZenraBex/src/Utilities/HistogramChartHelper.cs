@@ -426,7 +426,7 @@ namespace ZenraBex.Utilities
                 if ((object)series != null)
                 {
                     Double totalStep = (maxAmp - minAmp);
-                    double step = totalStep / l;
+                    double step = totalStep / (l + 1);
                     QSAnalyzeCharts.ClearPointsQuick(series.Points);
                     for (i_correct = 0; i_correct < l + 2; i_correct++)
                     {
@@ -843,7 +843,7 @@ namespace ZenraBex.Utilities
                 if ((object)series != null)
                 {
                     Double totalStep = (maxAmp - minAmp);
-                    double step = totalStep / l;
+                    double step = totalStep / (l + 1);
 
                     series.Clear();
 
@@ -1035,8 +1035,8 @@ namespace ZenraBex.Utilities
             else // all amplitudes are same value.
             {
                 // adjust to the max and min.
-                fMax = Math.Max(SegmentIntervalNumber, maxXvalue - minXValue);
                 fMin = Math.Max(0, minXValue);
+                fMax = fMin + Math.Max(SegmentIntervalNumber, maxXvalue - minXValue);
                 if (Double.IsNaN(SegmentIntervalWidth))
                 {
                     Debug.Assert(SegmentIntervalNumber != 0);
@@ -1046,7 +1046,7 @@ namespace ZenraBex.Utilities
             }
             // From here on, SegmentIntervalWidth equals cellWidth, for the rest of this call and
             // at the start of the next.
-            double cellWidth = (double)(fMax - fMin) / yVertical;
+            double cellWidth = (double)(fMax - fMin) / (yVertical + 1);
             // set segment width.
             SegmentIntervalWidth = (double)(cellWidth);
             double minVertSegVal = minYValue;
@@ -1058,11 +1058,10 @@ namespace ZenraBex.Utilities
             // register data into this series
             for (index = 0; index < yVertical; index++)
             {
-                // Since SegmentIntervalWidth equals cellWidth, bin index is placed at minYValue +
-                // cellWidth * (index - 1). Example: a minimum of 100 and cellWidth 5 put bin 0 at
-                // 95 and bin 1 at 100.
-                adjYVal = minYValue + cellWidth * index - SegmentIntervalWidth;
-                series.Points.AddXY(minYValue + cellWidth * index - SegmentIntervalWidth, (double)yVert[index]);
+                // Bin index is placed at minYValue + cellWidth * index. Example: a minimum of 100
+                // and cellWidth 5 put bin 0 at 100 and bin 1 at 105.
+                adjYVal = minYValue + cellWidth * index;
+                series.Points.AddXY(minYValue + cellWidth * index, (double)yVert[index]);
                 // minVertSegVal ends as the smallest X placed and minLocalVertSegVal as the
                 // largest. Together they bound the X axis below.
                 minVertSegVal = Math.Min(adjYVal, minVertSegVal);
@@ -1292,8 +1291,8 @@ namespace ZenraBex.Utilities
             else // all amplitudes are same value.
             {
                 // adjust to the max and min.
-                fMax = Math.Max(SegmentIntervalNumber, maxXvalue - minXValue);
                 fMin = Math.Max(0, minXValue);
+                fMax = fMin + Math.Max(SegmentIntervalNumber, maxXvalue - minXValue);
                 if (Double.IsNaN(SegmentIntervalWidth))
                 {
                     Debug.Assert(SegmentIntervalNumber != 0);
@@ -1301,7 +1300,7 @@ namespace ZenraBex.Utilities
                     SegmentIntervalWidth = RoundInterval(SegmentIntervalWidth);
                 }
             }
-            double cellWidth = (double)(fMax - fMin) / yVertical;
+            double cellWidth = (double)(fMax - fMin) / (yVertical + 1);
             // set segment width.
             SegmentIntervalWidth = (double)(cellWidth);
             double minLocalVertSegVal = minYValue;
@@ -1313,8 +1312,8 @@ namespace ZenraBex.Utilities
             // register data into this series
             for (index = 0; index < yVertical; index++)
             {
-                adjYVal = minYValue + cellWidth * index - SegmentIntervalWidth;
-                series.AddPoint(minYValue + cellWidth * index - SegmentIntervalWidth, (double)yVert[index]);
+                adjYVal = minYValue + cellWidth * index;
+                series.AddPoint(minYValue + cellWidth * index, (double)yVert[index]);
                 // Here minLocalVertSegVal ends as the smallest X placed and minVertSegVal as the
                 // largest, the reverse of the MS Chart overload.
                 minLocalVertSegVal = Math.Min(adjYVal, minLocalVertSegVal);
