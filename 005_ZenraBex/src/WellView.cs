@@ -2117,6 +2117,8 @@ namespace ZenraBex
                         Ratio = "";
                         RatioMax = "";
                         RatioMin = "";
+                        RatioMax68 = "";
+                        RatioMin68 = "";
                         RWRatioMax = "";
                         RWRatioMin = "";
                         RWRatioMax68 = "";
@@ -2360,7 +2362,7 @@ namespace ZenraBex
                     TriggerSigmaMultiplier = roundedTriggerSigmaMultiplier.ToString("g7");
                     float roundedTriggerFixedOffset = (float)MathHelper.RoundToSignificantFigures(w.TriggerFixedOffset[VICIndex], 5);
                     TriggerFixedOffset = roundedTriggerFixedOffset.ToString("g7");
-                    MinAmplitude = DisplayHelper.RoundToSignificantFiguresForDisplay(w.TriggerMinAmplitude[FAMIndex], 5);
+                    MinAmplitude = DisplayHelper.RoundToSignificantFiguresForDisplay(w.TriggerMinAmplitude[VICIndex], 5);
 
                     float roundedFlowRate = (float)MathHelper.RoundToSignificantFigures((float)w.FlowRate, 5);
                     FlowRate = roundedFlowRate.ToString("g7");
