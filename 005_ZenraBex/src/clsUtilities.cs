@@ -118,6 +118,7 @@ namespace ZenraBex
                                     {
                                         lef.Add(dt, historymessage, this.ThreadName, this.ThreadIndex);
                                     }
+                                    this.NextHistoryIndex = i + 1;
                                 }
 
                                 this.NextHistoryIndex = i;
@@ -432,9 +433,10 @@ namespace ZenraBex
             LogEntries lee = null;
 
             bool gotlock = false;
+            LogEntries lockedLog = this.StringLog;
             try
             {
-                Monitor.Enter(this.StringLog, ref gotlock);
+                if (lockedLog != null) Monitor.Enter(lockedLog, ref gotlock);
 
                 if (this.StringLog != null)
                 {
@@ -444,7 +446,7 @@ namespace ZenraBex
             }
             finally
             {
-                if (gotlock) Monitor.Exit(this.StringLog);
+                if (gotlock) Monitor.Exit(lockedLog);
             }
 
             return lee;
@@ -458,10 +460,11 @@ namespace ZenraBex
             if (Message != null)
             {
                 bool gotlock = false;
+                LogEntries lockedLog = this.StringLog;
 
                 try
                 {
-                    Monitor.Enter(this.StringLog, ref gotlock);
+                    if (lockedLog != null) Monitor.Enter(lockedLog, ref gotlock);
 
                     if (this.StringLog != null)
                     {
@@ -470,7 +473,7 @@ namespace ZenraBex
                 }
                 finally
                 {
-                    if (gotlock) Monitor.Exit(this.StringLog);
+                    if (gotlock) Monitor.Exit(lockedLog);
                 }
             }
         }
@@ -523,10 +526,11 @@ namespace ZenraBex
         public void Clear()
         {
             bool gotlock = false;
+            LogEntries lockedLog = this.StringLog;
 
             try
             {
-                Monitor.Enter(this.StringLog, ref gotlock);
+                if (lockedLog != null) Monitor.Enter(lockedLog, ref gotlock);
 
                 if (this.StringLog != null)
                 {
@@ -535,7 +539,7 @@ namespace ZenraBex
             }
             finally
             {
-                if (gotlock) Monitor.Exit(this.StringLog);
+                if (gotlock) Monitor.Exit(lockedLog);
             }
         }
     }
