@@ -974,7 +974,7 @@ namespace ZenraBex
 				// Well was analyzed
 				if (AnalyzeList == null)
 				{
-					AnalyzeList = new ArrayList(SetupList);
+					AnalyzeList = new ArrayList();
 				}
 				AnalyzeList.Add(w);
 			}
