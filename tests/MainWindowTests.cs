@@ -110,6 +110,13 @@ namespace ZenraBex.Tests
             Assert.Equal(new[] { "B01", "A01" }, rows.Select(r => r.Well));
             Assert.Equal(new[] { "50", "100" }, rows.Select(r => positives.GetStringValue(r)));
 
+            // The Ch1 histogram of the selected wells: its bins run from the lowest droplet amplitude to the highest, none past it.
+            QSAmplitudeHistogramChartCtrl histogram = form.QSAnalyzeChartsForm1.qsFAM_VICChartsCtrl1.qsFAMHistogramChartCtrl1;
+            histogram.UpdatChartSettings();
+            var amplitudes = new[] { "A01", "B01" }.SelectMany(w => form.AnalyzedPeakDataSet[Well.ConvertToInt(w)]).Select(e => (double)e.Amplitude0).ToList();
+            var bins = histogram.chartAmplitudeHistogram.Series["Default"].Points.Select(p => p.XValue).ToList();
+            Assert.Equal(new[] { amplitudes.Min(), amplitudes.Max() }, bins);
+
             // The manual-clustering tool kit shows with the charts; its Auto button opens the auto-analyze dialog,
             // whose OK applies the choice to the selected wells: Individual Wells takes a manual well back to auto.
             Assert.True(form.ManualClusteringCtrlPanel.Visible && form.manualClusteringCtrl0.Visible);
