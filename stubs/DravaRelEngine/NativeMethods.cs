@@ -1,5 +1,5 @@
 // Stands in for the native DravaRel engine: its exported entry points, called by the managed wrappers
-// of 004 with pointers to the native objects (C++ new/delete included).
+// of DravaRel with pointers to the native objects (C++ new/delete included).
 using System;
 using System.Threading;
 

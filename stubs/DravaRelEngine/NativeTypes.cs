@@ -1,5 +1,5 @@
 // Stands in for the native DravaRel instrument engine (a 32-bit C++ host library that is not available):
-// the native objects that the managed wrappers of 004 reach through pointers. Each lives in unmanaged
+// the native objects that the managed wrappers of DravaRel reach through pointers. Each lives in unmanaged
 // memory (NativeMethods.@new) with the fields the wrappers read at fixed offsets; the rest of its state
 // is kept by the engine stand-in in a managed object found by the pointer (see Native.Get).
 using System.Runtime.InteropServices;

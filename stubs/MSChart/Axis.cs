@@ -1,4 +1,4 @@
-// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in part 005:
+// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in ZenraBex:
 // chart areas, their axes (scale from the data when Minimum/Maximum are NaN, log scale, intervals, value <-> pixel),
 // scale views (zoom), cursors and strip lines.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in part 005:
+// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in ZenraBex:
 // the Chart control. It lays out titles, legend and chart areas, paints the series plainly with System.Drawing,
 // moves cursors and zooms on user selection, shows point tooltips, saves images and prints.
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in part 005:
+// Stands in for MS Chart (System.Windows.Forms.DataVisualization.Charting), written from its callers in ZenraBex:
 // the elements a chart is built from (series, data points, legends, titles, styles) and their collections.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 // Stand-in for Ookii.Dialogs' internal NativeMethods: the Win32 calls that the Ookii handle classes vendored in
-// 005_ZenraBex/src/Ookii release their handles with. It compiles into ZenraBex (005) beside them; under Mono the
+// ZenraBex/src/Ookii release their handles with. It compiles into ZenraBex.exe beside them; under Mono the
 // dllmap of stubs/Win32/dllmap.config sends these imports to the stubs/Win32 library.
 using System;
 using System.Runtime.InteropServices;
