@@ -45,7 +45,7 @@ namespace ZenraBex
             chart.Series["Series"].SmartLabelStyle.CalloutLineWidth = 0;
             chart.Series["Series"].SmartLabelStyle.CalloutStyle = LabelCalloutStyle.None;
 
-            // This fixes the problem #130 issue #243 issue where
+            // This fixes the problem where
             // the chart was showing massive amounts of data points
             // when the analysis ended
             QSAnalyzeCharts.ClearPointsQuick(chart.Series["Series"].Points);
