@@ -127,7 +127,7 @@ namespace ZenraBex
 
                 // The index comes from the well's FixedLabel. Wells with no analyzed data are
                 // skipped and add nothing to pointCount or to the X offset.
-                w2Index = (int)Well.ConvertToInt(w.FixedLabel);
+                w2Index = Well.ConvertToInt(w.FixedLabel);
                 if (MainForm.QSMainForm.AnalyzedPeakDataSet[w2Index] != null)
                 {
                     AnalyzedPeakData = MainForm.QSMainForm.AnalyzedPeakDataSet[w2Index];
@@ -403,7 +403,7 @@ namespace ZenraBex
             {
                 w = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[i2].w;
 
-                w2Index = (int)Well.ConvertToInt(w.FixedLabel);
+                w2Index = Well.ConvertToInt(w.FixedLabel);
                 if (MainForm.QSMainForm.AnalyzedPeakDataSet[w2Index] != null)
                 {
                     AnalyzedPeakData = MainForm.QSMainForm.AnalyzedPeakDataSet[w2Index];
@@ -968,8 +968,8 @@ namespace ZenraBex
             if (iCurY < 0)
                 iCurY = 0;
 
-            if (iCurY > (int)chartControl.Size.Height - 1)
-                iCurY = (int)chartControl.Size.Height - 1;
+            if (iCurY > chartControl.Size.Height - 1)
+                iCurY = chartControl.Size.Height - 1;
 
 
             int iCurX = position.X;
@@ -1026,8 +1026,8 @@ namespace ZenraBex
             if (iCurY < 0)
                 iCurY = 0;
 
-            if (iCurY > (int)chartControl.Size.Height - 1)
-                iCurY = (int)chartControl.Size.Height - 1;
+            if (iCurY > chartControl.Size.Height - 1)
+                iCurY = chartControl.Size.Height - 1;
 
 
             int iCurX = position.X;

@@ -92,7 +92,7 @@ namespace ZenraBex
                     chart.Titles[0].Text = "";
                     // The title font scales with the screen. For example, a scaleRatioY of 1.25
                     // gives 18.75 point.
-                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", (float)MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
+                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
                     chart.ChartAreas["Default"].AxisY.Title = "Copy Number";
                     chart.ChartAreas["Default"].AxisY2.Enabled = AxisEnabled.False;
                     chart.ChartAreas["Default"].AxisY.IsMarginVisible = true;
@@ -566,7 +566,7 @@ namespace ZenraBex
 
                     //Perform Ratio specific chart customization
                     chart.Titles[0].Text = "";
-                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", (float)MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
+                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
                     chart.ChartAreas["Default"].AxisY.Title = "Ratio";
                     chart.ChartAreas["Default"].AxisY2.Enabled = AxisEnabled.False;
                     chart.ChartAreas["Default"].AxisY.IsMarginVisible = true;
@@ -1001,7 +1001,7 @@ namespace ZenraBex
 
                     //Perform CNV Specific action
                     chart.Titles[0].Text = "";
-                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", (float)MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
+                    chart.ChartAreas["Default"].AxisY.TitleFont = new Font("Trebuchet MS", MainForm.scaleRatioY * 15f, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
                     chart.ChartAreas["Default"].AxisY.Title = "Events";
                     chart.ChartAreas["Default"].AxisY2.Enabled = AxisEnabled.False;
                     chart.ChartAreas["Default"].AxisY.IsMarginVisible = true;

@@ -416,7 +416,7 @@ namespace ZenraBex
         panelScale.Update();
 
         // If panelScale reaches or passes the Y2 panel's left edge, the Y2 panel is hidden.
-        if (panelScale.Width >= (int) panelY2Axis.Location.X)
+        if (panelScale.Width >= panelY2Axis.Location.X)
         {
           if (panelY2Axis.Visible == true)
           {
