@@ -428,8 +428,7 @@ namespace ZenraBex
                         }
                         else
                         {
-                            var innerPlotPositionHeight = 77f;
-                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotPositionHeight;
+                            chart.ChartAreas["Default"].InnerPlotPosition.Height = 77f;
 
                         }
 
@@ -833,8 +832,7 @@ namespace ZenraBex
                         }
                         else
                         {
-                            var innerPlotPositionHeight = 77f;
-                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotPositionHeight;
+                            chart.ChartAreas["Default"].InnerPlotPosition.Height = 77f;
 
                         }
 
@@ -1399,8 +1397,7 @@ namespace ZenraBex
                         }
                         else
                         {
-                            var innerPlotPositionHeight = 77f;
-                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotPositionHeight;
+                            chart.ChartAreas["Default"].InnerPlotPosition.Height = 77f;
 
                         }
 

@@ -3381,11 +3381,9 @@ namespace ZenraBex
 
                 chart.ChartAreas["Default"].AxisY.Title = currentYTitle;
 
-                float adjustedHeigth = 77;
-
                 // InnerPlotPosition is given in percent of the chart area, so the plot takes 77%
                 // of its height.
-                chart.ChartAreas["Default"].InnerPlotPosition.Height = adjustedHeigth;
+                chart.ChartAreas["Default"].InnerPlotPosition.Height = 77;
 
                 chart.ChartAreas["Default"].AxisX.LabelStyle.Interval = chart.ChartAreas["Default"].AxisX.Interval;
                 chart.ChartAreas["Default"].AxisX.LabelStyle.IntervalOffset = chart.ChartAreas["Default"].AxisX.IntervalOffset;
@@ -3421,9 +3419,7 @@ namespace ZenraBex
 
                 else
                 {
-                    float rowHeightInCharkArea = 77;
-
-                    chart.ChartAreas["Default"].InnerPlotPosition.Height = rowHeightInCharkArea;
+                    chart.ChartAreas["Default"].InnerPlotPosition.Height = 77;
                 }
             }
 

@@ -2473,8 +2473,7 @@ namespace ZenraBex
                 }
                 else
                 {
-                    float height = (float)77;
-                    chart.ChartAreas["Default"].InnerPlotPosition.Height = height;
+                    chart.ChartAreas["Default"].InnerPlotPosition.Height = 77;
                 }
             }
 
