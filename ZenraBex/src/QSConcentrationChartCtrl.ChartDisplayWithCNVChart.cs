@@ -20,13 +20,13 @@ namespace ZenraBex
         /// </summary>
         public void showChartDisplay(QSChart chartCNV, bool HasCNV, bool HasRatio, bool HasRatio2, CheckBox checkBoxCNVWellXLabel, CheckBox checkBoxCNVValue, CheckBox checkBoxCNVNameXLabel)
         {
-            bool temp1, temp2, temp3, temp4, temp5;
+            bool HasFAM, HasVIC, temp3, temp4, temp5;
             // The call overwrites HasCNV, HasRatio and HasRatio2 through its out parameters, so
             // the values the caller passed in are never used. From here on they say whether the
             // current data has copy number, ratio and fractional abundance results. Of the other
-            // outs, only temp1 and temp2 are read: temp2 enables the Ch2 radio button, and temp1
-            // together with temp2 enables the Y2 checkbox.
-            MainForm.QSMainForm.QSAnalyzeChartsForm1.HasFAM_VIC_CNV_Ratio(out temp1, out temp2, out HasCNV, out HasRatio, out HasRatio2, out temp3, out temp4, out temp5);
+            // outs, only HasFAM and HasVIC are read: HasVIC enables the Ch2 radio button, and HasFAM
+            // together with HasVIC enables the Y2 checkbox.
+            MainForm.QSMainForm.QSAnalyzeChartsForm1.HasFAM_VIC_CNV_Ratio(out HasFAM, out HasVIC, out HasCNV, out HasRatio, out HasRatio2, out temp3, out temp4, out temp5);
 
             // The uncharted-wells lists are emptied at the start of each draw, so the message
             // built after the passes lists only this draw's wells.
@@ -154,8 +154,8 @@ namespace ZenraBex
                 }
             }
 
-            // The Y2 checkbox is enabled only when both temp1 and temp2 are true.
-            if (temp1 && temp2 == true)
+            // The Y2 checkbox is enabled only when both HasFAM and HasVIC are true.
+            if (HasFAM && HasVIC == true)
             {
                 checkBoxShowY2Axis.Enabled = true;
             }
@@ -185,9 +185,9 @@ namespace ZenraBex
             // duration and cleared at the end of the block.
             MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipUpdate = true;
 
-            if (radioButtonShowVIC.Enabled != temp2)
+            if (radioButtonShowVIC.Enabled != HasVIC)
             {
-                radioButtonShowVIC.Enabled = temp2;
+                radioButtonShowVIC.Enabled = HasVIC;
             }
 
             if (radioButtonShowCNV.Enabled != HasCNV)
