@@ -46,7 +46,7 @@ namespace ZenraBex
             plateName = Path.GetFileName(plateName);
                 
             AnalyzedRawDataFoldername = RawDataFolderName;
-            // Path.Combine, as the run saves the plate in its folder (MainForm.9); "\\" is no separator under Mono.
+            // Path.Combine, as the run saves the plate in its folder (MainForm.RunButtonAndAnalyzeDisplay.cs); "\\" is no separator under Mono.
             string plateProjectFilename = Path.Combine(AnalyzedRawDataFoldername, plateName + QLPDefaultExtension);
             bool toSavePlate = true;
             string[] rawdatafiles = Directory.GetFiles(RawDataFolderName);

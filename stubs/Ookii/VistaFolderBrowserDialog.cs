@@ -1,5 +1,5 @@
 // Stand-in for Ookii.Dialogs' VistaFolderBrowserDialog: a folder picker that returns the chosen folder, shown here by
-// the WinForms FolderBrowserDialog. Only the members ZenraBex calls (MainForm.13, MainForm.21).
+// the WinForms FolderBrowserDialog. Only the members ZenraBex calls (MainForm.LoadRawData.cs, MainForm.ResizingAndExport.cs).
 using System.Windows.Forms;
 
 namespace Ookii.Dialogs
