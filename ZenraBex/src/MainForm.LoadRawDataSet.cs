@@ -293,7 +293,7 @@ namespace ZenraBex
                     if (ShowGUI)
                     {
                         ((QSWellInfoCtrl)(qsPlateCtrl1.tableLayoutPanelPlateLayoutData.
-                            GetControlFromPosition((int)pt.Y, (int)pt.X))).w.Copy(well);
+                            GetControlFromPosition(pt.Y, pt.X))).w.Copy(well);
                     }
                 }
 

@@ -570,7 +570,7 @@ namespace ZenraBex
                     SecondInstanceStarted(args);
                 });
                 // This a request from another thread running in the context of the process, so invoke.
-                this.BeginInvoke((Delegate)method);
+                this.BeginInvoke(method);
                 return;
             }
 

@@ -84,11 +84,11 @@ namespace ZenraBex
             int PosNeg = ((Well)WellList[i]).PosNeg;
             int NegPos = ((Well)WellList[i]).NegPos;
             int NegNeg = ((Well)WellList[i]).NegNeg;
-            ((Well)WellList[i]).BScore = (float)QSAlgorithms.CalculateBScore((double)NegNeg, (double)NegPos, (double)PosNeg, (double)PosPos);
+            ((Well)WellList[i]).BScore = (float)QSAlgorithms.CalculateBScore(NegNeg, NegPos, PosNeg, PosPos);
             float fLinkage = 0f;
             float fLinkageMaxConfidenceInterval = 0f;
             float fLinkageMinConfidenceInterval = 0f;
-            QSAlgorithms.CalculateLinkage((double)NegNeg, (double)NegPos, (double)PosNeg, (double)PosPos, ref fLinkage, ref fLinkageMaxConfidenceInterval, ref fLinkageMinConfidenceInterval, ((Well)WellList[i]).DropletVolume);
+            QSAlgorithms.CalculateLinkage(NegNeg, NegPos, PosNeg, PosPos, ref fLinkage, ref fLinkageMaxConfidenceInterval, ref fLinkageMinConfidenceInterval, ((Well)WellList[i]).DropletVolume);
             ((Well)WellList[i]).Linkage = fLinkage;
             ((Well)WellList[i]).LinkageMaxConfidenceInterval = fLinkageMaxConfidenceInterval;
             ((Well)WellList[i]).LinkageMinConfidenceInterval = fLinkageMinConfidenceInterval;

@@ -263,7 +263,7 @@ namespace ZenraBex
             SPDTree[WellInt].Init(SPMode.DataSimulator, w, RunList, (uint)NbChannels, QLEvents, QLEventGatingFlags, QLEventClusterCalls);
 
             object[] Input = new object[1];
-            Input[0] = (object)w.FixedLabel;
+            Input[0] = w.FixedLabel;
             // UI work is posted with BeginInvoke, so this method can run off the UI thread without
             // waiting for the repaint.
             BeginInvoke(new UpdateRunPlateDelegate(this.UpdateRunPlate), Input);
