@@ -88,14 +88,14 @@ namespace ZenraBex
             }
             if (AnalyzedEventGatingFlagsSet == null)
             {
-                AnalyzedEventGatingFlagsSet = new uint[96][][];
+                AnalyzedEventGatingFlagsSet = new uint[NUM_WELLS][][];
                 for (int i = 0; i < NUM_WELLS; i++)
                 {
                     AnalyzedEventGatingFlagsSet[i] = new uint[2][];
                 }
             }
-            if (EventClusterCallsSet == null) EventClusterCallsSet = new byte[96][];
-            if (AnalyzedEventClusterCallsSet == null) AnalyzedEventClusterCallsSet = new byte[96][];
+            if (EventClusterCallsSet == null) EventClusterCallsSet = new byte[NUM_WELLS][];
+            if (AnalyzedEventClusterCallsSet == null) AnalyzedEventClusterCallsSet = new byte[NUM_WELLS][];
 
             // Create ONE default experiment object for ExperimentList
             Experiment experiment01 = new Experiment("", Experiment.ExperimentType.CopyNumberVariation, ""

@@ -127,7 +127,7 @@ namespace ZenraBex
 		/// </summary>
 		public static string ConvertToString(int WellNumber)
 		{
-			if (WellNumber < 0 || WellNumber > 96 - 1)
+			if (WellNumber < 0 || WellNumber > NUM_WELLS - 1)
 				return string.Empty;
 			char Char = (char)('A' + WellNumber / 12);
 			int Int = WellNumber % 12 + 1;
@@ -203,7 +203,7 @@ namespace ZenraBex
 		/// </summary>
 		public static Point ConvertToRowColumn(int WellNumber)
 		{
-			if (WellNumber < 0 || WellNumber > 96 - 1)
+			if (WellNumber < 0 || WellNumber > NUM_WELLS - 1)
 				return Point.Empty;
 			int row = WellNumber / 12 + 1;
 			int col = WellNumber % 12 + 1;
@@ -216,7 +216,7 @@ namespace ZenraBex
 		/// </summary>
 		public static Point ConvertToMiniRowColumn(int WellNumber)
 		{
-			if (WellNumber < 0 || WellNumber > 96 - 1)
+			if (WellNumber < 0 || WellNumber > NUM_WELLS - 1)
 				return Point.Empty;
 			int row = WellNumber / 12;
 			int col = WellNumber % 12;
