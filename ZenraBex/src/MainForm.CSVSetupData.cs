@@ -735,8 +735,7 @@ namespace ZenraBex
         {
 
             float tsize = f.Size * ratio;
-            Font font1 = new Font(f.FontFamily, tsize, f.Style);
-            return font1;
+            return new Font(f.FontFamily, tsize, f.Style);
         }
 
     }

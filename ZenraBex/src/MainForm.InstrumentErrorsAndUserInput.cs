@@ -715,9 +715,7 @@ namespace ZenraBex
 			RunRoutine.Logger.ResetStorageString();
 			
 			// LoadRoutine's return code is passed through unchanged.
-			int value = RunRoutine.LoadRoutine(RoutinesManager.GetMainRoutine());
-
-			return value;
+			return RunRoutine.LoadRoutine(RoutinesManager.GetMainRoutine());
 		}
 
 		private void CheckUserInput()
