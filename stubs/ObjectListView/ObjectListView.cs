@@ -1,5 +1,5 @@
 // Stand-in for the ObjectListView library (namespace BrightIdeasSoftware): a WinForms ListView in Details view whose
-// rows are model objects. Only the members ZenraBex calls (QSTableCtrl(.Designer), WellView, QSAnalyzeCharts.37),
+// rows are model objects. Only the members ZenraBex calls (QSTableCtrl(.Designer), WellView, QSAnalyzeCharts.StaticFieldsAndRenderers),
 // written from those callers: cells from AspectName by reflection, images from ImageGetter, columns from OLVColumn or
 // from [OLVColumn] attributes, sorting with BeforeSorting, selection, cell tool tips, alternating colours, renderers.
 using System;
