@@ -1348,7 +1348,7 @@ namespace ZenraBex
                                         qsConcentrationChartCtrl1.Y2AxisCNV.Max, qsConcentrationChartCtrl1.Y2AxisCNV.Min, qsConcentrationChartCtrl1.Y2AxisCNV.Interval,
                                         qsConcentrationChartCtrl1.Y2AxisCNV.MaxLog, qsConcentrationChartCtrl1.Y2AxisCNV.MinLog );
 
-                            // don't remove these lines when changing the scales (see bug #26078)
+                            // don't remove these lines when changing the scales
                             FixForYAxisLogScaleBug( qsConcentrationChartCtrl1.chart.ChartAreas[ "Default" ].AxisY2 );
                         }
                         else if ( qsConcentrationChartCtrl1.radioButtonShowRatio.Visible && qsConcentrationChartCtrl1.radioButtonShowRatio.Checked )
@@ -1468,7 +1468,7 @@ namespace ZenraBex
                                         qsConcentrationChartCtrl1.Y2AxisRatio.Max, qsConcentrationChartCtrl1.Y2AxisRatio.Min, qsConcentrationChartCtrl1.Y2AxisRatio.Interval,
                                         qsConcentrationChartCtrl1.Y2AxisRatio.MaxLog, qsConcentrationChartCtrl1.Y2AxisRatio.MinLog );
 
-                            // don't remove these lines when changing the scales (see bug #26078)
+                            // don't remove these lines when changing the scales
                             FixForYAxisLogScaleBug( qsConcentrationChartCtrl1.chart.ChartAreas[ "Default" ].AxisY2 );
                         }
                         else if ( qsConcentrationChartCtrl1.radioButtonShowNone.Enabled && qsConcentrationChartCtrl1.radioButtonShowNone.Checked )
@@ -1590,7 +1590,7 @@ namespace ZenraBex
                                         qsConcentrationChartCtrl1.Y2AxisConc.Max, qsConcentrationChartCtrl1.Y2AxisConc.Min, qsConcentrationChartCtrl1.Y2AxisConc.Interval,
                                         qsConcentrationChartCtrl1.Y2AxisConc.MaxLog, qsConcentrationChartCtrl1.Y2AxisConc.MinLog );
 
-                            // don't remove these lines when changing the scales (see bug #26078)
+                            // don't remove these lines when changing the scales
                             FixForYAxisLogScaleBug( qsConcentrationChartCtrl1.chart.ChartAreas[ "Default" ].AxisY2 );
                         }
                     }
@@ -1713,7 +1713,7 @@ namespace ZenraBex
                                 qsConcentrationChartCtrl1.Y2AxisCNV.Max, qsConcentrationChartCtrl1.Y2AxisCNV.Min, qsConcentrationChartCtrl1.Y2AxisCNV.Interval,
                                 qsConcentrationChartCtrl1.Y2AxisCNV.MaxLog, qsConcentrationChartCtrl1.Y2AxisCNV.MinLog );
 
-                    // don't remove these lines when changing the scales (see bug #26078)
+                    // don't remove these lines when changing the scales
                     FixForYAxisLogScaleBug( qsConcentrationChartCtrl1.chart.ChartAreas[ "Default" ].AxisY2 );
                 }
                 else if ( qsConcentrationChartCtrl1.radioButtonShowRatio.Visible && qsConcentrationChartCtrl1.radioButtonShowRatio.Checked )
@@ -1832,7 +1832,7 @@ namespace ZenraBex
                                 qsConcentrationChartCtrl1.Y2AxisRatio.Max, qsConcentrationChartCtrl1.Y2AxisRatio.Min, qsConcentrationChartCtrl1.Y2AxisRatio.Interval,
                                 qsConcentrationChartCtrl1.Y2AxisRatio.MaxLog, qsConcentrationChartCtrl1.Y2AxisRatio.MinLog );
 
-                    // don't remove these lines when changing the scales (see bug #26078)
+                    // don't remove these lines when changing the scales
                     FixForYAxisLogScaleBug( qsConcentrationChartCtrl1.chart.ChartAreas[ "Default" ].AxisY2 );
                 }
 
