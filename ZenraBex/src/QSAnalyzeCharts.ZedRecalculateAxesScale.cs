@@ -20,8 +20,7 @@ namespace ZenraBex
         /// </summary>
         public void RecalculateAxesScale(MainForm.ChartType chartType, QSZedChart chart, bool YAxis = true, bool Y2Axis = false, bool isCNV = false, bool XAxis = false, bool isRatio = false, bool isRatio2 = false)
         {
-            MainForm.ChartType type = chartType;
-            switch (type)
+            switch (chartType)
             {
                 // Both channels are handled in turn. The FAM half has no break, so the VIC half
                 // below always runs after it, whichever mode the FAM half used. Both halves write
