@@ -938,7 +938,7 @@ namespace ZenraBex
                         if (intVal > curInterval)
                         {
                             double logVal = Math.Log((double)(intVal - minIntensity), logNum) * logEBaseFactor;
-                            intensityIndex = Math.Max(0, (int)System.Math.Round((double)(logVal), MidpointRounding.AwayFromZero));
+                            intensityIndex = Math.Max(0, (int)System.Math.Round(logVal, MidpointRounding.AwayFromZero));
                         }
                         else
                         {

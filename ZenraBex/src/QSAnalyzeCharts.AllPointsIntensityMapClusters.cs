@@ -288,9 +288,9 @@ namespace ZenraBex
 
             // One colour per possible intensity level; bin colours are looked up in this array by
             // index.
-            var jetColors = new System.Drawing.Color[(int)maxPossibleIntensityLevel];
+            var jetColors = new System.Drawing.Color[maxPossibleIntensityLevel];
 
-            int stepTotal = (int)maxPossibleIntensityLevel;
+            int stepTotal = maxPossibleIntensityLevel;
 
             // Adjust if only using half number of color bins
             switch (seriesType)
@@ -301,7 +301,7 @@ namespace ZenraBex
                     // Splits the colour array into repeated ramps. Example: 100 levels with
                     // HeatMapColors 4 gives stepTotal 25, so the outer loop writes four identical
                     // 25-entry ramps.
-                    stepTotal = (int)maxPossibleIntensityLevel / MainForm.QSMainForm.HeatMapColors;  // 2 half by 2 panes = 1/4 of total
+                    stepTotal = maxPossibleIntensityLevel / MainForm.QSMainForm.HeatMapColors;  // 2 half by 2 panes = 1/4 of total
                     break;
             }
 

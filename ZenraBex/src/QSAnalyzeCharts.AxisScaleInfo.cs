@@ -194,11 +194,11 @@ namespace ZenraBex
         {
             // All inputs are rounded to 5 significant figures, the same rounding
             // SetAxisScaleInfoLinear and SetAxisScaleInfoLog apply to their results.
-            double MaxVal = MathHelper.RoundToSignificantFigures((double)maxVal, 5);
-            double MinVal = MathHelper.RoundToSignificantFigures((double)minVal, 5);
-            double IntervalVal = MathHelper.RoundToSignificantFigures((double)intervalVal, 5);
-            double MaxValLogNew = MathHelper.RoundToSignificantFigures((double)maxValLog, 5);
-            double MinValLogNew = MathHelper.RoundToSignificantFigures((double)minValLog, 5);
+            double MaxVal = MathHelper.RoundToSignificantFigures(maxVal, 5);
+            double MinVal = MathHelper.RoundToSignificantFigures(minVal, 5);
+            double IntervalVal = MathHelper.RoundToSignificantFigures(intervalVal, 5);
+            double MaxValLogNew = MathHelper.RoundToSignificantFigures(maxValLog, 5);
+            double MinValLogNew = MathHelper.RoundToSignificantFigures(minValLog, 5);
             // A log axis cannot start at 0, so a zero minimum is replaced by
             // MinChartScaleLogDefault before anything else uses it.
             if (MinValLogNew == 0)

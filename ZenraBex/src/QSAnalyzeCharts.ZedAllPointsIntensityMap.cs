@@ -873,7 +873,7 @@ namespace ZenraBex
                                     }
 
                                     // Store X and Y intervals for mapping drop color codes on graph and well droplet view
-                                    IntensityMapRowsColumns = new Point((int)width, (int)height);
+                                    IntensityMapRowsColumns = new Point(width, height);
                                     // Set inside the well loop, so these stay unchanged when no
                                     // selected well has both dyes assigned.
                                     IntensityMapXInterval = xInterval;

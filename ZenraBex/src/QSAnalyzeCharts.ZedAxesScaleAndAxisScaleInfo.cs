@@ -439,11 +439,11 @@ namespace ZenraBex
         /// </summary>
         public void UpdateAxis(Axis axis, double maxVal, double minVal, double intervalVal, double maxValLog, double minValLog)
         {
-            double newMaxVal = MathHelper.RoundToSignificantFigures((double)maxVal, 5);
-            double newMinVal = MathHelper.RoundToSignificantFigures((double)minVal, 5);
-            double newIntervalVal = MathHelper.RoundToSignificantFigures((double)intervalVal, 5);
-            double newMaxLogVal = MathHelper.RoundToSignificantFigures((double)maxValLog, 5);
-            double newMinLogVal = MathHelper.RoundToSignificantFigures((double)minValLog, 5);
+            double newMaxVal = MathHelper.RoundToSignificantFigures(maxVal, 5);
+            double newMinVal = MathHelper.RoundToSignificantFigures(minVal, 5);
+            double newIntervalVal = MathHelper.RoundToSignificantFigures(intervalVal, 5);
+            double newMaxLogVal = MathHelper.RoundToSignificantFigures(maxValLog, 5);
+            double newMinLogVal = MathHelper.RoundToSignificantFigures(minValLog, 5);
             // A log minimum of 0 cannot be drawn, so MinChartScaleLogDefault is used in its place.
             if (newMinLogVal == 0) newMinLogVal = MinChartScaleLogDefault;
             if (!axis.Scale.IsLog)
@@ -520,8 +520,8 @@ namespace ZenraBex
                     {
                         newMaxVal = newMinVal + 1;
                     }
-                    FixedMaxLog = MathHelper.RoundToSignificantFigures((double)newMaxVal, 5);
-                    FixedMinLog = MathHelper.RoundToSignificantFigures((double)newMinVal, 5);
+                    FixedMaxLog = MathHelper.RoundToSignificantFigures(newMaxVal, 5);
+                    FixedMinLog = MathHelper.RoundToSignificantFigures(newMinVal, 5);
                 }
                 else
                 {
@@ -571,8 +571,8 @@ namespace ZenraBex
             {
                 newMaxVal = newMinVal + 1;
             }
-            maxValLogNew = MathHelper.RoundToSignificantFigures((double)newMaxVal, 5);
-            minValLogNew = MathHelper.RoundToSignificantFigures((double)newMinVal, 5);
+            maxValLogNew = MathHelper.RoundToSignificantFigures(newMaxVal, 5);
+            minValLogNew = MathHelper.RoundToSignificantFigures(newMinVal, 5);
         }
 
         /// <summary>
@@ -628,9 +628,9 @@ namespace ZenraBex
                     intervalVal = AutoInterval;
                 }
             }
-            minVal = MathHelper.RoundToSignificantFigures((double)minVal, 5);
-            maxVal = MathHelper.RoundToSignificantFigures((double)maxVal, 5);
-            intervalVal = MathHelper.RoundToSignificantFigures((double)intervalVal, 5);
+            minVal = MathHelper.RoundToSignificantFigures(minVal, 5);
+            maxVal = MathHelper.RoundToSignificantFigures(maxVal, 5);
+            intervalVal = MathHelper.RoundToSignificantFigures(intervalVal, 5);
         }
 
         /// <summary>
