@@ -329,8 +329,8 @@ namespace ZenraBex
                     minXValue = 10000000;
                     maxYValue = -10000000;
                     minYValue = 10000000;
-                    int selectedWellsMaxIntensity = 0;
-                    CalculateMinMaxValuesForSelectedWells(ref maxYValue, ref minYValue, ref maxXValue, ref minXValue, ref selectedWellsMaxIntensity, false);
+                    int totalDisplayedEvents = 0;
+                    CalculateMinMaxValuesForSelectedWells(ref maxYValue, ref minYValue, ref maxXValue, ref minXValue, ref totalDisplayedEvents, false);
                     cellXMin = minXValue;
                     cellYMin = minYValue;
                     break;

@@ -244,9 +244,9 @@ namespace ZenraBex
                     minValue = 10000000;
                     maxValue = -10000000;
                     minXValue = 10000000;
-                    int numberOfWellsProcessed = 0;
+                    int totalDisplayedEvents = 0;
 
-                    CalculateMinMaxValuesForSelectedWells(ref maxValue, ref minValue, ref yValue, ref minXValue, ref numberOfWellsProcessed, false);
+                    CalculateMinMaxValuesForSelectedWells(ref maxValue, ref minValue, ref yValue, ref minXValue, ref totalDisplayedEvents, false);
 
                     break;
             }

@@ -385,8 +385,8 @@ namespace ZenraBex
                         minX = 1.0E7;
                         maxY = -1.0E7;
                         minY = 1.0E7;
-                        int exhaustiveOption3 = 0;
-                        CalculateMinMaxValuesForSelectedWells(ref maxY, ref minY, ref maxX, ref minX, ref exhaustiveOption3, false); // Find min and max values for currently selected wells (previous, current), update progress message
+                        int totalDisplayedEvents = 0;
+                        CalculateMinMaxValuesForSelectedWells(ref maxY, ref minY, ref maxX, ref minX, ref totalDisplayedEvents, false); // Find min and max values for currently selected wells (previous, current), update progress message
                         break;
                     default:
                         break;
