@@ -509,7 +509,7 @@ namespace ZenraBex
                     }
                 }
                 else if (MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList.Count > 0
-                    && ((int)Math.Round(MathHelper.RoundToSignificantFigures((double)MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0].w.Threshold[channel], 5), MidpointRounding.AwayFromZero) != (int)Math.Round(MathHelper.RoundToSignificantFigures((double)MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], 5), MidpointRounding.AwayFromZero)))
+                    && ((int)Math.Round(MathHelper.RoundToSignificantFigures((double)MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0].w.Threshold[channel], 5), MidpointRounding.AwayFromZero) != (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], 5), MidpointRounding.AwayFromZero)))
                 {
                     // With a single well, the manual colour is used when its stored threshold and
                     // the current threshold differ after the same 5-significant-figure rounding

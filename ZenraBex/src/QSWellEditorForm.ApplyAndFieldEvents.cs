@@ -204,7 +204,7 @@ namespace ZenraBex
                     {
 
                         MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList.Add(
-                            (QSWellInfoCtrl)MainForm.QSMainForm.lastSelectedControl);
+                            MainForm.QSMainForm.lastSelectedControl);
                     }
                 }
             }
@@ -327,7 +327,7 @@ namespace ZenraBex
                     if (position.X != 0 && position.Y != 0)
                     {
                         MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList.Add(
-                        (QSWellInfoCtrl)MainForm.QSMainForm.lastSelectedControl);
+                        MainForm.QSMainForm.lastSelectedControl);
                     }
                 }
             }
