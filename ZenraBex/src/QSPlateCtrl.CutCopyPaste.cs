@@ -263,9 +263,6 @@ namespace ZenraBex
         /// <param name="DestinationList">List of wells receiving the well entries from SourceList.</param>
         public void CopyWellCtrlInfoList(List<QSWellInfoCtrl> SourceList, List<QSWellInfoCtrl> DestinationList)
         {
-            QSWellInfoCtrl TempSourceCtrl = null;
-            QSWellInfoCtrl TempDestinationCtrl = null;
-
             // Copying a list onto itself is skipped. Entries are paired by index, so
             // DestinationList must be at least as long as SourceList. A null source entry leaves
             // the matching destination untouched.
@@ -282,9 +279,7 @@ namespace ZenraBex
                             DestinationList[index] = new QSWellInfoCtrl(SourceList[index].w.FixedLabel);
                         }
 
-                        TempSourceCtrl = SourceList[index];
-                        TempDestinationCtrl = DestinationList[index];
-                        TempDestinationCtrl.Copy(TempSourceCtrl);
+                        DestinationList[index].Copy(SourceList[index]);
                     }
                 }
             }
