@@ -67,10 +67,10 @@ namespace ZenraBex
             // Forces a full collection before the recount over the droplet data.
             System.GC.Collect();
 
-            string str1 = "";
-            string str2 = "";
+            string famThresholdText = "";
+            string vicThresholdText = "";
             // When SkipChartUpdate is set, both modes are skipped but the tail below still runs.
-            // str1 and str2 are then still empty, so both threshold text boxes are cleared. The
+            // famThresholdText and vicThresholdText are then still empty, so both threshold text boxes are cleared. The
             // flag is reset at the end, so it suppresses one release only.
             if (!MainForm.QSMainForm.QSAnalyzeChartsForm1.SkipChartUpdate)
             {
@@ -122,7 +122,7 @@ namespace ZenraBex
                     y = Math.Min(32767, y);
                     y = Math.Max(0, y);
                     // The thresholds are stored before the per-well setters run and before
-                    // str1/str2 are built, because the formatting below reads them back from this
+                    // famThresholdText/vicThresholdText are built, because the formatting below reads them back from this
                     // array.
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM] = x;
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC] = y;
@@ -135,8 +135,8 @@ namespace ZenraBex
                     // The threshold is rounded to 5 significant figures, then to an integer with
                     // ties away from zero. A FAM threshold of 1234.56 shows as "1235". The clamp
                     // keeps it to at most 5 digits, so "g7" prints it in full.
-                    str1 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
-                    str2 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                    famThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                    vicThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.SetCurrentThresholdClusterEventsForAllSelectedWells(false);
                     // Drawn objects are removed and the drawing canvas is hidden so that only the
                     // chart and its new threshold lines are visible.
@@ -334,25 +334,25 @@ namespace ZenraBex
                         richTextBoxSelectedInfo.Text += tempString;
 
                         // A threshold column is filled only when the count reports that axis as
-                        // adjusted. Otherwise str1/str2 keep the empty value they started with.
+                        // adjusted. Otherwise famThresholdText/vicThresholdText keep the empty value they started with.
                         if (xMinMaxAdjusted)
                         {
-                            str1 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                            famThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                         }
                         if (yMinMaxAdjusted)
                         {
-                            str2 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                            vicThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                         }
 
                         if (MainForm.QSMainForm.ShowAllTableColumns)
                         {
                             // The same width and quality reject counts fill both the FAM and the
                             // VIC reject columns.
-                            tempString = FAMPositiveValues.ToString() + "\t" + FAMNegativeValues.ToString() + "\t" + str1 + "\t" + VICPositiveValues.ToString() + "\t" + VICNegativeValues.ToString() + "\t" + str2 + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + PosPosValues.ToString() + "\t" + "\t" + PosNegValues.ToString() + "\t" + "\t" + NegPosValues.ToString() + "\t" + "\t" + NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + WidthRejectValued.ToString() + "\t" + QualityRejectValued.ToString() + "\t" + WidthRejectValued.ToString() + "\t" + QualityRejectValued.ToString() + "\n";
+                            tempString = FAMPositiveValues.ToString() + "\t" + FAMNegativeValues.ToString() + "\t" + famThresholdText + "\t" + VICPositiveValues.ToString() + "\t" + VICNegativeValues.ToString() + "\t" + vicThresholdText + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + PosPosValues.ToString() + "\t" + "\t" + PosNegValues.ToString() + "\t" + "\t" + NegPosValues.ToString() + "\t" + "\t" + NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + WidthRejectValued.ToString() + "\t" + QualityRejectValued.ToString() + "\t" + WidthRejectValued.ToString() + "\t" + QualityRejectValued.ToString() + "\n";
                         }
                         else
                         {
-                            tempString = FAMPositiveValues.ToString() + "\t" + FAMNegativeValues.ToString() + "\t" + str1 + "\t" + VICPositiveValues.ToString() + "\t" + VICNegativeValues.ToString() + "\t" + str2 + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + PosPosValues.ToString() + "\t" + "\t" + PosNegValues.ToString() + "\t" + "\t" + NegPosValues.ToString() + "\t" + "\t" + NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + "\n";
+                            tempString = FAMPositiveValues.ToString() + "\t" + FAMNegativeValues.ToString() + "\t" + famThresholdText + "\t" + VICPositiveValues.ToString() + "\t" + VICNegativeValues.ToString() + "\t" + vicThresholdText + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + PosPosValues.ToString() + "\t" + "\t" + PosNegValues.ToString() + "\t" + "\t" + NegPosValues.ToString() + "\t" + "\t" + NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + "\n";
                         }
 
                         richTextBoxSelectedInfo.Text += tempString;
@@ -404,29 +404,29 @@ namespace ZenraBex
                     // empty, so a value from the full-view row never carries over.
                     if (xMinMaxAdjusted)
                     {
-                        str1 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                        famThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.FAM], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     }
                     else
                     {
-                        str1 = "";
+                        famThresholdText = "";
                     }
 
                     if (yMinMaxAdjusted)
                     {
-                        str2 = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
+                        vicThresholdText = ((int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[(int)QSEnums.DYE.VIC], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     }
                     else
                     {
-                        str2 = "";
+                        vicThresholdText = "";
                     }
 
                     if (MainForm.QSMainForm.ShowAllTableColumns)
                     {
-                        tempString = newestSelectedRegion.FAMPositiveValues.ToString() + "\t" + newestSelectedRegion.FAMNegativeValues.ToString() + "\t" + str1 + "\t" + newestSelectedRegion.VICPositiveValues.ToString() + "\t" + newestSelectedRegion.VICNegativeValues.ToString() + "\t" + str2 + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + newestSelectedRegion.PosPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.PosNegValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\n";
+                        tempString = newestSelectedRegion.FAMPositiveValues.ToString() + "\t" + newestSelectedRegion.FAMNegativeValues.ToString() + "\t" + famThresholdText + "\t" + newestSelectedRegion.VICPositiveValues.ToString() + "\t" + newestSelectedRegion.VICNegativeValues.ToString() + "\t" + vicThresholdText + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + newestSelectedRegion.PosPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.PosNegValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\t" + newestSelectedRegion.WidthRejectValues.ToString() + "\t" + newestSelectedRegion.QualityRejectValues.ToString() + "\n";
                     }
                     else
                     {
-                        tempString = newestSelectedRegion.FAMPositiveValues.ToString() + "\t" + newestSelectedRegion.FAMNegativeValues.ToString() + "\t" + str1 + "\t" + newestSelectedRegion.VICPositiveValues.ToString() + "\t" + newestSelectedRegion.VICNegativeValues.ToString() + "\t" + str2 + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + newestSelectedRegion.PosPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.PosNegValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + "\n";
+                        tempString = newestSelectedRegion.FAMPositiveValues.ToString() + "\t" + newestSelectedRegion.FAMNegativeValues.ToString() + "\t" + famThresholdText + "\t" + newestSelectedRegion.VICPositiveValues.ToString() + "\t" + newestSelectedRegion.VICNegativeValues.ToString() + "\t" + vicThresholdText + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(xmax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymin, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + ((int)Math.Round(MathHelper.RoundToSignificantFigures(ymax, 5), MidpointRounding.AwayFromZero)).ToString("g7") + "\t" + newestSelectedRegion.PosPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.PosNegValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegPosValues.ToString() + "\t" + "\t" + newestSelectedRegion.NegNegValues.ToString() + "\t" + "\t" + strBscore + "\t" + "\n";
                     }
 
                     richTextBoxSelectedInfo.Text += tempString;
@@ -448,10 +448,10 @@ namespace ZenraBex
             // The chart always goes back to threshold mode after a release, whichever mode handled
             // it.
             MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartMode(chartFAMvsVIC, MainForm.ChartSelectMode.SET_THRESHOLD);
-            // The text boxes get str1/str2 as last assigned. In select mode these are the
+            // The text boxes get famThresholdText/vicThresholdText as last assigned. In select mode these are the
             // dragged-region values, possibly empty.
-            textBoxFAMThreshold.Text = str1;
-            textBoxVICThreshold.Text = str2;
+            textBoxFAMThreshold.Text = famThresholdText;
+            textBoxVICThreshold.Text = vicThresholdText;
             return false;
         }
 

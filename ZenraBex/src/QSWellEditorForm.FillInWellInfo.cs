@@ -1022,7 +1022,7 @@ namespace ZenraBex
 				if (checkBoxExperiment.Checked)
 				{
 					string name;
-					int index2;
+					int experimentIndex;
 					Experiment exp;
 
 					name = comboBoxExperiments.Text;
@@ -1034,7 +1034,7 @@ namespace ZenraBex
 					if (comboBoxExperiments.Text != "add experiment ...")
 					{
 						exp = null;
-						index2 = -1;
+						experimentIndex = -1;
 						for (i = 0; i < MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList.Count; i++)
 						{
 							if ((MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].ExperimentName != comboBoxExperiments.Text)
@@ -1056,7 +1056,7 @@ namespace ZenraBex
 								// The experiment is looked up by name in ExperimentList so its
 								// colours, comments and reference copy number can be copied into
 								// the well.
-								MainForm.QSMainForm.FindExperiment(MainForm.QSMainForm.ExperimentList, MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].ExperimentName, out exp, out index2);
+								MainForm.QSMainForm.FindExperiment(MainForm.QSMainForm.ExperimentList, MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].ExperimentName, out exp, out experimentIndex);
 								MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentForegroundColor = exp.ForegroundColor;
 								MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentBackgroundColor = exp.BackgroundColor;
 								MainForm.QSMainForm.qsPlateCtrl1.selectedPlateWellList[i].w.ExperimentComments = exp.Comments;
