@@ -193,11 +193,11 @@ namespace ZenraBex
             {
                 if(InstrumentType == 1)
                 {
-                    return new GatingMask((uint)0x8000000F);
+                    return new GatingMask(0x8000000F);
                 }
                 else
                 {
-                    return new GatingMask((uint)0x8000000F);
+                    return new GatingMask(0x8000000F);
                 }
             }
         }

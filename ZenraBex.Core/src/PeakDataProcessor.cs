@@ -1075,7 +1075,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                                 else if (currentAuto == HighPosPos)
@@ -1088,7 +1088,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                             }
@@ -1104,7 +1104,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                                 else if (currentAuto == HighNegPos)
@@ -1117,7 +1117,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                             }
@@ -1136,7 +1136,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                                 else if (currentAuto == HighPosPos)
@@ -1149,7 +1149,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                             }
@@ -1165,7 +1165,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                                 else if (currentAuto == HighPosNeg)
@@ -1178,7 +1178,7 @@ namespace ZenraBex
                                     }
                                     else
                                     {
-                                        eventThresholdClusterCalls[eventIndex] = (byte)((int)_auto | (int)clusterCall);
+                                        eventThresholdClusterCalls[eventIndex] = (byte)(_auto | clusterCall);
                                     }
                                 }
                             }

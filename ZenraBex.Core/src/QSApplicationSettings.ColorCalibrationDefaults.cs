@@ -168,14 +168,14 @@ namespace ZenraBex
             private static void SetDefaults()
             {
                 QX100FAMLoConcentrationFraction = 0.1143;
-                QX100FAMHiExpectedAmplitude = (int)20000;
-                QX100FAMHiScaledAmplitude = (int)20000;
+                QX100FAMHiExpectedAmplitude = 20000;
+                QX100FAMHiScaledAmplitude = 20000;
                 QX100VICLoConcentrationFraction = 0.2;
-                QX100VICHiExpectedAmplitude = (int)10000;
-                QX100VICHiScaledAmplitude = (int)10000;
+                QX100VICHiExpectedAmplitude = 10000;
+                QX100VICHiScaledAmplitude = 10000;
                 QX100HEXLoConcentrationFraction = 0.2;
-                QX100HEXHiExpectedAmplitude = (int)8200;
-                QX100HEXHiScaledAmplitude = (int)10000;
+                QX100HEXHiExpectedAmplitude = 8200;
+                QX100HEXHiScaledAmplitude = 10000;
 
                 QX150FAMLoConcentrationFraction = 0.1048;
                 QX150FAMHiExpectedAmplitude = 18876;
@@ -208,8 +208,8 @@ namespace ZenraBex
                 QX201HEXHiScaledAmplitude = 10000;
 
                 QX150LFAMLoConcentrationFraction = 0.1048;
-                QX150LFAMHiExpectedAmplitude = (int)20000;
-                QX150LFAMHiScaledAmplitude = (int)20000;
+                QX150LFAMHiExpectedAmplitude = 20000;
+                QX150LFAMHiScaledAmplitude = 20000;
                 QX150LVICLoConcentrationFraction = 0.1905;
                 QX150LVICHiExpectedAmplitude = 8410;
                 QX150LVICHiScaledAmplitude = 10000;
@@ -218,8 +218,8 @@ namespace ZenraBex
                 QX150LHEXHiScaledAmplitude = 10000;
 
                 QX201LFAMLoConcentrationFraction = 0.1048;
-                QX201LFAMHiExpectedAmplitude = (int)20000;
-                QX201LFAMHiScaledAmplitude = (int)20000;
+                QX201LFAMHiExpectedAmplitude = 20000;
+                QX201LFAMHiScaledAmplitude = 20000;
                 QX201LVICLoConcentrationFraction = 0.1905;
                 QX201LVICHiExpectedAmplitude = 8410;
                 QX201LVICHiScaledAmplitude = 10000;

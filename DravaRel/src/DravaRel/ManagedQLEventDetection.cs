@@ -212,7 +212,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, (int)assayType);
+                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, assayType);
             }
 
             return (-1);
@@ -337,7 +337,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mSamplingRate;
+                return qm->mSamplingRate;
             }
             return (0);
         }
@@ -427,7 +427,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumRejectedPeaks;
+                return qm->mNumRejectedPeaks;
             }
             return (0);
         }
@@ -442,7 +442,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumSaturatedPeaks;
+                return qm->mNumSaturatedPeaks;
             }
             return (0);
         }
@@ -458,7 +458,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumEvents;
+                return qm->mNumEvents;
             }
             return (0);
         }
