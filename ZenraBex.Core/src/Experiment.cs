@@ -256,9 +256,7 @@ namespace ZenraBex {
                     TargetNames.Add(w.AssayTarget[0]+","+w.AssayTarget[1]);
                     if (w.Concentration[0].HasValue && w.Concentration[1].HasValue)
                     {
-                        float a1 = (float)w.Concentration[0].Value;
-                        string tempString = a1.ToString("0.##")+","+((float)w.Concentration[1].Value).ToString("0.##");
-                        Concentrations.Add(tempString);
+                        Concentrations.Add(((float)w.Concentration[0].Value).ToString("0.##")+","+((float)w.Concentration[1].Value).ToString("0.##"));
                     }
                     else if (w.Concentration[0].HasValue)
                     {

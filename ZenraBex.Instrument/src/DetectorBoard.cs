@@ -419,8 +419,7 @@ namespace ZenraBex
 
         private byte SetFpgaControl(ushort value, byte toFlash)
         {
-            var bits = value;
-            switch (bits)
+            switch (value)
             {
                 case 0:
                     _detector.Stop();

@@ -377,8 +377,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                float flowRate = qm->mFlowRate;
-                return flowRate;
+                return qm->mFlowRate;
             }
             return (-1.0f);
         }
