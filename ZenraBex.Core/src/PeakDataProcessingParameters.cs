@@ -211,11 +211,11 @@ namespace ZenraBex
             {
                 if (InstrumentType == 1)
                 {
-                    return 250.0f;
+                    return Constants.DefaultQuantitation_MinAmplitudeGatingMinGate_QX200;
                 }
                 else
                 {
-                    return 500.0f;
+                    return Constants.DefaultQuantitation_MinAmplitudeGatingMinGate_QX100;
                 }
             }
         }
@@ -244,11 +244,11 @@ namespace ZenraBex
             {
                 if (InstrumentType == 1)
                 {
-                    return 8.5f;
+                    return Constants.DefaultQuantitation_WidthGatingMinWidth_QX200;
                 }
                 else
                 {
-                    return 5.0f;
+                    return Constants.DefaultQuantitation_WidthGatingMinWidth_QX100;
                 }
             }
         }
@@ -259,11 +259,11 @@ namespace ZenraBex
             {
                 if (InstrumentType == 1)
                 {
-                    return 17.5f;
+                    return Constants.DefaultQuantitation_WidthGatingMaxWidth_QX200;
                 }
                 else
                 {
-                    return 12.0f;
+                    return Constants.DefaultQuantitation_WidthGatingMaxWidth_QX100;
                 }
             }
         }
@@ -309,7 +309,7 @@ namespace ZenraBex
         {
             get
             {
-                return 0.85f;
+                return Constants.DefaultQuantitation_DefaultDropletVolume;
             }
         }
     }

@@ -36,17 +36,17 @@ namespace ZenraBex
                 {
                 case "Absolute Quantification":
                     {
-                        iRetVal = 0;
+                        iRetVal = DravaRel.Constants.DefaultQuantitation_ExperimentType_ABS;
                         break;
                     }
                 case "Copy Number Variation":
                     {
-                        iRetVal = 1;
+                        iRetVal = DravaRel.Constants.DefaultQuantitation_ExperimentType_CNV;
                         break;
                     }
                 case "Rare Event Detection":
                     {
-                        iRetVal = 2;
+                        iRetVal = DravaRel.Constants.DefaultQuantitation_ExperimentType_RED;
                         WidthGateSigmaMultiplierForExperimentType = v.REDWidthGatingSigmaMultiplier;
                         break;
                     }

@@ -62,7 +62,7 @@ namespace ZenraBex
         public int MinorPostAnalysisVersion { get { return Constants.DefaultQuantitation_PostAnalysisVersionMinor; } }
 
         // Same defaults as PeakDataProcessingParameters for the instrument type.
-        public float MinimumAmplitudeGate { get { return IsQX200 ? 250.0f : 500.0f; } }
+        public float MinimumAmplitudeGate { get { return IsQX200 ? Constants.DefaultQuantitation_MinAmplitudeGatingMinGate_QX200 : Constants.DefaultQuantitation_MinAmplitudeGatingMinGate_QX100; } }
         public float ABSWidthGatingSigmaMultiplier { get { return 3.5f; } }
         public float REDWidthGatingSigmaMultiplier { get { return 2.5f; } }
 
