@@ -38,7 +38,7 @@ namespace ZenraBex {
 
                 // Determine directory entry offset of the next directory offset for the last directory entry in the file.
                 UInt16 directoryEntryCount;
-                long l2 = Marshal.SizeOf(typeof(QLBFileDirectory));
+                long directoryEntrySize = Marshal.SizeOf(typeof(QLBFileDirectory));
 
                 // Each directory block is a UInt16 entry count, that many fixed-size entries, then
                 // a UInt32 offset to the next block, with 0 ending the chain. New blocks are
@@ -55,7 +55,7 @@ namespace ZenraBex {
                         fs.Seek(nextDirectoryBlockOffset, SeekOrigin.Begin);
                         directoryEntryCount = br.ReadUInt16();
                         // Skips over the entries to land on the block's next-offset field.
-                        fs.Seek(l2 * directoryEntryCount, SeekOrigin.Current);
+                        fs.Seek(directoryEntrySize * directoryEntryCount, SeekOrigin.Current);
                         nextDirectoryBlockOffset = br.ReadUInt32();
                     }
 

@@ -516,9 +516,9 @@ namespace ZenraBex.Pump
                 _command = command;
 
                 // Compute to the nearest miillisecond when the pump would be done.
-                double ticks1 = command.Param.Value;
-                double ticks2 = 2 * ticks1 / pump.PeakVelocityInHz;
-                FinishTime = new TimeSpan(0, 0, 0, 0, (int)(ticks2 * 1000));
+                double steps = command.Param.Value;
+                double seconds = 2 * steps / pump.PeakVelocityInHz;
+                FinishTime = new TimeSpan(0, 0, 0, 0, (int)(seconds * 1000));
             }
 
             protected override void OnStart(C24000 pump)
