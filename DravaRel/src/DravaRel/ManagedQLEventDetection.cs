@@ -212,7 +212,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, (int)assayType);
+                return NativeMethods.QLEventDetection_SetAssayType(qm, channelNum, assayType);
             }
 
             return (-1);
@@ -337,7 +337,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mSamplingRate;
+                return qm->mSamplingRate;
             }
             return (0);
         }
@@ -377,8 +377,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                float flowRate = qm->mFlowRate;
-                return flowRate;
+                return qm->mFlowRate;
             }
             return (-1.0f);
         }
@@ -427,7 +426,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumRejectedPeaks;
+                return qm->mNumRejectedPeaks;
             }
             return (0);
         }
@@ -442,7 +441,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumSaturatedPeaks;
+                return qm->mNumSaturatedPeaks;
             }
             return (0);
         }
@@ -458,7 +457,7 @@ namespace DravaRel
             QLEventDetection* qm = m_QLEventDetection;
             if (qm != null)
             {
-                return (UInt32)qm->mNumEvents;
+                return qm->mNumEvents;
             }
             return (0);
         }
