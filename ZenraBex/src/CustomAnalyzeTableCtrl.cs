@@ -221,8 +221,8 @@ namespace ZenraBex
                     if (DrawObjectCanvas.IsThreshold)
                     {
                         float[] threshold = new float[2];
-                        threshold[0] = (float)(selectedAnalyzePlateWellList[j].w.CurrentThreshold(0));
-                        threshold[1] = (float)(selectedAnalyzePlateWellList[j].w.CurrentThreshold(1));
+                        threshold[0] = selectedAnalyzePlateWellList[j].w.CurrentThreshold(0);
+                        threshold[1] = selectedAnalyzePlateWellList[j].w.CurrentThreshold(1);
                         PeakDataProcessor.SetEventThresholdClusterCalls(MainForm.QSMainForm.AnalyzedPeakDataSet[nWell], ref MainForm.QSMainForm.AnalyzedEventClusterCallsSet[nWell], threshold, true);
                     }
                     // Republished on every iteration because Array.Resize may have replaced the
@@ -445,8 +445,8 @@ namespace ZenraBex
                         // selected well.
                         QSMiniWellInfoCtrl selectedWellIndex = MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0];
                         float[] threshold = new float[2];
-                        threshold[0] = (float)(selectedWellIndex.w.CurrentThreshold(0));
-                        threshold[1] = (float)(selectedWellIndex.w.CurrentThreshold(1));
+                        threshold[0] = selectedWellIndex.w.CurrentThreshold(0);
+                        threshold[1] = selectedWellIndex.w.CurrentThreshold(1);
                         PeakDataProcessor.SetEventThresholdClusterCalls(tmpCombinedAnalyzedPeakData, ref tmpCombinedAnalyzedEventClusterCalls, threshold, true);
                         MainForm.QSMainForm.AnalyzedEventClusterCalls = tmpCombinedAnalyzedEventClusterCalls;
                         //Peak Area Cluster Calls

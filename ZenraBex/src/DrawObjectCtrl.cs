@@ -88,7 +88,7 @@ namespace ZenraBex
                     }
                     catch (Exception e)
                     {
-                        String k1 = (string)e.ToString();
+                        String k1 = e.ToString();
                         return false;
                     }
 
@@ -138,7 +138,7 @@ namespace ZenraBex
                     }
                     catch (Exception e)
                     {
-                        String k1 = (string)e.ToString();
+                        String k1 = e.ToString();
                         return false;
                     }
 
@@ -546,7 +546,7 @@ namespace ZenraBex
                 }
                 catch (Exception e)
                 {
-                    String k1 = (string)e.ToString();
+                    String k1 = e.ToString();
                     return;
                 }
             }
@@ -628,7 +628,7 @@ namespace ZenraBex
                 }
                 catch (Exception e)
                 {
-                    String k1 = (string)e.ToString();
+                    String k1 = e.ToString();
                     return;
                 }
             }

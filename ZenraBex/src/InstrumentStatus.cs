@@ -52,7 +52,7 @@ namespace ZenraBex
         /// Write-only. Values over 96 are stored as 96, so 384 becomes 96. Status is re-evaluated
         /// at once so the fluid check uses the new count.
         /// </summary>
-        public uint NumberOfWellsToRun { set { _numberOfWellsToRun = (uint)Math.Min(value, 96u); GetInstrumentStatus(); } }
+        public uint NumberOfWellsToRun { set { _numberOfWellsToRun = Math.Min(value, 96u); GetInstrumentStatus(); } }
 		#endregion constructor
 
 		#region IDisposable (dispose) methods

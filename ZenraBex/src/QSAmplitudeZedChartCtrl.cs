@@ -1070,7 +1070,7 @@ namespace ZenraBex
                 chartAmplitude.GraphPane.YAxis.Scale.MajorStep = YAxis.Interval;
             }
 
-            QSAnalyzeCharts.SetTicksBasedOnLinearLogScale((QSZedChart) chartAmplitude, null);
+            QSAnalyzeCharts.SetTicksBasedOnLinearLogScale(chartAmplitude, null);
 
             if (!chartAmplitude.GraphPane.YAxis.Scale.IsLog)
             {

@@ -38,9 +38,9 @@ namespace ZenraBex
         /// </summary>
         public QSAxis(double maxDefault, double minDefault, double intervalDefault)
         {
-            MaxDefault = (double)maxDefault; ;
-            MinDefault = (double)minDefault;
-            IntervalDefault = (double)intervalDefault;
+            MaxDefault = maxDefault; ;
+            MinDefault = minDefault;
+            IntervalDefault = intervalDefault;
         }
 
         #region MSChart axis methods

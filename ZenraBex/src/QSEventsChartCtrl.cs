@@ -108,13 +108,13 @@ namespace ZenraBex
                 chart.ChartAreas["Default"].AxisX.TitleFont = new System.Drawing.Font("Microsoft Sans Serif", (float)(MainForm.scaleRatioY * 12), System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 chart.ChartAreas["Default"].AxisX.LabelAutoFitMaxFontSize = Math.Max(5, (int)(MainForm.scaleRatioY * 8));
                 chart.ChartAreas["Default"].AxisX.LabelAutoFitMinFontSize = Math.Max(5, (int)(MainForm.scaleRatioY * 6));
-                chart.ChartAreas["Default"].AxisX.MaximumAutoSize = (float)MainForm.scaleRatioY * 70f;
+                chart.ChartAreas["Default"].AxisX.MaximumAutoSize = MainForm.scaleRatioY * 70f;
 
                 chart.ChartAreas["Default"].AxisY.LabelStyle.Font = new System.Drawing.Font("Trebuchet MS", (float)(MainForm.scaleRatioY * 12), System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 chart.ChartAreas["Default"].AxisY.TitleFont = new System.Drawing.Font("Trebuchet MS", (float)(MainForm.scaleRatioY * 12), System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 chart.ChartAreas["Default"].AxisY.LabelAutoFitMaxFontSize = Math.Max(5, (int)(MainForm.scaleRatioY * 12));
                 chart.ChartAreas["Default"].AxisY.LabelAutoFitMinFontSize = Math.Max(5, (int)(MainForm.scaleRatioY * 6));
-                chart.ChartAreas["Default"].AxisY.MaximumAutoSize = (float)MainForm.scaleRatioY * 70f;
+                chart.ChartAreas["Default"].AxisY.MaximumAutoSize = MainForm.scaleRatioY * 70f;
             }
         }
 

@@ -1392,7 +1392,7 @@ namespace ZenraBex
                 // value was empty count as text.
                 foreach (long o in htIntegers.Keys)
                 {
-                    w = (WellView) htIntegers[o];
+                    w = htIntegers[o];
                     list.Add(w);
                 }
 

@@ -129,7 +129,7 @@ namespace ZenraBex
             char fixedRowLetter = Char.ToUpper(FixedLabel[0]);
             if (fixedRowLetter < 'A' || fixedRowLetter > 'H')
                 return new Point(-1,-1);
-            int rowNumber = (int)(fixedRowLetter - 'A');
+            int rowNumber = fixedRowLetter - 'A';
 
             int columnNumber;
             try

@@ -1740,8 +1740,8 @@ namespace ZenraBex
                     UseClusterAlgorithm = w.UseClusterAlgorithm[FAMIndex].ToString();
                     WasThresholded = w.WasThresholded.ToString();
 
-                    FAMClusterEventsConfidence = (float)w.ClusterEventsConfidence;
-                    FAMMultiWellClusterEventsConfidence = (float)w.MultiWellClusterEventsConfidence;
+                    FAMClusterEventsConfidence = w.ClusterEventsConfidence;
+                    FAMMultiWellClusterEventsConfidence = w.MultiWellClusterEventsConfidence;
 
 
                     if (FAMClusterEventsConfidence == null)
@@ -2364,7 +2364,7 @@ namespace ZenraBex
                     TriggerFixedOffset = roundedTriggerFixedOffset.ToString("g7");
                     MinAmplitude = DisplayHelper.RoundToSignificantFiguresForDisplay(w.TriggerMinAmplitude[VICIndex], 5);
 
-                    float roundedFlowRate = (float)MathHelper.RoundToSignificantFigures((float)w.FlowRate, 5);
+                    float roundedFlowRate = (float)MathHelper.RoundToSignificantFigures(w.FlowRate, 5);
                     FlowRate = roundedFlowRate.ToString("g7");
 
                     float roundedSampleRate = (float)MathHelper.RoundToSignificantFigures(w.SampleRate, 5);

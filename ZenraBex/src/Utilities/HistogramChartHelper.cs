@@ -1048,7 +1048,7 @@ namespace ZenraBex.Utilities
             // at the start of the next.
             double cellWidth = (double)(fMax - fMin) / (yVertical + 1);
             // set segment width.
-            SegmentIntervalWidth = (double)(cellWidth);
+            SegmentIntervalWidth = cellWidth;
             double minVertSegVal = minYValue;
             double minLocalVertSegVal = minYValue;
 
@@ -1302,7 +1302,7 @@ namespace ZenraBex.Utilities
             }
             double cellWidth = (double)(fMax - fMin) / (yVertical + 1);
             // set segment width.
-            SegmentIntervalWidth = (double)(cellWidth);
+            SegmentIntervalWidth = cellWidth;
             double minLocalVertSegVal = minYValue;
             double minVertSegVal = minYValue;
 
