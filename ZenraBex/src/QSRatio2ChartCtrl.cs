@@ -1151,8 +1151,7 @@ namespace ZenraBex
                     iterationIndexToShow = 0;
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.MakeRatio2Data(chart, out concMaximumStandardOrg, out concMinimumStandardOrg, out concMaximumStandard, out concMinimumStandard, out iterationIndexToShow, checkBoxLabel.Checked, out num, out bLogBase2);
 
-                    QSChart chartLocal = chart;
-                    chartLocal.Series["Series"].SmartLabelStyle.Enabled = true;
+                    chart.Series["Series"].SmartLabelStyle.Enabled = true;
                     // The total error bars box drives RWErrorBar. The Poisson box drives ErrorBar
                     // together with its SeriesMin and SeriesMax markers.
                     if (checkBoxShowErrorBars.Checked == true)
