@@ -378,24 +378,24 @@ namespace ZenraBex
 
             // Accepted entries are -1e9..1e9 on a linear axis and 1..1e9 on a logarithmic one,
             // which cannot start at or below zero.
-            double MinimumLimit = -(1e+9);
+            double MinimumLimit = -MainForm.UpperBoundMagnitudeValue;
 
             if (chartAmplitude.ChartAreas["Default"].AxisY.IsLogarithmic)
                 MinimumLimit = 1;
 
             // Any rejected entry restores the axis display through SetChartAxisScale and abandons
             // the whole change. Nothing in YAxis is modified.
-            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYMax, MinimumLimit, 1e+9, YAxis.MaxDefault, out NewMax))
+            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYMax, MinimumLimit, MainForm.UpperBoundMagnitudeValue, YAxis.MaxDefault, out NewMax))
             {
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartAxisScale(chartAmplitude.ChartAreas["Default"].AxisY);
                 return;
             }
-            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYMin, MinimumLimit, 1e+9, YAxis.MinDefault, out NewMin))
+            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYMin, MinimumLimit, MainForm.UpperBoundMagnitudeValue, YAxis.MinDefault, out NewMin))
             {
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartAxisScale(chartAmplitude.ChartAreas["Default"].AxisY);
                 return;
             }
-            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYInterval, MinimumLimit, 1e+9, YAxis.IntervalDefault, out NewInterval))
+            if (!QSAnalyzeCharts.CheckScaleValue(textBoxYInterval, MinimumLimit, MainForm.UpperBoundMagnitudeValue, YAxis.IntervalDefault, out NewInterval))
             {
                 MainForm.QSMainForm.QSAnalyzeChartsForm1.SetChartAxisScale(chartAmplitude.ChartAreas["Default"].AxisY);
                 return;
@@ -429,7 +429,7 @@ namespace ZenraBex
             if (YAxis.Max <= YAxis.Min)
             { // Y-axis max is less than min.
                 // 1e9 + 1 prints as 1000000001 in the message.
-                double endValue = 1e+9 + 1;
+                double endValue = MainForm.UpperBoundMagnitudeValue + 1;
                 MessageBox.Show("Please make sure the Max is > the min and both are valid integers between 0 and " + endValue.ToString(), "Incorrect Value", MessageBoxButtons.OK);
                 if (YAxis.Min <= 0)
                     textBoxYMin.Text = ((int)chartAmplitude.ChartAreas["Default"].AxisY.Minimum).ToString("g7");
@@ -565,7 +565,7 @@ namespace ZenraBex
 
             // Accepted thresholds are 0..1e9. On rejection the box shows the current threshold
             // again and nothing else changes.
-            if (!QSAnalyzeCharts.CheckScaleValue(textBoxThreshold, 0.0, 1e+9, MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], out tempNumber,
+            if (!QSAnalyzeCharts.CheckScaleValue(textBoxThreshold, 0.0, MainForm.UpperBoundMagnitudeValue, MainForm.QSMainForm.QSAnalyzeChartsForm1.Threshold[channel], out tempNumber,
                                                  false))
             {
                 // Displayed thresholds are rounded to five significant figures, then to a whole

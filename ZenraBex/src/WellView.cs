@@ -1043,7 +1043,7 @@ namespace ZenraBex
         {
             // SPDTree already has concentration for dye - so use this:
             int wellIndex = ZenraBex.Well.ConvertToInt(Ctrl.w.FixedLabel);
-            FAMConc = MainForm.SPDTree[wellIndex].ConcentrationString(0/*FAM*/);
+            FAMConc = MainForm.SPDTree[wellIndex].ConcentrationString(FAMIndex);
         }
 
         /// <summary>
@@ -1053,7 +1053,7 @@ namespace ZenraBex
         {
             // SPDTree already has concentration for dye - so use this:
             int wellIndex = ZenraBex.Well.ConvertToInt(Ctrl.w.FixedLabel);
-            VICConc = MainForm.SPDTree[wellIndex].ConcentrationString(1/*VIC*/);
+            VICConc = MainForm.SPDTree[wellIndex].ConcentrationString(VICIndex);
         }
 
 
