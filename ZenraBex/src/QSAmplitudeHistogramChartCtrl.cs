@@ -524,11 +524,11 @@ namespace ZenraBex
             //Check if we're touching the Data surface, otherwise exit.
             double xVal, yVal;
             Point windowsClickPoint = new Point(e.X, e.Y);
-            bool givingRef = QSAnalyzeCharts.GetXYValuesFromPixelCoordinates(chartAmplitudeHistogram, windowsClickPoint, out xVal, out yVal);
+            bool onDataSurface = QSAnalyzeCharts.GetXYValuesFromPixelCoordinates(chartAmplitudeHistogram, windowsClickPoint, out xVal, out yVal);
 
             // A drag starts only when the press lands on the data surface and no axis scrollbar
             // was clicked first. Either way, ScrollbarSelected is cleared for the next press.
-            if ((givingRef) && (ScrollbarSelected == false))
+            if ((onDataSurface) && (ScrollbarSelected == false))
             {
                 QSMouseDown = true;
                 ScrollbarSelected = false;

@@ -1420,8 +1420,8 @@ namespace ZenraBex
                         chart.ChartAreas["Default"].AxisY.Title = YTitle;
                         // InnerPlotPosition is in percent of the chart area, because the designer
                         // turns its Auto off. The height goes from the designer's 70 to 77 here.
-                        float innerPlotWidth = 77;
-                        chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotWidth;
+                        float innerPlotHeight = 77;
+                        chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotHeight;
                         chart.ChartAreas["Default"].AxisX.LabelStyle.Interval = chart.ChartAreas["Default"].AxisX.Interval;
                         chart.ChartAreas["Default"].AxisX.LabelStyle.IntervalOffset = chart.ChartAreas["Default"].AxisX.IntervalOffset;
                         chart.ChartAreas["Default"].AxisX.MajorGrid.Interval = chart.ChartAreas["Default"].AxisX.Interval;
@@ -1436,13 +1436,13 @@ namespace ZenraBex
                         {
                             // With well or name labels on, the plot height shrinks by the tallest label.
                             // maxLabelHeight 12 gives 77 - 12 = 65.
-                            float innerPlotWidth = 77 - maxLabelHeight;
-                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotWidth;
+                            float innerPlotHeight = 77 - maxLabelHeight;
+                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotHeight;
                         }
                         else
                         {
-                            float innerPlotWidth = 77;
-                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotWidth;
+                            float innerPlotHeight = 77;
+                            chart.ChartAreas["Default"].InnerPlotPosition.Height = innerPlotHeight;
                         }
                     }
                     // CustomProperties is replaced as a whole string. This drops the designer's
