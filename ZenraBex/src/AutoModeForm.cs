@@ -359,12 +359,12 @@ namespace ZenraBex
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
 			// Toggling TopMost brings the main form forward without leaving it pinned on top.
-			MainForm.QSMainForm.TopMost = true; //Bring Main Form forward behind mini status  Bug#CB-1342
+			MainForm.QSMainForm.TopMost = true; //Bring Main Form forward behind mini status
 			MainForm.QSMainForm.TopMost = false;
 			// Lets the main form repaint before the long reprocessing starts.
 			Application.DoEvents();
 
-			this.Enabled = false; //Disable form to prevent Cancel Button (Usually mouse click) from being processed while Reclustering. Bug# CB-1334
+			this.Enabled = false; //Disable form to prevent Cancel Button (Usually mouse click) from being processed while Reclustering.
 			// Hidden before the work, and hidden even when ApplyOrOK returns false. The result is
 			// ignored here.
 			this.Hide(); //Hiding our form as suppose to DialogResult (would have been the prefered way)

@@ -655,7 +655,6 @@ namespace ZenraBex
                 this.YAxis.Interval = Math.Max(0.0000000001, (this.YAxis.Max - this.YAxis.Min)/5.0);
             }
 
-            // REQ-335
             double cint = MathHelper.RoundToSignificantFigures(this.YAxis.Interval, QSAnalyzeCharts.axesCalcSignificantFigures);
             this.textBoxYInterval.Text = cint.ToString("g7");
             // Keeps the axis between 1 and 50 major ticks. Outside that band the step becomes
@@ -1023,7 +1022,6 @@ namespace ZenraBex
                 // becomes 1.
                 YAxis.MaxLog = YAxis.Max;
 
-                // refactor log yaxis REQ-265
                 if (YAxis.Min <= 0) YAxis.MinLog = 1;
                 else YAxis.MinLog = YAxis.Min;
             }
@@ -1483,7 +1481,6 @@ namespace ZenraBex
                         ((LineItem) chartAmplitude.Series(pointLabel, true)).AddPoint(xMin, yMaxValue);
                         ((LineItem) chartAmplitude.Series(pointLabel, true)).AddPoint(xMax - 0.0001, yMaxValue);
 
-                        // Service 81 - REQ-36
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
                         // Line colour is the auto colour when the well's rounded threshold equals
                         // the one drawn, and the manual colour otherwise. A hidden line is made
@@ -2113,7 +2110,6 @@ namespace ZenraBex
 
                             ThresholdLabel = "seriesThreshold" + selectedWell.ToString();
 
-                            // Service 81 - REQ-36
                             thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.ShowThresholdLine[this.channel];
                             // A line shows only when manual lines are allowed and the well asks
                             // for its line. Otherwise the line is transparent and hidden, and the
@@ -2146,7 +2142,6 @@ namespace ZenraBex
 
                             ((LineItem) chartAmplitude.Series(ThresholdLabel, true)).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
 
-                            // service 81 REQ-36
                             if (ShowManualThresholdLines() && thresholdLineVisible != false)
                             {
                                 QSMainForm.QSAnalyzeChartsForm1.SetLabelThresholds(this.channel,
@@ -2294,7 +2289,6 @@ namespace ZenraBex
                 string seriesLabel;
                 seriesLabel = "seriesThreshold" + selectedWell.ToString();
 
-                // Service 81 - REQ-36
                 thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.ShowThresholdLine[this.channel];
                
                 // Without manual lines, a well that uses the cluster algorithm gets no threshold
@@ -2435,7 +2429,6 @@ namespace ZenraBex
                         ((LineItem)chartAmplitude.Series(seriesLabel, true)).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
                         
                         // set the color of the threshold lines.
-                        // Service 81 - REQ-36
                         if (ShowManualThresholdLines() && thresholdLineVisible != false)
                         {
                             if (overSetY)
@@ -2745,7 +2738,7 @@ namespace ZenraBex
 
             QSMainForm.manualClusteringCtrl0.DrawInnerChartBitmap();
 
-            // REQ-207.  Preserve ThresholdLine mode if zooming 
+            // Preserve ThresholdLine mode if zooming 
             this.SetThresholdMode(ManualClusteringCtrl.currentSelectionMode); 
         }
 
@@ -2878,7 +2871,6 @@ namespace ZenraBex
 
                         ((LineItem)chartAmplitude.Series(pointLabel, true)).Line.Width = 3;
 
-                        // Service 81 - REQ-36
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
                         if (thresholdLineVisible)
                         {
