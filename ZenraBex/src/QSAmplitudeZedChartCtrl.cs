@@ -1344,20 +1344,20 @@ namespace ZenraBex
 
                     if (chart.GraphPane.CurveList.IndexOf(ThresholdStripSeriesLabel) >= 0)
                     {
-                        ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).Clear();
+                        chart.Series(ThresholdStripSeriesLabel, false).Clear();
 
                         // A zero threshold hides the strip instead of drawing it on the axis
                         // floor.
                         if (yMAxValue != 0)
                         {
-                            ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).IsVisible = true;
-                            ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).AddPoint(xMin, yMAxValue);
-                            ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).AddPoint(xMax - 0.0001,
+                            chart.Series(ThresholdStripSeriesLabel, false).IsVisible = true;
+                            chart.Series(ThresholdStripSeriesLabel, false).AddPoint(xMin, yMAxValue);
+                            chart.Series(ThresholdStripSeriesLabel, false).AddPoint(xMax - 0.0001,
                                 yMAxValue);
                         }
                         else
                         {
-                            ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).IsVisible = false;
+                            chart.Series(ThresholdStripSeriesLabel, false).IsVisible = false;
                         }
                     }
                 }
@@ -1451,35 +1451,35 @@ namespace ZenraBex
 
                     if (chartAmplitude.GraphPane.CurveList.IndexOf(seriesLabelLineSegment) >= 0)
                     {
-                        ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).Clear();
+                        chartAmplitude.Series(seriesLabelLineSegment, false).Clear();
 
                         if (yMaxValue != 0)
                         {
                             if (chartAmplitude.GraphPane.YAxis.Scale.IsLog == false)
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = true;
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMin,
+                                chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = true;
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMin,
                                     yMaxValue); // min y value for this range are x values
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMax - 0.0001,
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMax - 0.0001,
                                     yMaxValue); // max y value for this range are x values
                             }
                             else
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                                chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                            chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                         }
                     }
 
                     if (chartAmplitude.GraphPane.CurveList.IndexOf(pointLabel) >= 0)
                     {
                         // clear the threshold series and update the new values,
-                        ((LineItem) chartAmplitude.Series(pointLabel, true)).Clear();
-                        ((LineItem) chartAmplitude.Series(pointLabel, true)).AddPoint(xMin, yMaxValue);
-                        ((LineItem) chartAmplitude.Series(pointLabel, true)).AddPoint(xMax - 0.0001, yMaxValue);
+                        chartAmplitude.Series(pointLabel, true).Clear();
+                        chartAmplitude.Series(pointLabel, true).AddPoint(xMin, yMaxValue);
+                        chartAmplitude.Series(pointLabel, true).AddPoint(xMax - 0.0001, yMaxValue);
 
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
                         // Line colour is the auto colour when the well's rounded threshold equals
@@ -1493,20 +1493,20 @@ namespace ZenraBex
                                         QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.Threshold[this.channel],
                                         QSAnalyzeCharts.axesCalcSignificantFigures), MidpointRounding.AwayFromZero))
                             {
-                                ((LineItem) chartAmplitude.Series(pointLabel, true)).Color = QSMainForm.QSUserPrefs_AutoThresholdColor;
+                                chartAmplitude.Series(pointLabel, true).Color = QSMainForm.QSUserPrefs_AutoThresholdColor;
                             }
                             else
                             {
-                                ((LineItem) chartAmplitude.Series(pointLabel, true)).Color = QSMainForm.QSUserPrefs_ManualThresholdColor;
+                                chartAmplitude.Series(pointLabel, true).Color = QSMainForm.QSUserPrefs_ManualThresholdColor;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(pointLabel, true)).Color = Color.Transparent;
+                            chartAmplitude.Series(pointLabel, true).Color = Color.Transparent;
                         }
 
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).IsVisible = thresholdLineVisible;
+                        chartAmplitude.Series(pointLabel, true).IsVisible = thresholdLineVisible;
                     }
                 }
                 if (!checkBoxIntensity.Checked)
@@ -1526,26 +1526,26 @@ namespace ZenraBex
                             out ThresholdAmplitudeConfidenceValue, index);
 
                         // update the pos neg amplitude clusters
-                        pointCount = ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points.Count;
+                        pointCount = chartAmplitude.Series(seriesIndexAmplitude).Points.Count;
                         // A point belongs to a well when xMin < X <= xMax, so a boundary event
                         // counts for the left well only. Y strictly above the threshold is
                         // positive and equal is negative. With a threshold of 3000, Y = 3000 is
                         // negative and Y = 3000.5 is positive.
                         for (indexB = 0; indexB < pointCount; indexB++)
                         {
-                            if ((((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].X > xMin) &&
-                                (((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].X <= xMax))
+                            if ((chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].X > xMin) &&
+                                (chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].X <= xMax))
                             {
-                                if (((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].Y >
+                                if (chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].Y >
                                     yMaxValue)
                                 {
-                                    ((LineItem) chartAmplitude.Series(seriesIndexPosAmplitude)).AddPoint(
-                                        ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB]);
+                                    chartAmplitude.Series(seriesIndexPosAmplitude).AddPoint(
+                                        chartAmplitude.Series(seriesIndexAmplitude).Points[indexB]);
                                 }
                                 else
                                 {
-                                    ((LineItem) chartAmplitude.Series(seriesIndexNegAmplitude)).AddPoint(
-                                        ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB]);
+                                    chartAmplitude.Series(seriesIndexNegAmplitude).AddPoint(
+                                        chartAmplitude.Series(seriesIndexAmplitude).Points[indexB]);
                                 }
                             }
                         }
@@ -1831,16 +1831,16 @@ namespace ZenraBex
                     {
                         if (!chart.GraphPane.YAxis.Scale.IsLog && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.UseClusterAlgorithm[this.channel] == false)
                         {
-                            ((LineItem)chart.Series(ThresholdStripSeriesLabel, false)).IsVisible = true;
+                            chart.Series(ThresholdStripSeriesLabel, false).IsVisible = true;
                         }
                         else
                         {
-                            ((LineItem)chart.Series(ThresholdStripSeriesLabel, false)).IsVisible = false;
+                            chart.Series(ThresholdStripSeriesLabel, false).IsVisible = false;
                         }
                     }
                     else
                     {
-                        ((LineItem) chart.Series(ThresholdStripSeriesLabel, false)).IsVisible = false;
+                        chart.Series(ThresholdStripSeriesLabel, false).IsVisible = false;
                     }
                 }
             }
@@ -2093,7 +2093,7 @@ namespace ZenraBex
                             BoundaryLabel = "seriesBoundary" + WellIndex.ToString();
                             if (this.chartAmplitude.GraphPane.CurveList.IndexOf(BoundaryLabel) >= 0)
                             {
-                                ((LineItem) chartAmplitude.Series(BoundaryLabel, false)).Color =
+                                chartAmplitude.Series(BoundaryLabel, false).Color =
                                     Color.FromArgb(127, 255, 255, 0);
                             }
 
@@ -2126,21 +2126,21 @@ namespace ZenraBex
                                                 this.channel], QSAnalyzeCharts.axesCalcSignificantFigures),
                                         MidpointRounding.AwayFromZero))
                                 {
-                                    ((LineItem) chartAmplitude.Series(ThresholdLabel, true)).Color =
+                                    chartAmplitude.Series(ThresholdLabel, true).Color =
                                         QSMainForm.QSUserPrefs_AutoThresholdColor;
                                 }
                                 else
                                 {
-                                    ((LineItem) chartAmplitude.Series(ThresholdLabel, true)).Color =
+                                    chartAmplitude.Series(ThresholdLabel, true).Color =
                                         QSMainForm.QSUserPrefs_ManualThresholdColor;
                                 }
                             }
                             else
                             {
-                                ((LineItem) chartAmplitude.Series(ThresholdLabel, true)).Color = Color.Transparent;
+                                chartAmplitude.Series(ThresholdLabel, true).Color = Color.Transparent;
                             }
 
-                            ((LineItem) chartAmplitude.Series(ThresholdLabel, true)).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
+                            chartAmplitude.Series(ThresholdLabel, true).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
 
                             if (ShowManualThresholdLines() && thresholdLineVisible != false)
                             {
@@ -2295,9 +2295,9 @@ namespace ZenraBex
                 // line, only its text state.
                 if (!ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.UseClusterAlgorithm[this.channel])
                 {
-                    ((LineItem)chartAmplitude.Series("seriesThreshold", true)).Clear();
+                    chartAmplitude.Series("seriesThreshold", true).Clear();
 
-                    ((LineItem)chartAmplitude.Series(seriesLabel, true)).Clear();
+                    chartAmplitude.Series(seriesLabel, true).Clear();
                     QSAnalyzeCharts.ShowTextInfo(chartAmplitude, this.channel, seriesLabel, thresholdLineVisible);
                     return;
                 }
@@ -2365,23 +2365,23 @@ namespace ZenraBex
                             // without the cluster algorithm.
                             if (!this.chartAmplitude.GraphPane.YAxis.Scale.IsLog && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.UseClusterAlgorithm[this.channel] == false)
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = true;
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).Clear();
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMin,
+                                chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = true;
+                                chartAmplitude.Series(seriesLabelLineSegment, false).Clear();
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMin,
                                     yMAxValue); // min y value for this range are x values
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMax - 0.0001,
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMax - 0.0001,
                                     yMAxValue); // max y value for this range are x values
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMax - 0.0001, 0);
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMin, 0);
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMax - 0.0001, 0);
+                                chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMin, 0);
                             }
                             else
                             {
-                               ((LineItem)chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                               chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                            chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                         }
                     }
 
@@ -2390,7 +2390,7 @@ namespace ZenraBex
                     // well's range.
                     if (chartAmplitude.GraphPane.CurveList.IndexOf(seriesLabel) >= 0)
                     {
-                        ((LineItem) chartAmplitude.Series(seriesLabel, true)).IsVisible = thresholdLineVisible;
+                        chartAmplitude.Series(seriesLabel, true).IsVisible = thresholdLineVisible;
 
                         // automatic threshold.
                         if (QSMainForm.QSAnalyzeChartsForm1.autoThresholding[this.channel] == false)
@@ -2420,47 +2420,47 @@ namespace ZenraBex
                             }
                         }
 
-                        ((LineItem) chartAmplitude.Series(seriesLabel, true)).Clear();
-                        ((LineItem) chartAmplitude.Series(seriesLabel, true)).AddPoint(xMin, yMAxValue);
+                        chartAmplitude.Series(seriesLabel, true).Clear();
+                        chartAmplitude.Series(seriesLabel, true).AddPoint(xMin, yMAxValue);
                         // min y value for this range are x values
-                        ((LineItem) chartAmplitude.Series(seriesLabel, true)).AddPoint(xMax - 0.0001, yMAxValue);
+                        chartAmplitude.Series(seriesLabel, true).AddPoint(xMax - 0.0001, yMAxValue);
                         QSAnalyzeCharts.SetThresholdTextInfo(this.chartAmplitude, this.channel, seriesLabel, yMAxValue, xMax);
 
-                        ((LineItem)chartAmplitude.Series(seriesLabel, true)).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
+                        chartAmplitude.Series(seriesLabel, true).IsVisible = ShowManualThresholdLines() ? thresholdLineVisible : false;
                         
                         // set the color of the threshold lines.
                         if (ShowManualThresholdLines() && thresholdLineVisible != false)
                         {
                             if (overSetY)
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabel, true)).Color =
+                                chartAmplitude.Series(seriesLabel, true).Color =
                                     QSMainForm.QSUserPrefs_AutoThresholdColor;
                             }
                             else
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabel, true)).Color =
+                                chartAmplitude.Series(seriesLabel, true).Color =
                                     QSMainForm.QSUserPrefs_ManualThresholdColor;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(seriesLabel, true)).Color = Color.Transparent;
+                            chartAmplitude.Series(seriesLabel, true).Color = Color.Transparent;
                         }
 
                         // make the actual threshold visible but not tied to the visibility switch.
                         QSAnalyzeCharts.SetThresholdTextInfo(this.chartAmplitude, this.channel, "seriesThreshold",
                             QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel], xMax, performCleanUp, false, false);
 
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).IsVisible = false;
+                        chartAmplitude.Series("seriesThreshold", true).IsVisible = false;
                     }
                     else
                     {
                         // make the actual threshold visible but not tied to the visibility switch.
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Clear();
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).AddPoint(xMin,
+                        chartAmplitude.Series("seriesThreshold", true).Clear();
+                        chartAmplitude.Series("seriesThreshold", true).AddPoint(xMin,
                             QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel]);
                         // min y value for this range are x values
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).AddPoint(xMax - 0.0001,
+                        chartAmplitude.Series("seriesThreshold", true).AddPoint(xMax - 0.0001,
                             QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel]);
                         // max y value for this range are x values
 
@@ -2481,17 +2481,17 @@ namespace ZenraBex
 
                         if (overSetY)
                         {
-                            ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                            chartAmplitude.Series("seriesThreshold", true).Color =
                                 QSMainForm.QSUserPrefs_AutoThresholdColor;
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                            chartAmplitude.Series("seriesThreshold", true).Color =
                                 QSMainForm.QSUserPrefs_ManualThresholdColor;
                         }
 
                         // service 81
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).IsVisible = thresholdLineVisible;
+                        chartAmplitude.Series("seriesThreshold", true).IsVisible = thresholdLineVisible;
                     }
                 }
             }
@@ -2503,7 +2503,7 @@ namespace ZenraBex
                 {
                     if (!QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWell].w.UseManualSetting[this.channel])
                     {
-                        ((LineItem)chartAmplitude.Series("seriesThreshold", true)).Clear();
+                        chartAmplitude.Series("seriesThreshold", true).Clear();
                         QSAnalyzeCharts.ShowTextInfo(chartAmplitude, this.channel, "seriesThreshold", thresholdLineVisible);
                         return;
                     }
@@ -2522,11 +2522,11 @@ namespace ZenraBex
                         QSMainForm.QSAnalyzeChartsForm1.WellBoundaries[this.channel] + 1));
 
                 // make the actual threshold visible but not tied to the visibility switch.
-                ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Clear();
-                ((LineItem) chartAmplitude.Series("seriesThreshold", true)).AddPoint(
+                chartAmplitude.Series("seriesThreshold", true).Clear();
+                chartAmplitude.Series("seriesThreshold", true).AddPoint(
                     this.chartAmplitude.GraphPane.XAxis.Scale.Min, QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel]);
                 // min y value for this range are x values
-                ((LineItem) chartAmplitude.Series("seriesThreshold", true)).AddPoint(
+                chartAmplitude.Series("seriesThreshold", true).AddPoint(
                     this.chartAmplitude.GraphPane.XAxis.Scale.Max - 0.0001,
                     QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel]); // max y value for this range are x values
                 // use full color as showing manual threshold
@@ -2553,12 +2553,12 @@ namespace ZenraBex
                     if (!QSMainForm.QSAnalyzeChartsForm1.DoAllThresholdsMatchAutoPerWellThreshold(this.chartAmplitude,
                         QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel]))
                     {
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                        chartAmplitude.Series("seriesThreshold", true).Color =
                             QSMainForm.QSUserPrefs_ManualThresholdColor;
                     }
                     else
                     {
-                        ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                        chartAmplitude.Series("seriesThreshold", true).Color =
                             QSMainForm.QSUserPrefs_AutoThresholdColor;
                     }
                 }
@@ -2573,18 +2573,18 @@ namespace ZenraBex
                                 MathHelper.RoundToSignificantFigures(QSMainForm.QSAnalyzeChartsForm1.Threshold[this.channel],
                                     QSAnalyzeCharts.axesCalcSignificantFigures), MidpointRounding.AwayFromZero))
                         {
-                            ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                            chartAmplitude.Series("seriesThreshold", true).Color =
                                 QSMainForm.QSUserPrefs_ManualThresholdColor;
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series("seriesThreshold", true)).Color =
+                            chartAmplitude.Series("seriesThreshold", true).Color =
                                 QSMainForm.QSUserPrefs_AutoThresholdColor;
                         }
                     }
                 }
 
-                ((LineItem) chartAmplitude.Series("seriesThreshold", true)).IsVisible = thresholdLineVisible;
+                chartAmplitude.Series("seriesThreshold", true).IsVisible = thresholdLineVisible;
                 // Visibility is set both on the series and on the curve-list entry of the same
                 // name.
                 chartAmplitude.GraphPane.CurveList["seriesThreshold"].IsVisible = thresholdLineVisible;
@@ -2829,7 +2829,7 @@ namespace ZenraBex
 
                     if (chartAmplitude.GraphPane.CurveList.IndexOf(seriesLabelLineSegment) >= 0)
                     {
-                        ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).Clear();
+                        chartAmplitude.Series(seriesLabelLineSegment, false).Clear();
 
                         if (yMaxValue != 0)
                         {
@@ -2837,25 +2837,25 @@ namespace ZenraBex
                             {
                                 if ( QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.UseClusterAlgorithm[this.channel] == false)
                                 {
-                                    ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = true;
-                                    ((LineItem)chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMin,
+                                    chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = true;
+                                    chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMin,
                                         yMaxValue); // min y value for this range are x values
-                                    ((LineItem)chartAmplitude.Series(seriesLabelLineSegment, false)).AddPoint(xMax - 0.0001,
+                                    chartAmplitude.Series(seriesLabelLineSegment, false).AddPoint(xMax - 0.0001,
                                         yMaxValue); // max y value for this range are x values
                                 }
                                 else
                                 {
-                                    ((LineItem)chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                                    chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                                 }
                             }
                             else
                             {
-                                ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                                chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(seriesLabelLineSegment, false)).IsVisible = false;
+                            chartAmplitude.Series(seriesLabelLineSegment, false).IsVisible = false;
                         }
                     }
 
@@ -2865,11 +2865,11 @@ namespace ZenraBex
                     if (chartAmplitude.GraphPane.CurveList.IndexOf(pointLabel) >= 0)
                     {
                         // clear the threshold series and update the new values,
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).Clear();
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).AddPoint(xMin, yMaxValue);
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).AddPoint(xMax - 0.0001, yMaxValue);
+                        chartAmplitude.Series(pointLabel, true).Clear();
+                        chartAmplitude.Series(pointLabel, true).AddPoint(xMin, yMaxValue);
+                        chartAmplitude.Series(pointLabel, true).AddPoint(xMax - 0.0001, yMaxValue);
 
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).Line.Width = 3;
+                        chartAmplitude.Series(pointLabel, true).Line.Width = 3;
 
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
                         if (thresholdLineVisible)
@@ -2881,20 +2881,20 @@ namespace ZenraBex
                                         QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.Threshold[this.channel],
                                         QSAnalyzeCharts.axesCalcSignificantFigures), MidpointRounding.AwayFromZero))
                             {
-                                ((LineItem)chartAmplitude.Series(pointLabel, true)).Color = QSMainForm.QSUserPrefs_AutoThresholdColor;
+                                chartAmplitude.Series(pointLabel, true).Color = QSMainForm.QSUserPrefs_AutoThresholdColor;
                             }
                             else
                             {
-                                ((LineItem)chartAmplitude.Series(pointLabel, true)).Color = QSMainForm.QSUserPrefs_ManualThresholdColor;
+                                chartAmplitude.Series(pointLabel, true).Color = QSMainForm.QSUserPrefs_ManualThresholdColor;
                             }
                         }
                         else
                         {
-                            ((LineItem) chartAmplitude.Series(pointLabel, true)).Color = Color.Transparent;
+                            chartAmplitude.Series(pointLabel, true).Color = Color.Transparent;
                         }
 
                         thresholdLineVisible = ShowManualThresholdLines() && QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[index].w.ShowThresholdLine[this.channel];
-                        ((LineItem)chartAmplitude.Series(pointLabel, true)).IsVisible = thresholdLineVisible;
+                        chartAmplitude.Series(pointLabel, true).IsVisible = thresholdLineVisible;
                     }
                 }
 
@@ -2941,22 +2941,22 @@ namespace ZenraBex
                             out ThresholdAmplitudeConfidenceValue, index);
 
                         // update the pos neg amplitude clusters
-                        pointCount = ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points.Count;
+                        pointCount = chartAmplitude.Series(seriesIndexAmplitude).Points.Count;
                         for (indexB = 0; indexB < pointCount; indexB++)
                         {
-                            if ((((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].X > xMin) &&
-                                (((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].X <= xMax))
+                            if ((chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].X > xMin) &&
+                                (chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].X <= xMax))
                             {
-                                if (((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB].Y >
+                                if (chartAmplitude.Series(seriesIndexAmplitude).Points[indexB].Y >
                                     yMaxValue)
                                 {
-                                    ((LineItem) chartAmplitude.Series(seriesIndexPosAmplitude)).AddPoint(
-                                        ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB]);
+                                    chartAmplitude.Series(seriesIndexPosAmplitude).AddPoint(
+                                        chartAmplitude.Series(seriesIndexAmplitude).Points[indexB]);
                                 }
                                 else
                                 {
-                                    ((LineItem) chartAmplitude.Series(seriesIndexNegAmplitude)).AddPoint(
-                                        ((LineItem) chartAmplitude.Series(seriesIndexAmplitude)).Points[indexB]);
+                                    chartAmplitude.Series(seriesIndexNegAmplitude).AddPoint(
+                                        chartAmplitude.Series(seriesIndexAmplitude).Points[indexB]);
                                 }
                             }
                         }

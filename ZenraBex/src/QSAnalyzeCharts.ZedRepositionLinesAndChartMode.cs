@@ -34,9 +34,9 @@ namespace ZenraBex
                     if (qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.CurveList.IndexOf(lineName) >= 0)
                     {
                         GetFAMThresholdAndConfidenceForSelectedWell(out threshold, out confidence, curveIdx);
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).Clear();
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).AddPoint(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Min, threshold);
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).AddPoint(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - .0001, threshold);
+                        qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).Clear();
+                        qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).AddPoint(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Min, threshold);
+                        qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).AddPoint(qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - .0001, threshold);
                         // A line counts as shown only when manual threshold lines are enabled
                         // globally and the well's FAM flag at index 0 is set.
                         manualThreshold = (MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[curveIdx].w.ShowThresholdLine[0]);
@@ -49,13 +49,13 @@ namespace ZenraBex
                             // the color. Example: 1234.56 and 1234.6 both become 1235 and get the
                             // auto-threshold color; any other whole number gets the manual color.
                             if ((int)Math.Round(MathHelper.RoundToSignificantFigures(threshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[curveIdx].w.Threshold[0], 5), MidpointRounding.AwayFromZero))
-                                ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
+                                qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
                             else
-                                ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).Color = MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor;
+                                qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).Color = MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor;
                         }
                         else
-                            ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).Color = Color.Transparent;
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false)).IsVisible = (singleSelectThresholding[0] && manualThreshold);
+                            qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).Color = Color.Transparent;
+                        qsFAM_VICZedChartsCtrl1.qsFAMChartCtrl1.chartAmplitude.Series(lineName, false).IsVisible = (singleSelectThresholding[0] && manualThreshold);
                     }
                 }
             }
@@ -69,22 +69,22 @@ namespace ZenraBex
                     if (qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.CurveList.IndexOf(lineName) >= 0)
                     {
                         GetVICThresholdAndConfidenceForSelectedWell(out threshold, out confidence, curveIdx);
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).Clear();
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).AddPoint(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Min, threshold);
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).AddPoint(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - .0001, threshold);
+                        qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).Clear();
+                        qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).AddPoint(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Min, threshold);
+                        qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).AddPoint(qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.GraphPane.XAxis.Scale.Max - .0001, threshold);
                         // Same rule for VIC, using index 1 of the well's flags and of
                         // singleSelectThresholding.
                         manualThreshold = MainForm.ShowManualThresholdLines() && MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[curveIdx].w.ShowThresholdLine[1];
                         if (manualThreshold)
                         {
                             if ((int)Math.Round(MathHelper.RoundToSignificantFigures(threshold, 5), MidpointRounding.AwayFromZero) == (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[curveIdx].w.Threshold[1], 5), MidpointRounding.AwayFromZero))
-                                ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
+                                qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).Color = MainForm.QSMainForm.QSUserPrefs_AutoThresholdColor;
                             else
-                                ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).Color = MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor;
+                                qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).Color = MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor;
                         }
                         else
-                            ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).Color = Color.Transparent;
-                        ((LineItem)qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false)).IsVisible = (singleSelectThresholding[1] && manualThreshold);
+                            qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).Color = Color.Transparent;
+                        qsFAM_VICZedChartsCtrl1.qsVICChartCtrl1.chartAmplitude.Series(lineName, false).IsVisible = (singleSelectThresholding[1] && manualThreshold);
                     }
                 }
             }
@@ -103,7 +103,7 @@ namespace ZenraBex
                 curveIdx = chartControl.GraphPane.CurveList.IndexOf(curveName);
                 if (curveIdx >= 0)
                 {
-                    sourceLine = (LineItem)chartControl.Series(curveIdx);
+                    sourceLine = chartControl.Series(curveIdx);
                     chartControl.GraphPane.CurveList.Remove(chartControl.Series(curveIdx));
                     // ZedGraph draws the first curve in CurveList in front, so moving each
                     // boundary to index 0 keeps boundary lines over the data curves; later
