@@ -253,37 +253,35 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Selects one cell. For a well, it also focuses it and makes it lastSelectedControl. The
-        /// locals take the arguments swapped, and every lookup swaps them back, so
-        /// GetControlFromPosition always receives (column, row).
+        /// Selects one cell. For a well, it also focuses it and makes it lastSelectedControl.
         /// </summary>
         private void selectCell(int column, int row)
         {
 
             GetCellPosition(tableLayoutPanelPlateLayoutData);
-            int currentColumn = row;
-            int currentRow = column;
+            int currentRow = row;
+            int currentColumn = column;
 
             // wic stays null for header cells, so focus, plateSelect and lastSelectedControl below
             // are touched only for wells.
             QSWellInfoCtrl wic = null;
             bool selected = false;
-            if (currentRow == 0 || currentColumn == 0)
+            if (currentColumn == 0 || currentRow == 0)
             {
-                BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                 selected = bbdc.selected;
             }
             else
             {
-                QSWellInfoCtrl wic1 = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                QSWellInfoCtrl wic1 = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                 selected = wic1.selected;
-                wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
             }
             if (selected)
             {
-                if (currentRow == 0 || currentColumn == 0)
+                if (currentColumn == 0 || currentRow == 0)
                 {
-                    BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                    BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                     if (!bbdc.selected)
                     {
                         bbdc.select();
@@ -291,18 +289,16 @@ namespace ZenraBex
                 }
                 else
                 {
-                    QSWellInfoCtrl wic1 = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                    QSWellInfoCtrl wic1 = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                     if (!wic1.selected)
                     {
                         wic1.select();
                     }
                 }
-                // This tests the original arguments. Because the locals are a plain swap, it picks
-                // the same cells as testing currentRow and currentColumn.
                 if (row != 0 && column != 0)
                 {
-                    ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
-                    selectedPlateWellList.Add((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn));
+                    ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
+                    selectedPlateWellList.Add((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow));
                 }
             }
             // Header buttons skip this block, so lastSelectedControl only ever refers to a well.
@@ -312,13 +308,13 @@ namespace ZenraBex
                 // If the well was already selected, the block above has just appended it, and
                 // Contains stops a second entry. An unselected well is appended here instead, with
                 // the same 100-plus-count position.
-                if (!selectedPlateWellList.Contains((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn)) && currentColumn != 0 && currentRow != 0)
+                if (!selectedPlateWellList.Contains((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow)) && currentRow != 0 && currentColumn != 0)
                 {
-                    ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
+                    ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
                     selectedPlateWellList.Add(wic);
                 }
                 // plateSelect receives (column, row), the same order as the lookups.
-                plateSelect(currentRow, currentColumn);
+                plateSelect(currentColumn, currentRow);
                 wic.select();
                 lastSelectedControl = wic;
             }
@@ -335,19 +331,17 @@ namespace ZenraBex
             if (QSPlateLayoutMouseDown)
             {
                 TableLayoutPanelCellPosition tlpcp = GetCellPosition(this.tableLayoutPanelPlateLayoutData);
-                // The locals hold the position swapped, and the lookups pass (currentRow,
-                // currentColumn), so each call still gets (Column, Row).
-                int currentColumn = tlpcp.Row;
-                int currentRow = tlpcp.Column;
+                int currentRow = tlpcp.Row;
+                int currentColumn = tlpcp.Column;
                 bool selected = false;
-                if (currentRow == 0 || currentColumn == 0)
+                if (currentColumn == 0 || currentRow == 0)
                 {
-                    BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                    BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                     selected = bbdc.selected;
                 }
                 else
                 {
-                    QSWellInfoCtrl wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                    QSWellInfoCtrl wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                     selected = wic.selected;
                 }
 
@@ -356,9 +350,9 @@ namespace ZenraBex
                 // well is therefore appended once per pass while it stays selected.
                 if (!selected)
                 {
-                    if (currentRow == 0 || currentColumn == 0)
+                    if (currentColumn == 0 || currentRow == 0)
                     {
-                        BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                        BorderlessButtonDC bbdc = (BorderlessButtonDC)this.tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                         if (!bbdc.selected)
                         {
                             bbdc.select();
@@ -366,22 +360,22 @@ namespace ZenraBex
                     }
                     else
                     {
-                        QSWellInfoCtrl wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn);
+                        QSWellInfoCtrl wic = (QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow);
                         if (!wic.selected)
                         {
                             wic.select();
                         }
                     }
                     // This guard and the lookups both use the cell from GetCellPosition.
-                    if (currentRow != 0 && currentColumn != 0)
+                    if (currentColumn != 0 && currentRow != 0)
                     {
-                        ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
-                        selectedPlateWellList.Add((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentRow, currentColumn));
+                        ((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow)).w.SelectedPos = (byte)(100 + selectedPlateWellList.Count);
+                        selectedPlateWellList.Add((QSWellInfoCtrl)tableLayoutPanelPlateLayoutData.GetControlFromPosition(currentColumn, currentRow));
                     }
                 }
                 // The two-argument overload then gets the current cell in (column, row) order,
                 // whether or not this move selected it.
-                plateDragSelect(currentRow, currentColumn);
+                plateDragSelect(currentColumn, currentRow);
             }
         }
 
