@@ -134,9 +134,8 @@ namespace ZenraBex
 
 		private void AnalysisButton_Click(object sender, EventArgs e)
 		{
-			// The button always requests a rerun of the analysis.
-			bool rerun = true;
-			InitAnalyze(false, rerun);
+			// The button analyzes on the ZedGraph charts.
+			InitAnalyze(false, true);
 		}
 
 		public static void ProcessDir(string sourceDir, int recursionLvl)
