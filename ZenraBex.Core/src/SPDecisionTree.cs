@@ -616,7 +616,7 @@ namespace ZenraBex
 
                         TreeBits[ChannelIndex].NotBlankAssayType = true;
                         // Status CHECK, Reason DropletCountLessThanN, Action AcquireNewData
-                        // RFA-1709: version 1.5.1 verifies there is a min number of total events (N) before returning this state.
+                        // version 1.5.1 verifies there is a min number of total events (N) before returning this state.
                         // this is to reduce the confusion caused by the documentation that noisy Å×[20]Äx data will return no further information
                         //      and to modify it by only doing so if there is enough events to make this statement true.
                         if (TotalEvents < 250)

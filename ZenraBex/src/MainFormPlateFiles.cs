@@ -1171,7 +1171,7 @@ namespace ZenraBex
                         if (SavePlate(PlateName, false, false, false) == false)
                             return false;
                     }
-                    //  need to select the wells which was previously processed. Bug#2173
+                    //  need to select the wells which was previously processed.
                     if (this.ShowGUI == true)
                     {
                         // Clearing the experiment selection first lets the wells be selected from

@@ -756,7 +756,7 @@ namespace ZenraBex
                     string seriesName = "seriesThreshold" + wellNumber.ToString();
                     chartFAM.Series[seriesName].Enabled = true;
 
-                    //QS-671 Made manual threshold lines wider and different shade of red.
+                    //Made manual threshold lines wider and different shade of red.
                     if (autoThresholding[0] == false)
                     {
                         chartFAM.Series[seriesName].BorderWidth = 4;
@@ -770,12 +770,12 @@ namespace ZenraBex
                     chartFAM.Series[seriesName].Points.AddXY(rangeMinFAM, thresholdFAM);
                     chartFAM.Series[seriesName].Points.AddXY(rangeMaxFAM - 0.0001, thresholdFAM);
 
-                    //QS-596 round to integer
+                    //round to integer
                     chartFAM.Series[seriesName].Points[1].Label = ((int)Math.Round(MathHelper.RoundToSignificantFigures(thresholdFAM, 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     // A new font is built on every call, scaled by scaleRatioY.
                     chartFAM.Series[seriesName].Points[1].Font = new Font("Microsoft Sans Serif", 9.75f * MainForm.scaleRatioY, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
-                    //QS-596 moved color logic here, since we already know if autothreshold is on.
+                    //moved color logic here, since we already know if autothreshold is on.
                     //Also added logic to calculate selected wells manual threshold, otherwise it would be black.
                     if (autoThresholdApplied == false)
                     {
@@ -796,7 +796,7 @@ namespace ZenraBex
                     // set before this runs.
                     chartFAM.Series["seriesThreshold"].Points.AddXY(chartFAM.ChartAreas["Default"].AxisX.Minimum, Threshold[0]);
                     chartFAM.Series["seriesThreshold"].Points.AddXY(chartFAM.ChartAreas["Default"].AxisX.Maximum - 0.0001, Threshold[0]);
-                    //QS-596 round to integer
+                    //round to integer
                     chartFAM.Series["seriesThreshold"].Points[1].Label = ((int)Math.Round(MathHelper.RoundToSignificantFigures(Threshold[0], 5), MidpointRounding.AwayFromZero)).ToString("g7");
                     chartFAM.Series["seriesThreshold"].Points[1].Font = new Font("Microsoft Sans Serif", 9.75f * MainForm.scaleRatioY, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
@@ -808,7 +808,7 @@ namespace ZenraBex
                     }
                     else
                     {
-                        //highight auto vs manual, QS-479
+                        //highight auto vs manual
                         if ((int)Math.Round(MathHelper.RoundToSignificantFigures(Threshold[0], 5), MidpointRounding.AwayFromZero) ==
                             (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0].w.Threshold[0], 5), MidpointRounding.AwayFromZero))
                         {

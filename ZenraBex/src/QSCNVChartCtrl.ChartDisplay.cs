@@ -292,7 +292,6 @@ namespace ZenraBex
                                                 YAxisCNV.Max, YAxisCNV.Min, YAxisCNV.Interval,
                                                 YAxisCNV.MaxLog, YAxisCNV.MinLog);
 
-                    //just added for job: works with SL-9-77
                     if (checkBoxValue.Checked && !checkBoxXLogScale.Checked)
                     {
                         // The x maximum is capped at one billion before it is used. For example,
