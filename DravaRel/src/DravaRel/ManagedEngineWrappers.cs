@@ -71,7 +71,7 @@ namespace DravaRel
 			if (logger != null)
 			{
 				NativeMethods.LoggerObjectString_Destruct(logger);
-				NativeMethods.delete((void*)logger);
+				NativeMethods.delete(logger);
 				this.m_LoggerObjectString = null;
 				this.m_LoggerObject = null;
 			}
@@ -98,7 +98,7 @@ namespace DravaRel
 			IntPtr storagePtr;
 			if (storage != null)
 			{
-				storagePtr = new IntPtr((void*)storage);
+				storagePtr = new IntPtr(storage);
 				return Marshal.PtrToStringAnsi(storagePtr);
 			}
 			return null;
@@ -214,7 +214,7 @@ namespace DravaRel
 			IntPtr namePtr;
 			if (name != null)
 			{
-				namePtr = new IntPtr((void*)name);
+				namePtr = new IntPtr(name);
 				return Marshal.PtrToStringAnsi(namePtr);
 			}
 			return null;
@@ -231,7 +231,7 @@ namespace DravaRel
 			IntPtr typePtr;
 			if (type != null)
 			{
-				typePtr = new IntPtr((void*)type);
+				typePtr = new IntPtr(type);
 				return Marshal.PtrToStringAnsi(typePtr);
 			}
 			return null;
@@ -286,7 +286,7 @@ namespace DravaRel
 			long fileTime = 0;
 			sbyte* message = NativeMethods.HistoryMessageQueue_GetHistory(m_HistoryMessageQueue, Index, &fileTime);
 			dateTime = DateTime.FromFileTime(fileTime);
-			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr((void*)message)) : null;
+			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr(message)) : null;
 		}
 
 		public virtual unsafe int LockHistory(int Timeout)
@@ -404,10 +404,10 @@ namespace DravaRel
 			{
 				if (this.m_szMessage != null)
 				{
-					NativeMethods.delete((void*)this.m_szMessage);
+					NativeMethods.delete(this.m_szMessage);
 				}
 				this.m_szMessage = message;
-				Message = Marshal.PtrToStringAnsi(new IntPtr((void*)message));
+				Message = Marshal.PtrToStringAnsi(new IntPtr(message));
 			}
 			return result;
 		}
@@ -477,7 +477,7 @@ namespace DravaRel
 			string result;
 			if (defaultValue != null)
 			{
-				defaultValuePtr = new IntPtr((void*)defaultValue);
+				defaultValuePtr = new IntPtr(defaultValue);
 				result = Marshal.PtrToStringAnsi(defaultValuePtr);
 			}
 			else
@@ -506,13 +506,13 @@ namespace DravaRel
 				SoftwareUserInterface* toDelete = userInterface;
 				this.m_SoftwareUserInterface = null;
 				NativeMethods.SoftwareUserInterface_Destruct(toDelete);
-				NativeMethods.delete((void*)toDelete);
+				NativeMethods.delete(toDelete);
 			}
 			sbyte* message = this.m_szMessage;
 			if (message != null)
 			{
 				this.m_szMessage = null;
-				NativeMethods.delete((void*)message);
+				NativeMethods.delete(message);
 			}
 		}
 
@@ -523,12 +523,12 @@ namespace DravaRel
 			{
 				SoftwareUserInterface* toDelete = userInterface;
 				NativeMethods.SoftwareUserInterface_Destruct(toDelete);
-				NativeMethods.delete((void*)toDelete);
+				NativeMethods.delete(toDelete);
 			}
 			sbyte* message = this.m_szMessage;
 			if (message != null)
 			{
-				NativeMethods.delete((void*)message);
+				NativeMethods.delete(message);
 			}
 		}
 
@@ -626,7 +626,7 @@ namespace DravaRel
 				message = NativeMethods.HistoryMessageQueue_GetHistory(history, Index, &fileTime);
 			}
 			dateTime = DateTime.FromFileTime(fileTime);
-			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr((void*)message)) : null;
+			Message = message != null ? Marshal.PtrToStringAnsi(new IntPtr(message)) : null;
 		}
 
 		public unsafe string GetThreadName()
@@ -636,7 +636,7 @@ namespace DravaRel
 			string result;
 			if (threadName != null)
 			{
-				threadNamePtr = new IntPtr((void*)threadName);
+				threadNamePtr = new IntPtr(threadName);
 				result = Marshal.PtrToStringAnsi(threadNamePtr);
 			}
 			else
@@ -721,7 +721,7 @@ namespace DravaRel
 				string text;
 				if (name != null)
 				{
-					namePtr = new IntPtr((void*)name);
+					namePtr = new IntPtr(name);
 					text = Marshal.PtrToStringAnsi(namePtr);
 				}
 				else
@@ -818,7 +818,7 @@ namespace DravaRel
 			if (engine != null)
 			{
 				NativeMethods.Engine_Destruct(engine);
-				NativeMethods.delete((void*)engine);
+				NativeMethods.delete(engine);
 				this.m_Engine = null;
 				this.m_HardwareModule = null;
 			}
@@ -1150,7 +1150,7 @@ namespace DravaRel
 			public const int MaxWells = 96;
 		}
 
-		public static unsafe string EngineVersion => Marshal.PtrToStringAnsi(new IntPtr((void*)NativeMethods.GetEngineVersion()));
+		public static unsafe string EngineVersion => Marshal.PtrToStringAnsi(new IntPtr(NativeMethods.GetEngineVersion()));
 
 		public const string DravaRelMutexName = "Global\\DravaRelMutex";
 
