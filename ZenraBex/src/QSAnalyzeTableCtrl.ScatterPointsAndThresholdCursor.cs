@@ -206,7 +206,7 @@ namespace ZenraBex
                     {
                         if (increment == 0)
                         {
-                            increment = (int)2;
+                            increment = 2;
                             increment = 2;
                             this.chartFAM.ChartAreas["Default"].AxisX.LabelAutoFitStyle = LabelAutoFitStyles.IncreaseFont
                                                 | LabelAutoFitStyles.DecreaseFont
@@ -259,7 +259,7 @@ namespace ZenraBex
             Double XInterval1 = 0.0;
 
             // Fills XMin1, XMax1 and XInterval1 through the ref arguments from the data range.
-            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, (double)10.0, false, false, 7);
+            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, 10.0, false, false, 7);
 
             this.chartFAM.ChartAreas["Default"].AxisX.Minimum = XMin1;
             if ((maxX - minX) < 10.0)
@@ -289,7 +289,7 @@ namespace ZenraBex
             Double YMax1 = 0.0;
             Double YInterval1 = 0.0;
 
-            MainForm.CalculateAxisInfo(minY, maxY, ref YMin1, ref YMax1, ref YInterval1, (double)10.0, false, false, 7);
+            MainForm.CalculateAxisInfo(minY, maxY, ref YMin1, ref YMax1, ref YInterval1, 10.0, false, false, 7);
            
             this.chartFAM.ChartAreas["Default"].AxisY.Minimum = YMin1;
             if ((maxY - minY) < 10.0)
@@ -467,7 +467,7 @@ namespace ZenraBex
                     {
                         if (increment == 0)
                         {
-                            increment = (int)2;
+                            increment = 2;
                             increment = 2;
                             this.chartVIC.ChartAreas["Default"].AxisX.LabelAutoFitStyle = LabelAutoFitStyles.IncreaseFont
                                                 | LabelAutoFitStyles.DecreaseFont
@@ -514,7 +514,7 @@ namespace ZenraBex
             Double XMax1 = 0.0;
             Double XInterval1 = 0.0;
 
-            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, (double)10.0, false, false, 7);
+            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, 10.0, false, false, 7);
 
             // The X minimum here is the data minimum minX rather than XMin1.
             this.chartVIC.ChartAreas["Default"].AxisX.Minimum = minX;
@@ -546,7 +546,7 @@ namespace ZenraBex
             
             {
 
-                MainForm.CalculateAxisInfo(minY, maxY, ref YMin1, ref YMax1, ref YInterval1, (double)10.0, false, false, 7);
+                MainForm.CalculateAxisInfo(minY, maxY, ref YMin1, ref YMax1, ref YInterval1, 10.0, false, false, 7);
 
                 this.chartVIC.ChartAreas["Default"].AxisY.Minimum = YMin1;
                 if ((maxY - minY) < 10.0)
@@ -704,7 +704,7 @@ namespace ZenraBex
             Double XMax1 = 0.0;
             Double XInterval1 = 0.0;
 
-            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, (double)10.0, false, false, 7);
+            MainForm.CalculateAxisInfo(minX, maxX, ref XMin1, ref XMax1, ref XInterval1, 10.0, false, false, 7);
 
             this.chartVIC.ChartAreas["Default"].AxisX.Minimum = XMin1;
             if ((maxX - minX) < 10.0)

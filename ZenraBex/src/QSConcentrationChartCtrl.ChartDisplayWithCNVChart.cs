@@ -644,19 +644,19 @@ namespace ZenraBex
                                         // scale types.
                                         if (d <= 0 && chart.ChartAreas["Default"].AxisX.IsLogarithmic)
                                         {
-                                            chart.Series["SeriesFAMConc"].Points.AddXY((double)0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMRWErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConc"].Points.AddXY(0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMRWErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY(0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY(0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
                                         }
                                         else if (d == 0)
                                         {
-                                            chart.Series["SeriesFAMConc"].Points.AddXY((double)0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMRWErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConc"].Points.AddXY(0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMRWErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY(0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY(0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
                                         }
                                         else
                                         {
@@ -958,19 +958,19 @@ namespace ZenraBex
                                     {
                                         if (d <= 0 && chart.ChartAreas["Default"].AxisX.IsLogarithmic)
                                         {
-                                            chart.Series["SeriesVICConc"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICRWErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConc"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICRWErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY(0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
                                         }
                                         else if (d == 0)
                                         {
-                                            chart.Series["SeriesVICConc"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICRWErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConc"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICRWErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY(0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
                                         }
                                         else
                                         {
@@ -1325,19 +1325,19 @@ namespace ZenraBex
                                     {
                                         if (d <= 0 && chart.ChartAreas["Default"].AxisX.IsLogarithmic)
                                         {
-                                            chart.Series["SeriesFAMConc"].Points.AddXY((double)0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMRWErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConc"].Points.AddXY(0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMRWErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY(0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY(0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
                                         }
                                         else if (d == 0)
                                         {
-                                            chart.Series["SeriesFAMConc"].Points.AddXY((double)0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["FAMRWErrorBar"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
-                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConc"].Points.AddXY(0.0000000001, xValueConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["FAMRWErrorBar"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMax"].Points.AddXY(0.0000000001, yValueMaxConcs[idxgoodPointsFAMConcs]);
+                                            chart.Series["SeriesFAMConcConfMin"].Points.AddXY(0.0000000001, yValueMinVICs[idxgoodPointsFAMConcs]);
                                         }
                                         else
                                         {
@@ -1616,19 +1616,19 @@ namespace ZenraBex
                                     {
                                         if (d <= 0 && chart.ChartAreas["Default"].AxisX.IsLogarithmic)
                                         {
-                                            chart.Series["SeriesVICConc"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICRWErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConc"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICRWErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY(0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
                                         }
                                         else if (d == 0)
                                         {
-                                            chart.Series["SeriesVICConc"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["VICRWErrorBar"].Points.AddXY((double)0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY((double)0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
-                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY((double)0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConc"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["VICRWErrorBar"].Points.AddXY(0.0000000001, xValueVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMax"].Points.AddXY(0.0000000001, yValueMaxVICs[idxgoodPointsVICConcs]);
+                                            chart.Series["SeriesVICConcConfMin"].Points.AddXY(0.0000000001, yValueMinConcs[idxgoodPointsVICConcs]);
                                         }
                                         else
                                         {
