@@ -544,12 +544,12 @@ namespace ZenraBex
 
                     if (currentSetupWell.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                     {
-                        String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
-                        if (File.Exists(rq1searchcallname))
+                        String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
+                        if (File.Exists(rawQlbFileName))
                         {
-                            using (QLBFileAccess tmpQLB = new QLBFileAccess(rq1searchcallname))
+                            using (QLBFileAccess tmpQLB = new QLBFileAccess(rawQlbFileName))
                             {
-                                bool status = this.FixQLB_QLBCreationDateTimeStamp(tmpQLB, rq1searchcallname);
+                                bool status = this.FixQLB_QLBCreationDateTimeStamp(tmpQLB, rawQlbFileName);
                                 if (!status)
                                 {
                                     tmpQLB.Close();
@@ -578,7 +578,7 @@ namespace ZenraBex
             
             // need to check the searchstr
             string tmpPlateProjectName = System.IO.Path.GetFileNameWithoutExtension(FullPlateName);
-            String rq1searchcallname;
+            String rawQlbFileName;
             int num = 0;
             // A null SetupList gives zero iterations here. The sibling methods read
             // SetupList.Count directly and need it non-null.
@@ -588,8 +588,8 @@ namespace ZenraBex
             {
                 currentSetupWell = (Well)(SetupList[index]);
 
-                rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
-                if (File.Exists(rq1searchcallname))
+                rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
+                if (File.Exists(rawQlbFileName))
                 {
                     return true;
                 }
@@ -608,8 +608,8 @@ namespace ZenraBex
             {
                 currentSetupWell = (Well)(SetupList[index]);
 
-                rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateRun, currentSetupWell.FixedLabel));
-                if (File.Exists(rq1searchcallname))
+                rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateRun, currentSetupWell.FixedLabel));
+                if (File.Exists(rawQlbFileName))
                 {
                     return true;
                 }
@@ -654,8 +654,8 @@ namespace ZenraBex
 
                     if (currentSetupWell.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                     {
-                        String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
-                        if (!File.Exists(rq1searchcallname))
+                        String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.FixedLabel));
+                        if (!File.Exists(rawQlbFileName))
                         {
                             return false;
                         }
@@ -721,8 +721,8 @@ namespace ZenraBex
                             
                             if (currentSetupWell.w.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.w.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                             {
-                                String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
-                                if (File.Exists(rq1searchcallname))
+                                String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
+                                if (File.Exists(rawQlbFileName))
                                 {
                                     return true;
                                 }
@@ -740,8 +740,8 @@ namespace ZenraBex
 
                             if (currentSetupWell.w.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.w.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                             {
-                                String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
-                                if (File.Exists(rq1searchcallname))
+                                String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
+                                if (File.Exists(rawQlbFileName))
                                 {
                                     return true;
                                 }
@@ -804,11 +804,11 @@ namespace ZenraBex
 
                             if (currentSetupWell.w.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.w.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                             {
-                                String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
+                                String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
                                 // A well counts as run only when its RAW file exists. Wells with
                                 // both dyes set to Type_NotUsed are skipped, so they never become
                                 // the restart well.
-                                if (!File.Exists(rq1searchcallname))
+                                if (!File.Exists(rawQlbFileName))
                                 {
                                     restartWell = currentSetupWell.w.FixedLabel;
                                     return false;
@@ -828,8 +828,8 @@ namespace ZenraBex
 
                             if (currentSetupWell.w.AssayType[(int)DyeType.FAM] != Well.Type_NotUsed || currentSetupWell.w.AssayType[(int)DyeType.VIC] != Well.Type_NotUsed)
                             {
-                                String rq1searchcallname = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
-                                if (!File.Exists(rq1searchcallname))
+                                String rawQlbFileName = System.IO.Path.Combine(FullPlateDirectory, string.Format("{0}_{1}_RAW.qlb", tmpPlateProjectName, currentSetupWell.w.FixedLabel));
+                                if (!File.Exists(rawQlbFileName))
                                 {
                                     restartWell = currentSetupWell.w.FixedLabel;
                                     return false;
