@@ -97,7 +97,8 @@ namespace ZenraBex {
                 return;
             }
 
-            int eChannelMap = 0; 
+            NumberOfChannels = (byte)ChannelDescriptor.Split(',').Length;
+            int eChannelMap = ChannelDescriptor.StartsWith("Ch2", StringComparison.Ordinal) ? 1 : 0;
 
             bChecksumReq = appendChecksum;
 
