@@ -785,7 +785,7 @@ namespace ZenraBex {
                     // The hex digits are ASCII, so BinaryWriter's default encoding writes one byte
                     // per character.
                     bw.Write(hashString.ToCharArray());
-                    bw.Write('0');
+                    bw.Write('\0');
 
                     // seek back to the end of the file to append any additional go beyond the checksum directory entries
                     fs.Seek(0, SeekOrigin.End);
