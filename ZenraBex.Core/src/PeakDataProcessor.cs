@@ -824,9 +824,10 @@ namespace ZenraBex
             w.Threshold[0] = threshold[0];
             if (w.UseManualSetting[0])
             {
-                // Under a manual setting, the stored manual threshold takes the value just written
-                // to Threshold.
-                w.ManualThreshold[0] = new Nullable<float>(w.Threshold[0]);
+                // Under a manual setting, the stored manual threshold keeps the well's current
+                // threshold, the one thresholding applied. It takes the value just written to
+                // Threshold only when no manual value was set.
+                w.ManualThreshold[0] = new Nullable<float>(w.CurrentThreshold(0));
             }
             w.ThresholdConfidence[0] = thresholdConfidence[0];
             w.MaxWidthGate[0] = widthGatingMax[0];
@@ -847,7 +848,7 @@ namespace ZenraBex
             w.Threshold[1] = threshold[1];
             if (w.UseManualSetting[1])
             {
-                w.ManualThreshold[1] = new Nullable<float>(w.Threshold[1]);
+                w.ManualThreshold[1] = new Nullable<float>(w.CurrentThreshold(1));
             }
             w.ThresholdConfidence[1] = thresholdConfidence[1];
             w.MaxWidthGate[1] = widthGatingMax[1];
