@@ -480,38 +480,26 @@ namespace ZenraBex
                             var amplitudeIndices = new List<Tuple<float, int>>(totalMolecules);
                            
                             // The sort key is the Ch1 amplitude when channel 1 is in use,
-                            // otherwise the Ch2 amplitude. Events are listed only when both width
-                            // gates are set and both gating flags for the event are 0. In every
-                            // other case the list stays empty and the file holds only the header.
+                            // otherwise the Ch2 amplitude. An event is left out only when a
+                            // channel whose width gate is set flags it. With neither assay in use
+                            // the list stays empty and the file holds only the header.
                             if (well.AssayType[0] != Well.Type_NotUsed)     // Ch1, then sort Ch1, other wise, won't sort
                             {
-                                if (ch0MarkGate)
+                                for (count = 0; count < totalMolecules; count++)
                                 {
-                                    if (ch1MarkGate) // both gates are set
-                                    { 
-                                        for (count = 0; count < totalMolecules; count++)
-                                        {
-                                            if ((eventGatingFlagsSet[0][count] == 0) && (eventGatingFlagsSet[1][count] == 0))
-                                            {
-                                                amplitudeIndices.Add(new Tuple<float, int>(peakDataSet[count].Amplitude0, count));
-                                            }
-                                        }
+                                    if ((!ch0MarkGate || eventGatingFlagsSet[0][count] == 0) && (!ch1MarkGate || eventGatingFlagsSet[1][count] == 0))
+                                    {
+                                        amplitudeIndices.Add(new Tuple<float, int>(peakDataSet[count].Amplitude0, count));
                                     }
                                 }        
                             }
                             else if (well.AssayType[1] != Well.Type_NotUsed) // Ch2 then sort Ch2
                             {
-                                if (ch0MarkGate)
+                                for (count = 0; count < totalMolecules; count++)
                                 {
-                                    if (ch1MarkGate) // both gates are set
+                                    if ((!ch0MarkGate || eventGatingFlagsSet[0][count] == 0) && (!ch1MarkGate || eventGatingFlagsSet[1][count] == 0))
                                     {
-                                        for (count = 0; count < totalMolecules; count++)
-                                        {
-                                            if ((eventGatingFlagsSet[0][count] == 0) && (eventGatingFlagsSet[1][count] == 0))
-                                            {
-                                                amplitudeIndices.Add(new Tuple<float, int>(peakDataSet[count].Amplitude1, count));
-                                            }
-                                        }
+                                        amplitudeIndices.Add(new Tuple<float, int>(peakDataSet[count].Amplitude1, count));
                                     }
                                 }
 
