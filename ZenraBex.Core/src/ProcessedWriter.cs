@@ -713,6 +713,11 @@ namespace ZenraBex {
         //#######################################################################################
         void WriteChecksum() {
 
+            // A file that failed to open has no mutex and nothing to hash.
+            if (FileMutex == null) {
+                return;
+            }
+
             try {
                 // go exclusive on the file
                 FileMutex.WaitOne();
