@@ -445,7 +445,7 @@ namespace ZenraBex
             Cursor.Current = Cursors.WaitCursor;
             QSAnalyzeCharts f = MainForm.QSMainForm.QSAnalyzeChartsForm1;
 
-            bool IsZedGraph = true;
+            bool IsZedGraph = qsZedChart != null;
 
             if (IsZedGraph)
             {
