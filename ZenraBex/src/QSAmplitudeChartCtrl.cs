@@ -2258,6 +2258,7 @@ namespace ZenraBex
 
             if (drawObjectCtrl == null && ch.Visible)
             {
+                drawObjectCtrl = new DrawObjectCtrl(chartAmplitude, chartType);
                 drawObjectCtrl.InitializeDrawObjectControl(chart);
             }
             int chartdisplayMode = DrawObjectCanvas.displayMode;

@@ -2727,6 +2727,7 @@ namespace ZenraBex
 
             if ((drawObjectCtrl == null) && chartControl.Visible)
             {
+                drawObjectCtrl = new DrawObjectCtrl(this.chartAmplitude, this.chartType);
                 drawObjectCtrl.InitializeDrawObjectControl(chart);
             }
 

@@ -240,6 +240,7 @@ namespace ZenraBex
             {
                 if (MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICChartCtrl1.Visible)
                 {
+                    MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICChartCtrl1.drawObjectCtrl = new DrawObjectCtrl(MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICChartCtrl1.chartFAMvsVIC, MainForm.ChartType.FAM_VERSUS_VIC);
                     MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICChartCtrl1.drawObjectCtrl.InitializeDrawObjectControl(MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICChartCtrl1.chartFAMvsVIC);
                 }
             }

@@ -591,8 +591,11 @@ namespace ZenraBex
 
            if (MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.drawObjectCtrl == null
                && MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.Visible == true)
+           {
+              MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.drawObjectCtrl = new DrawObjectCtrl(MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC, MainForm.ChartType.FAM_VERSUS_VIC);
               MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.drawObjectCtrl.
                   InitializeDrawObjectControl(MainForm.QSMainForm.QSAnalyzeChartsForm1.qsFAMvsVICZedChartCtrl1.chartFAMvsVIC);
+           }
 
             var displayMode = DrawObjectCanvas.displayMode;
 
