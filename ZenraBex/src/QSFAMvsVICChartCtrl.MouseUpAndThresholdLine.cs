@@ -544,7 +544,7 @@ namespace ZenraBex
                 }
                 else if (channel == 1)
                 {
-                    textBoxFAMThreshold.Text = "";
+                    textBoxVICThreshold.Text = "";
                 }
             }
         }
