@@ -809,7 +809,7 @@ namespace ZenraBex
                     else
                     {
                         //highight auto vs manual
-                        if ((int)Math.Round(MathHelper.RoundToSignificantFigures(Threshold[0], 5), MidpointRounding.AwayFromZero) ==
+                        if ((int)Math.Round(MathHelper.RoundToSignificantFigures(Threshold[0], 5), MidpointRounding.AwayFromZero) !=
                             (int)Math.Round(MathHelper.RoundToSignificantFigures(MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[0].w.Threshold[0], 5), MidpointRounding.AwayFromZero))
                         {
                             chartFAM.Series["seriesThreshold"].Color = MainForm.QSMainForm.QSUserPrefs_ManualThresholdColor;
