@@ -239,7 +239,7 @@ namespace ZenraBex
         /// <summary>
         /// GetCurrentControl
         /// </summary>
-        public void GetCurrentControl(Control control)
+        public void GetCurrentControl(out Control control)
         {
             // With no droplet type selected, this hides the overlays of the current chart type and
             // returns early. Otherwise the parameter is set from the current chart type. In
