@@ -308,7 +308,7 @@ namespace ZenraBex
         /// <summary>
         /// GetCurrentChart
         /// </summary>
-        public void GetCurrentChart(QSChart chart)
+        public void GetCurrentChart(out QSChart chart)
         {
             // This overload looks only at the chart controls without Zed in their names. The
             // hiding rule with no droplet type and the FAM_VIC matching are the same as in
@@ -376,7 +376,7 @@ namespace ZenraBex
         /// <summary>
         /// GetCurrentChart
         /// </summary>
-        public void GetCurrentChart(QSZedChart chart)
+        public void GetCurrentChart(out QSZedChart chart)
         {
             // Same rules as the QSChart overload, applied to the Zed chart controls.
             chart = null;
