@@ -254,14 +254,12 @@ namespace ZenraBex
             PointF point1 = pane.GeneralTransform(pane.XAxis.Scale.Min, pane.YAxis.Scale.Min, CoordType.AxisXYScale);
             PointF point2 = pane.GeneralTransform(pane.XAxis.Scale.Max, pane.YAxis.Scale.Max, CoordType.AxisXYScale);
 
-            // Take the chart control's screen mapping point and add it to the pane's chart region in screen mapping.
-            Point screenPoint = this.PointToScreen(new Point(0, 0));
-            screenPoint.X += (int)Math.Min(point1.X, point2.X);
-            screenPoint.Y += (int)Math.Min(point1.Y, point2.Y);
+            // The pane's chart region is already in the control's client coordinates, which its graphics draw in.
+            Point clientPoint = new Point((int)Math.Min(point1.X, point2.X), (int)Math.Min(point1.Y, point2.Y));
 
             // Throws when no snapshot has been made yet, because the bitmap is still null.
             using(Graphics gr = this.CreateGraphics())
-            gr.DrawImage(this.offScreenBmpInternalChart, screenPoint.X, screenPoint.Y);
+            gr.DrawImage(this.offScreenBmpInternalChart, clientPoint.X, clientPoint.Y);
 
         }
         /// <summary>
