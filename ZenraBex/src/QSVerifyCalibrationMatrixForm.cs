@@ -118,8 +118,8 @@ namespace ZenraBex
 
         /// <summary>
         /// Checks the boxes in the order 0_0, 0_1, 1_0, 1_1 and stops at the first bad entry. The
-        /// stored matrix is written only after all four pass, and then
-        /// instrumentColorCompensationMatrix must be non-null.
+        /// stored matrix is written only after all four pass; a null
+        /// instrumentColorCompensationMatrix, shown as identity, is created first.
         /// </summary>
         private void checkValues()
         {
@@ -189,6 +189,10 @@ namespace ZenraBex
                 }
             }
 
+            if (MainForm.QSMainForm.instrumentColorCompensationMatrix == null)
+            {
+                MainForm.QSMainForm.instrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
+            }
             for (int a = 0; a < allText.Length; ++a)
             {
                 MainForm.QSMainForm.instrumentColorCompensationMatrix.Matrix[a] = float.Parse(allText[a]);
