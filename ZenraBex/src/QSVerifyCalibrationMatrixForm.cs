@@ -262,6 +262,10 @@ namespace ZenraBex
                 }
             }
 
+            if (MainForm.QSMainForm.newInstrumentColorCompensationMatrix == null)
+            {
+                MainForm.QSMainForm.newInstrumentColorCompensationMatrix = new ColorCompensationMatrix(null, ColorCompensationMatrix.IdentityMatrix, false);
+            }
             for (int a = 0; a < allText.Length; ++a)
             {
                 MainForm.QSMainForm.newInstrumentColorCompensationMatrix.Matrix[a] = float.Parse(allText[a]);
