@@ -618,7 +618,7 @@ namespace ZenraBex
         public void SetXMinMaxIncForChart(QSChart chart, double xMin, double xMax)
         {
             // The given bounds are copied before xMin and xMax are reused as outputs of
-            // CalculateAxisInfo. Only the axis minimum and interval are written.
+            // CalculateAxisInfo. The axis minimum, maximum and interval are written.
             double chartXMin = xMin, chartXMax = xMax;
             double xInc = 0;
             xMin = 0; xMax = 0;
@@ -638,6 +638,7 @@ namespace ZenraBex
                 while (chartXMax < xMax - xInc)
                     xMax -= xInc;
             }
+            chart.ChartAreas["Default"].AxisX.Maximum = xMax;
             chart.ChartAreas["Default"].AxisX.Interval = xInc;
         }
     }//end of class QSAnalyzeCharts

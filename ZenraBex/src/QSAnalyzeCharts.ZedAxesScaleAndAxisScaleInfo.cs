@@ -404,7 +404,7 @@ namespace ZenraBex
         }
 
         /// <summary>
-        /// Only the X axis Min and MajorStep are written; Max keeps its current value.
+        /// The X axis Min, Max and MajorStep are set from the rounded range.
         /// </summary>
         public void SetXMinMaxIncForChart(QSZedChart chart, double xMin, double xMax)
         {
@@ -430,6 +430,7 @@ namespace ZenraBex
                     d1 -= d2;
                 }
             }
+            chart.GraphPane.XAxis.Scale.Max = d1;
             chart.GraphPane.XAxis.Scale.MajorStep = d2;
         }
 
