@@ -307,14 +307,12 @@ namespace ZenraBex
         private int NumberDecimalPlaces(float dec)
         {
             //number of decimal places in interval
-            dec = (float)Math.Round((double)dec, MidpointRounding.AwayFromZero);
             string decString = Convert.ToString(dec);
             int stringPos = decString.IndexOf(".") + 1;
-            // Because the value is rounded to a whole number first, its string normally holds no
-            // ".". IndexOf then returns -1, stringPos is 0, and the result is the full character
-            // count of the rounded value. For example, 2.5 becomes 3 and gives 1, 125.4 becomes
-            // 125 and gives 3, and -12 gives 3 because the sign is counted.
-            return decString.Length - stringPos;
+            // The digits after the "." are counted. A whole number has no ".", so IndexOf returns
+            // -1, stringPos is 0, and the result is 0. For example, 0.25 gives 2, 125.4 gives 1
+            // and -12 gives 0.
+            return stringPos == 0 ? 0 : decString.Length - stringPos;
         }
 
         /// <summary>

@@ -35,10 +35,8 @@ namespace ZenraBex
         /// <returns>concentrationLabelDecimals</returns>
         private int NumberDecimalPlaces(float dec)
         {
-            // The value is rounded to a whole number first, so its string usually has no '.'.
-            // Example: 123.4 becomes 123, "123" has no point, and the result is 3, the length of
-            // the whole string. A minus sign counts, so -5.6 gives "-6" and 2.
-            dec = (float)Math.Round(dec, MidpointRounding.AwayFromZero);
+            // The digits after the '.' are counted. Example: 123.4 gives 1 and 0.025 gives 3; a
+            // whole number such as 123 or -6 has no point and gives 0.
             string value = Convert.ToString(dec);
             
             // IndexOf returns -1 when no '.' is found, which makes decPoint 0. Convert.ToString
@@ -46,8 +44,8 @@ namespace ZenraBex
             int decPoint = value.IndexOf(".") + 1; // position of decimal point
 
 
-            // Counts the characters after the point, or every character when decPoint is 0.
-            return value.Length - decPoint; // concentrationLabelDecimals
+            // Counts the characters after the point, or none when decPoint is 0.
+            return decPoint == 0 ? 0 : value.Length - decPoint; // concentrationLabelDecimals
         }
 
         

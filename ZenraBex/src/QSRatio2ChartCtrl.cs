@@ -946,10 +946,9 @@ namespace ZenraBex
 
         int NumberDecimalPlaces(float dec)
         {
-            dec = (float)Math.Round(dec, MidpointRounding.AwayFromZero);
             string strNum = Convert.ToString(dec);
             int index = strNum.IndexOf(".") + 1;
-            return strNum.Length - index;
+            return index == 0 ? 0 : strNum.Length - index;
         }
 
         /// <summary>

@@ -1002,10 +1002,9 @@ namespace ZenraBex
 
         private int NumberDecimalPlaces(float dec)
         {
-            float decRound = (float)Math.Round(dec, MidpointRounding.AwayFromZero);
-            string strDec = System.Convert.ToString(decRound);
+            string strDec = System.Convert.ToString(dec);
             int posDot = strDec.IndexOf(".") + 1;
-            int numDigits = (strDec.Length - posDot);
+            int numDigits = posDot == 0 ? 0 : (strDec.Length - posDot);
             return numDigits;
         }
 
