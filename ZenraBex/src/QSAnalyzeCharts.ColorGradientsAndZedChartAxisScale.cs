@@ -65,11 +65,12 @@ namespace ZenraBex
             // Any fractional part of maxColorLevels is dropped. A negative value makes the array
             // creation throw OverflowException.
             Color[] colorGradients = new Color[(int)maxColorLevels];  // Note that color gradients array is ordered by increasing fluorescent amplitude
-            // Each step darkens a channel by maxColorLevels + 1, clamped at 0. With 10 levels, i =
-            // 0 gives 224, i = 5 gives 169 and i = 9 gives 125.
-            int colorIncrement = (int)maxColorLevels + 1;
+            // Each step darkens a channel by 224 / (2 * (maxColorLevels + 1)), clamped at 0, so
+            // even the faster fade below spans the levels. With 10 levels, i = 0 gives 224,
+            // i = 5 gives 174 and i = 9 gives 134.
+            int colorIncrement = 224 / (2 * ((int)maxColorLevels + 1));
             Func<int, int> fBlueFixed = i => Math.Max(0, 224 - i * colorIncrement);
-            // This fade drops twice as fast: with 10 levels, i = 9 gives 224 - 198 = 26. Channels
+            // This fade drops twice as fast: with 10 levels, i = 9 gives 224 - 180 = 44. Channels
             // driven by it darken first, so the remaining channel dominates.
             Func<int, int> fNegRW = i => Math.Max(0, 224 - i * 2 * colorIncrement);
             // All three channels default to the same fade, which gives the grey ramp of the
