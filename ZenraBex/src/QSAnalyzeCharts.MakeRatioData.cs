@@ -151,7 +151,8 @@ namespace ZenraBex
                         j++;
                         continue;
                     }
-                    if (double.IsNaN(ratio) || double.IsNaN(ratioMax) || double.IsNaN(ratioMin))
+                    // The well's own stored values are tested; a NaN bound may be stored as null.
+                    if (float.IsNaN(well.w.Ratio.Value) || float.IsNaN(well.w.RatioMax ?? float.NaN) || float.IsNaN(well.w.RatioMin ?? float.NaN))
                     {
                         ratio = ratioMax = ratioMin = 0;
                         ratioMax68 = ratioMin68 = 0;

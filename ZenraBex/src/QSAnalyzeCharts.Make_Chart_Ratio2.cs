@@ -162,9 +162,10 @@ namespace ZenraBex
                         continue;
                     }
 
-                    if (double.IsNaN(Ratio2Value) ||
-                        double.IsNaN(Ratio2RangeMax) ||
-                        double.IsNaN(Ratio2RangeMin))
+                    // The group's own stored values are tested; a NaN bound may be stored as null.
+                    if (float.IsNaN(w.w.Ratio2.Value) ||
+                        float.IsNaN(w.w.Ratio2Max ?? float.NaN) ||
+                        float.IsNaN(w.w.Ratio2Min ?? float.NaN))
                     {
                         Ratio2Value = 0;
                         Ratio2RangeMax = 0;
