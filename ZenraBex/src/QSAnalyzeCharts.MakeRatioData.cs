@@ -172,9 +172,8 @@ namespace ZenraBex
                     ratioMin = Math.Max(0, Convert.ToDouble(ratioMinStr));
                     ratioMax68 = Math.Max(0, Convert.ToDouble(ratioMax68Str));
                     ratioMin68 = Math.Max(0, Convert.ToDouble(ratioMin68Str));
-                    // In this merged path the 68% choice is read from the concentration chart's
-                    // checkbox, not from show68Percent.
-                    if (qsConcentrationChartCtrl1.checkBoxShow68Percent.Checked)
+                    // show68Percent picks the 68% bounds here as in the single-well path.
+                    if (show68Percent)
                     {
                         ratioMax = ratioMax68;
                         ratioMin = ratioMin68;
@@ -185,7 +184,7 @@ namespace ZenraBex
                     // neither drawn nor put in the tooltip.
                     if (well.w.RWRatioMax != null && well.w.RWRatioMin != null)
                     {
-                        if (qsConcentrationChartCtrl1.checkBoxShow68Percent.Checked)
+                        if (show68Percent)
                             well.w.GetRWRatioConfInterval68(out RWRatioMaxStr, out RWRatioMinStr);
                         else
                             well.w.GetRWRatioConfInterval(out RWRatioMaxStr, out RWRatioMinStr);
