@@ -374,7 +374,7 @@ namespace ZenraBex
                         {
                             string WarningMessage = string.Format("well - {0}", MainForm.QSMainForm.QSAnalyzeTableCtrl1.selectedAnalyzePlateWellList[selectedWellPos].w.FixedLabel);
                             // Channel 0 is logged as "Ch1" and any other channel as "Ch2".
-                            MainForm.QSMainForm.m_p21CFR11FunctionalityMgr.AddLogEntry(string.Format("Manual threshold on {0} channel changed to '{1}' for {2}", channel == 0 ? "Ch1" : "Ch2", (float)Threshold[channel], WarningMessage));
+                            MainForm.QSMainForm.m_p21CFR11FunctionalityMgr.AddLogEntry(string.Format("{0} threshold on {1} channel changed to '{2}' for {3}", autoThresholding[channel] ? "Automatic" : "Manual", channel == 0 ? "Ch1" : "Ch2", (float)(autoThresholding[channel] ? ThresholdAuto[channel] : Threshold[channel]), WarningMessage));
                         }
                     }
                 } 
