@@ -51,6 +51,26 @@ namespace ZenraBex.Tests
             Assert.Equal(droplets - droplets / 4, w.Negatives[0]);
         }
 
+        // A threshold the user set by hand stays the well's manual threshold when the well is processed again.
+        [Fact]
+        public void AManualThresholdIsKeptThroughProcessing()
+        {
+            ushort[] data = Signal(40, d => d % 4 == 0);
+            var detection = new DravaRel.ManagedQLEventDetection(2);
+            uint found = 0;
+            Assert.Equal(0, detection.DetectEvents(data, (uint)(data.Length / 2), ref found));
+            var w = new Well("A01");
+            w.UseSingleWell[0] = w.UseManualSetting[0] = true;
+            w.ManualThreshold[0] = 2000f;
+            var trees = new SPDecisionTree[96];
+            for (int i = 0; i < 96; i++) trees[i] = new SPDecisionTree(default(SPMode), null, null, 2u, null, null, null);
+            uint[][] flags = new uint[2][];
+            byte[] calls = null;
+            PeakDataProcessor.Process(detection.GetEvents(), ref flags, ref calls, w, new ArrayList { w },
+                new ColorCompensationMatrix(DyeSet.FamVic, ColorCompensationMatrix.IdentityMatrix), trees, 0x8000000Fu, 0x8000000Fu);
+            Assert.Equal(2000f, w.ManualThreshold[0]);
+        }
+
         // Colour calibration clusters only droplets that the gating passed on both channels.
         [Fact]
         public void CalibrationLeavesOutADropletGatedOnEitherChannel()

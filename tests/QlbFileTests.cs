@@ -66,6 +66,28 @@ namespace ZenraBex.Tests
             }
         }
 
+        // The descriptor's channel order is stored in the file, and each channel's target reads back to its own channel.
+        [Theory]
+        [InlineData("Ch2,Ch1")]
+        [InlineData("Ch1")]
+        public void ChannelOrderOfTheDescriptorIsKept(string descriptor)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "zb_channels.qlp");
+            var writer = new ProcessedWriter(file, descriptor, true);
+            var setup = new ArrayList();
+            for (int i = 0; i < 96; i++) setup.Add(new Well(Well.ConvertToString(i)) { AssayTarget = new[] { "T0", "T1" } });
+            Assert.True(writer.WriteSetupData(setup));
+            writer.Close();
+            using (var reader = new QLBFileAccess(file))
+            {
+                Assert.Equal(descriptor, reader.FileContent.ChannelMap);
+                var wells = new ArrayList();
+                Assert.True(reader.ReadSetupData(wells));
+                Assert.Equal("T0", ((Well)wells[3]).AssayTarget[0]);
+                if (descriptor.Contains(",")) Assert.Equal("T1", ((Well)wells[3]).AssayTarget[1]);
+            }
+        }
+
         [Fact]
         public void DamagedFileFailsItsChecksumAndMissingFileDoesNotOpen()
         {
