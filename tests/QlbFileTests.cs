@@ -33,7 +33,7 @@ namespace ZenraBex.Tests
                 new QLBFileQuantitationProcessingDetail[2] { new QLBFileQuantitationProcessingDetail { Threshold = 4000 }, default }, quant,
                 true, 7, 8, 9, 10, 1, 15, 1, 7, 3, new bool[] { true, false }, new QLBFileBaselineInfo[3], new QLBFileUserQuality[2], new ulong[2],
                 bins, 4, 1, 6, 0.85f, 0x8000000Fu));
-            Assert.True(writer.WriteEventLog("line1\nline2"));
+            Assert.True(writer.WriteEventLog("line1\nl\u00edne2"));
             writer.Close();
 
             using (var reader = new QLBFileAccess(file))
@@ -62,7 +62,7 @@ namespace ZenraBex.Tests
                 Assert.Equal(7u, rejected);
                 string log = "";
                 reader.GetEventLog(ref log);
-                Assert.Equal("line1\nline2", log);
+                Assert.Equal("line1\nl\u00edne2", log);
             }
         }
 

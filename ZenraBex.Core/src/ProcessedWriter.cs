@@ -822,7 +822,7 @@ namespace ZenraBex {
                     eventLogDirectoryEntry.NbDirectoryEntry = 1;
                     eventLogDirectoryEntry.DirectoryEntry.FieldTag = (uint)QLBFileTag.EventLog;
                     eventLogDirectoryEntry.DirectoryEntry.FieldType = 2; // ASCII
-                    eventLogDirectoryEntry.DirectoryEntry.ValueCount = (uint)eventLog.Length + 1;
+                    eventLogDirectoryEntry.DirectoryEntry.ValueCount = (uint)Encoding.UTF8.GetByteCount(eventLog) + 1;
 
                     // Relies on the previous writer having left the stream at the end of the file.
                     long currentPosition = fs.Position;
@@ -843,7 +843,10 @@ namespace ZenraBex {
                     //write event log data
 
                     fs.Seek(eventLogDirectoryEntry.DirectoryEntry.ValueOffset, SeekOrigin.Begin);
+                    // BinaryWriter writes UTF-8, so the count above is in encoded bytes plus the
+                    // terminator written here.
                     bw.Write(eventLog.ToCharArray());
+                    bw.Write('\0');
 
                     // seek back to the end of the file to append any additional go beyond the checksum directory entries
                     fs.Seek(0, SeekOrigin.End);

@@ -136,8 +136,8 @@ namespace ZenraBex
                 case QLBFileTag.RawS16: FileContent.RawData_Entry = e; break;
                 case QLBFileTag.MD5Checksum: checksumEntry = e; break;
                 case QLBFileTag.EventLog:
-                    // The writer stores ValueCount = length + 1 but writes no terminator.
-                    FileContent.EventLog = ReadAscii(e.ValueOffset, (int)e.ValueCount - 1);
+                    // The writer stores the log as UTF-8 bytes followed by a terminator.
+                    FileContent.EventLog = Encoding.UTF8.GetString(ReadBytes(e.ValueOffset, (int)e.ValueCount - 1));
                     break;
                 case QLBFileTag.FlowRate:
                     if (isWell) FileContent.WellFlowRate[w] = InlineFloat(e); else FileContent.FlowRate = InlineFloat(e);
