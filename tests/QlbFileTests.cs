@@ -101,6 +101,8 @@ namespace ZenraBex.Tests
             using (var reader = new QLBFileAccess(file))
                 Assert.False(reader.ValidateChecksum());
             Assert.False(new QLBFileAccess(Path.Combine(Path.GetTempPath(), "zb_none.qlb")).IsFileOpen);
+            var unopened = new ProcessedWriter(Path.Combine(Path.GetTempPath(), "zb_no_folder", "x.qlp"), "Ch1,Ch2", false);
+            Assert.False(unopened.WriteEventLog("not written"));
         }
     }
 }

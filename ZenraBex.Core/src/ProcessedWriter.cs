@@ -807,7 +807,7 @@ namespace ZenraBex {
 
             bool bSuccessful = false;
 
-            if(eventLog.Length == 0) {
+            if(eventLog.Length == 0 || FileMutex == null) {
                 return bSuccessful;
             }
 
@@ -870,7 +870,7 @@ namespace ZenraBex {
             // anything is written.
             bool bSuccessful = false;
 
-            if(equipmentMake == null || equipmentModel == null || equipmentSerial == null || colorCompensationMatrix == null || pmtSoftwareGain == null) {
+            if(equipmentMake == null || equipmentModel == null || equipmentSerial == null || colorCompensationMatrix == null || pmtSoftwareGain == null || FileMutex == null) {
                 return bSuccessful;
             }
 
@@ -1105,8 +1105,9 @@ namespace ZenraBex {
             // per-channel array returns false before the lock, with nothing written.
             bool bSuccessful = false;
 
-            // Zero channels is rejected before any lock or write, so nothing is appended.
-            if (NbChannels == 0) {
+            // Zero channels, or a file that failed to open, is rejected before any lock or write,
+            // so nothing is appended.
+            if (NbChannels == 0 || FileMutex == null) {
                 return bSuccessful;
             }
             int l;
