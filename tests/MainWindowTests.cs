@@ -92,6 +92,11 @@ namespace ZenraBex.Tests
             Assert.StartsWith("RareEventDetection ", summary.Text);
 
             form.CommandLineDrivenOpenPlate(plate);
+            // The loaded layout's backup holds a copy of each tile's labels, not the shown tile's own labels.
+            var shown = (Label)Private(form.WorkingPlateWellList[0], "labelSampleName");
+            var kept = (Label)Private(form.BackupPlateWellList[0], "labelSampleName");
+            Assert.NotSame(shown, kept);
+            Assert.Equal(shown.Text, kept.Text);
             ((Button)Private(form, "AnalyzeButton")).PerformClick();
             Application.DoEvents();
             Assert.Equal(MainForm.AppMode.ANALYZE, form.QSMode);

@@ -85,21 +85,23 @@ namespace ZenraBex
                         w.Copy(qsctrl.w);
                     }
                 }
-                ExperimentWellPanel = qsctrl.ExperimentWellPanel;
-                pictureBoxVICTargetType = qsctrl.pictureBoxVICTargetType;
-                labelWellType = qsctrl.labelWellType;
-                labelFAM = qsctrl.labelFAM;
-                labelVIC = qsctrl.labelVIC;
-                pictureBoxFAMTargetType = qsctrl.pictureBoxFAMTargetType;
-                pictureBoxExperimentType = qsctrl.pictureBoxExperimentType;
-                labelSampleName = qsctrl.labelSampleName;
-                labelFAMConcentrationValue = qsctrl.labelFAMConcentrationValue;
-                labelVICConcentrationValue = qsctrl.labelVICConcentrationValue;
-                labelExperimentName = qsctrl.labelExperimentName;
-                labelVICConfMinMax = qsctrl.labelVICConfMinMax;
-                labelFAMConfMinMax = qsctrl.labelFAMConfMinMax;
+                // The contents are copied, not the child controls, so each tile keeps showing its
+                // own labels.
+                ExperimentWellPanel.BackColor = qsctrl.ExperimentWellPanel.BackColor;
+                pictureBoxVICTargetType.Image = qsctrl.pictureBoxVICTargetType.Image;
+                labelWellType.Text = qsctrl.labelWellType.Text;
+                labelFAM.Text = qsctrl.labelFAM.Text;
+                labelVIC.Text = qsctrl.labelVIC.Text;
+                pictureBoxFAMTargetType.Image = qsctrl.pictureBoxFAMTargetType.Image;
+                pictureBoxExperimentType.Image = qsctrl.pictureBoxExperimentType.Image;
+                labelSampleName.Text = qsctrl.labelSampleName.Text;
+                labelFAMConcentrationValue.Text = qsctrl.labelFAMConcentrationValue.Text;
+                labelVICConcentrationValue.Text = qsctrl.labelVICConcentrationValue.Text;
+                labelExperimentName.Text = qsctrl.labelExperimentName.Text;
+                labelVICConfMinMax.Text = qsctrl.labelVICConfMinMax.Text;
+                labelFAMConfMinMax.Text = qsctrl.labelFAMConfMinMax.Text;
                 toolTip1 = qsctrl.toolTip1;
-                pictureBoxExperimentType = qsctrl.pictureBoxExperimentType;
+                pictureBoxExperimentType.Image = qsctrl.pictureBoxExperimentType.Image;
                 position = qsctrl.position;
                 this.labelExperimentName.BackColor = qsctrl.labelExperimentName.BackColor;
             }
