@@ -177,13 +177,13 @@ namespace ZenraBex
             if (this.Parent != chart)
                 chart.Controls.Add(this);
 
-            // The overlay is hidden before the alignment check, so when it is already aligned the
-            // early return below leaves it hidden.
-            if (this.Visible)
-                this.Visible = drawObjectCanvas.Visible = false;
-
+            // An overlay that is already aligned is left as it is; otherwise it is hidden until it
+            // is measured and captured again.
             if (CompareChartToCanvasLocationAndSize(false))
                 return;
+
+            if (this.Visible)
+                this.Visible = drawObjectCanvas.Visible = false;
 
             if (!double.IsNaN(chart.ChartAreas["Default"].AxisY.Minimum)
                 && !double.IsNaN(chart.ChartAreas["Default"].AxisY.Maximum)
@@ -209,11 +209,11 @@ namespace ZenraBex
             if (this.Parent != qsZedChart)
                 qsZedChart.Controls.Add(this);
 
-            if (this.Visible)
-                this.Visible = drawObjectCanvas.Visible = false;
-
             if (CompareChartToCanvasLocationAndSize(true))
                 return;
+
+            if (this.Visible)
+                this.Visible = drawObjectCanvas.Visible = false;
 
             ZedGraph.GraphPane gp = qsZedChart.GraphPane;
 
