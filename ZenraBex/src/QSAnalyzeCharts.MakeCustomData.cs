@@ -1303,6 +1303,9 @@ namespace ZenraBex
                     }
                     else
                     {
+                        // The points below are categories, and a category sits at its 1-based
+                        // position on the axis, so the per-series labels are placed from there.
+                        val = j + 1;
                         if (UseNonColumnLabels)
                         {
                             if (ShowFAM && qsEventsChartCtrl1.checkBoxEventsPos.Checked)
